@@ -1,0 +1,34 @@
+using Jint;
+using Jint.Native;
+
+namespace GalroZa {
+	public static class DalvitixScriptEngine {
+		public static object SyncObj=new object();
+
+		static Engine engine=null;
+
+		/// <summary>
+		/// Scripts running over one million statements are aborted with an exception.
+		/// </summary>
+		public static void Init() {
+			engine=new Engine(cfg => {
+				cfg
+				//启用以推导出CLR异常的JS的来源
+				.DebugMode()
+				.CatchClrExceptions()
+				.MaxStatements(1000000);
+			});
+		}
+
+		/// <summary>
+		/// Returns null until Init has run.
+		/// </summary>
+		public static Engine GetDefault() {
+			return engine;
+		}
+
+		public static JsValue CallFuncSync(string callableName,params JsValue[] arguments) {
+			return null;
+		}
+	}
+}

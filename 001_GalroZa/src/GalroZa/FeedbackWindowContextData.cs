@@ -1,0 +1,49 @@
+using System.Runtime.CompilerServices;
+using System.Net.Http;
+using Jint.Native;
+
+namespace GalroZa
+{
+    /// <summary>
+    /// This class does not raise change notifications, so code-side changes appear in the TextBoxes
+    /// only if they are made before the bindings read them.
+    /// </summary>
+    public class FeedbackWindowContextData 
+    {
+        /// <summary>
+        /// Both fields start as null, and the submit check treats null as blank.
+        /// </summary>
+        string contact = null;
+
+        string suggest = null;
+
+        /// <summary>
+        /// 邮箱
+        /// </summary>
+        public string Contact {
+            get
+            {
+                return contact;
+            }
+            set
+            {
+                contact = value;
+            }
+        }
+
+        /// <summary>
+        /// 建议
+        /// </summary>
+        public string Suggest
+        {
+            get
+            {
+                return suggest;
+            }
+            set
+            {
+                suggest = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GalroZa
+{
+    /// <summary>
+    /// Pairs a field number with its name, both held as strings.
+    /// </summary>
+    public  class FieldNumName
+    {
+        public string FieldNum {  get; set; }
+        public string FieldName { get; set; }
+    }
+
+}

@@ -1,0 +1,12 @@
+namespace GalroZa
+{
+
+    public partial class JintApi
+    {
+        public partial class JintApi_SQLiteHelper
+        {
+          
+        }
+    }
+
+}

@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json;
+using System.Xml.Serialization;
+using System.Windows.Controls;
+using System.Windows;
+using System.Net.Http.Headers;
+using System.Windows.Threading;
+using System.Windows.Media.TextFormatting;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices.ComTypes;
+using HandyControl.Controls;
+using NLog.Targets;
+using System.Net.Http;
+using System.Security.Principal;
+using System.Windows.Interop;
+using Microsoft.Web.WebView2.Wpf;
+using Microsoft.Web.WebView2.Core;
+using Microsoft.Web.WebView2.Core.DevToolsProtocolExtension;
+using System.Windows.Media.Animation;
+using Microsoft.Web.WebView2.Core.DevToolsProtocolExtension.Debugger;
+using HandyControl.Data;
+// 菲奇数据
+namespace GalroZa
+{
+    /// <summary>
+    /// Static entry points for stock market queries. Every method here currently returns null, so
+    /// callers must treat null as "no data" rather than as a failure to be retried or an exception
+    /// to be caught.
+    /// </summary>
+    public class StockApi_FeiQi
+    {
+        //1）查看单个股票五档  默认返回共54个数据，以~分割 单个查询 
+         //一级标题  二级标题  解释                                                   位置	                              单位   取值样例
+        //v_sh600519=  请求的股票代码  （esc.log中有注明如深证股票请求应是 v_sz000000,上交股票应是 v_sh000000  ）
+        //1                       | 600519              | 贵州茅台      > 股票名称                             1
+        //~1454.35               | 1460.00             | 当前价格      > 详情中的价格                     3
+        //~1459.63               | 1461.24            | 上一收盘价   > xq中的 昨收2014284.36;成交量/手—文字4	
+        //~1455.00               | 1461.64             | 今日开盘价   >xq中的 今开2014284.36;成交量/手—文字5	
+        //	217163                | 112748            | 成交量（手）>详情中的“成交量”或xq中的“成交量/股：201122520	6	
+        //~306                       | 307                    | 外盘              >行情中的 外盘或资金流向中的 主力买入24282                  7	8	
+        //~1453.90               | 1453.86            | -买一             >xq中买一：201300 或 市价委托单876325 详情中 买一、交易 > 买一价格1454.26"888810884
+        //~1845                     | 33957                 | 买一量（手） >       同上                                                          9
+        //~1453.76               | 1453.58             | 卖一                  >  同上                                                        10
+        //~2                          | 724768               | 卖一量                 >  同上
+        //~4828                     | 1421                   | 买二                  >  同上
+        //~1453.51               | 1451.13              | 卖二                   >  同上
+        //~170                       | 30                       | 卖二量                 >  同上
+        //~3                          | 5                      | 买三                    >  同上
+        //~1453.49               | 1450.50                | 卖三                   >  同上
+        //~41                        | 117                    | 买三量                 >  同上
+        //~21                        | 1                       | 买四                   >  同上
+        //~1453.36               | 1450.47             | 买四量                >  同上
+        //~605                       | 1956                | 买五                   >  同上
+        //~1453.33               | 1450.15              | 买五量               >  同上
+        //~10                        | 148                    | 最近逐笔成交        >  同上
+        //	20250422150454       | 20250422150411      | 时间                   详情中的时间 或xq中的更新时间（YYYYMMDDhhmmss）30
+        //~-5.28                    | -9.16                  | 涨跌                  详情中的涨跌 31
+        //~-0.36                   | -0.63                  | 涨跌%               详情中的涨跌% 32
+        //~1462.86               | 1464.24                | 最高                 详情中的最高或xq中的 高2020325.90 33
+        //~1444.02               | 1447.01               | 最低                 详情中的最低或xq中的 低2014285.00 34
+        //~1454.35               | 1460.00               | 价格/成交量（手）/成交额  详情中的价格 /成交量手/成交额 ;行情中trade字段价格/成交量/成交额 35
+        //     31571           | 8622320              | 成交量（手）
+        //~2300715528  | 1259160000 | 成交额（万）行情中的（成交额）： 13098382194  详情中的成交额单位是万 育换率是10000（万元）,行情同 ：
+        //~0.41                       | 0.50                   | 换手%                                                36
+        //~21.20                    | 21.18                 | 市盈率                                               37
+        //~--                          | 12.28                 | M成交量              xq中的 000088M（万手）   38
+        //~--                          | 658.10              | 流通市值                 xq中的 流通市值             39
+        //~--                          | 23.66               | 振幅                 xq中的 振幅2029284319"  40
+        //~--                          | 658.10                 | 流通市值         xq中的 流通市值           41
+        //~--                           | 658.10                | 总市值             xq中的 总市值                    42
+        //~--                           | 2.65                   | 市净率            xq中的 美元市净率       43
+        //~--                           | 1531.68               | 涨停价           xq中的 涨停2029285.15"      44
+        //~--                           | 1386.52               | 跌停价           xq中的 跌停2029284.57"  45 
+        //~2                            | 1.62                    | -量比               xq中的 量比         2030510"   46
+        //~0.71                        | 1.39	                   | 量比                xq中的 量比         2030510"      47"0"0"-
+        //~1.63                         | 37.71               | 动态P/E值        xq中动态P2030327.65" 48
+        //~--                          | --                    | 差异          xq中差异 前收差值2029284.71"  49
+        //~on                        | -1                  | 时间                  萃取时间在res总体后面（YYYYMMDDhhmmss）50
+        //~PWJE1LGG18N0K0QQ          | PWJE1LGG18N0K0QQ~3---41  | 公司+ID ，取值用 ~分割来取具体值
+        //~1308820.55558             | 5298766.377285212           | 流通股（行情中的total）                              51
+        //~1308820.55558              | 5298766.377285212          | 流通股（行情中的total）                              52
+        //~0                     | 0~0                 | 代表单个还是多个股票 0单个1多个2条形代号
+        //~2025-04-22 15:04:54     | 18.699%          | 请求返回的时间 涨跌幅
+        //     身份校正 list item处理会+1
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static StockApi_StockQuote StockApi_GetStockQuoteData(string quoteId)
+        {
+            // The field table above describes the '~'-separated reply this method is meant to
+            // parse, but nothing is parsed here. The result is always null, whatever quoteId is
+            // passed, including null or empty.
+            return null;
+        }
+
+        //2）一起查看多个股票五档 合并请求 点击查看 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static StockApi_GetQuoteDataResult StockApi_GetStockQuoteData_Old(List<string> quoteIdList)
+        {
+            // Older variant of the multi-stock request that takes a list of codes. It always
+            // returns null, even for an empty or null list, so no per-code entries are ever
+            // produced.
+            return null;
+        }
+
+
+        //3）一起查看多个股票五档 同步合并请求 点击查看
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static StockApi_GetQuoteDataResult StockApi_GetStockQuoteData(List<string> quoteIdList)
+        {
+            // Overloads the single-code method by parameter type: a List<string> argument binds
+            // here and a string binds to the single-stock method. It always returns null, so
+            // callers cannot tell an empty list from an unknown code.
+            return null;
+        }
+
+
+        //4）查看逐笔数据，要求单个查值取值 点击查看
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static StockApi_GetSingleStockDetailResult StockApi_GetSingleStockDetail(string quoteId)
+        {
+            // Trade-by-trade detail is requested for one code at a time. It always returns null,
+            // so any display built from it has to handle having no rows.
+            return null;
+        }
+        //5）股票代码搜索（用于建立显示栏） 点击查看
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static StockApi_SearchResult Search_Old(string key)
+        {
+            // Code search used to fill the display bar. It always returns null for any key,
+            // including an empty key, so callers get no matches rather than an empty result
+            // object.
+            return null;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Windows;
+using GalroZa.PubFunc;
+
+namespace GalroZa.UserDialog
+{
+    public partial class LoadingWindow : HandyControl.Controls.Window
+    {
+        /// <summary>
+        /// Starts false, so the window is not showable right after construction.
+        /// </summary>
+        private bool isCanShow;
+
+        public LoadingWindow()
+        {
+            isCanShow = false;
+            this.InitializeComponent();
+        }
+
+        public static LoadingWindow CreateLoadingWindow(Window owner)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The window is returned through the out parameter; the shown body sets it to null.
+        /// </summary>
+        public static void ShowSelf(Window owner, out LoadingWindow loadingWindow)
+        {
+            loadingWindow = null;
+        }
+    }
+}

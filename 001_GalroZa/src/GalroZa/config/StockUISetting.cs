@@ -1,0 +1,192 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Media;
+using GalroZa.Supports.Basic;
+
+namespace GalroZa.config
+{
+    /// <summary>
+    /// Colours, opacities, row sizes and visibility of the quote list, shared through the static
+    /// Instance. Unlike the notice settings, these properties carry no JsonIgnore, so serializing
+    /// this object with Newtonsoft.Json defaults writes both the underscore fields and the
+    /// properties.
+    /// </summary>
+    public class StockUISetting : INotifyPropertyChanged
+    {
+        
+        public event PropertyChangedEventHandler PropertyChanged;
+        static public StockUISetting Instance = new StockUISetting();
+        /// <summary>
+        /// 张的字体颜色
+        /// 1. 正常为#FFE33F39
+        /// </summary>
+        public const String StockZhangTextForegroudColor_InitRawValue = "#FFE33F39";//初始值
+        /// <summary>
+        /// Every setting here follows the same pattern: a constant default, a stored underscore
+        /// field, a property and, for colours, a derived brush.
+        /// </summary>
+        public String _StockZhangTextForegroudColor = StockZhangTextForegroudColor_InitRawValue;//颜色值
+        public String StockZhangTextForegroudColor
+        {
+            get { return null; }
+            set { }
+        }//颜色值
+        /// <summary>
+        /// The brush is rebuilt from the colour string on every read, so a binding only updates
+        /// when PropertyChanged is raised for this name.
+        /// </summary>
+        public SolidColorBrush StockZhangTextForegroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockZhangTextForegroudColor); } }
+        /// <summary>
+        /// 跌的字体颜色
+        /// 1. 正常为#FF079E10
+        /// </summary>
+        public const String StockDieTextForegroudColor_InitRawValue = "#FF079E10";//初始值 
+        public String _StockDieTextForegroudColor = StockDieTextForegroudColor_InitRawValue;//颜色值
+        public String StockDieTextForegroudColor 
+        { 
+            get { return null; }
+            set { }
+        }//颜色值
+        public SolidColorBrush StockDieTextForegroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockDieTextForegroudColor); } }
+        /// <summary>
+        /// 列表字体颜色颜色
+        /// 1. 正常为#FF000000
+        /// </summary>
+        public const String StockContentTextForegroudColor_InitRawValue = "#FF000000";//初始值 
+        public String _StockContentTextForegroudColor = StockContentTextForegroudColor_InitRawValue;//颜色值
+        public String StockContentTextForegroudColor 
+        { 
+            get { return null; }
+            set { }
+        }//颜色值
+        public SolidColorBrush StockContentTextForegroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockContentTextForegroudColor); } }
+
+        public const String StockHeaderTitleForegroudColor_InitRawValue = "#FF000000";//初始值
+        public String _StockHeaderTitleForegroudColor = StockHeaderTitleForegroudColor_InitRawValue;//颜色值
+        public string StockHeaderTitleForegroudColor 
+        { 
+            get { return null; }
+            set { }
+        }//颜色值
+        public SolidColorBrush StockHeaderTitleForegroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockHeaderTitleForegroudColor); } }
+
+
+
+
+
+        /// <summary>
+        /// 表头是否可见
+        /// </summary>
+        public bool _StockHeaderHeightIsVisible = true;//是否可见
+        public bool StockHeaderHeightIsVisible { get { return true; } set { } }
+
+
+        /// <summary>
+        /// This Visibility is derived from the bool on each read. Bind to it rather than to the
+        /// bool when the target expects a Visibility.
+        /// </summary>
+        public Visibility StockHeaderHeightVisibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockHeaderHeightIsVisible); } }
+        /// <summary>
+        /// 列表表头高度
+        /// </summary>
+        public int _StockHeaderHeight = 40;//尺寸
+        public int StockHeaderHeight { get {return 0;} set { } }
+
+        /// <summary>
+        /// 表面行高度
+        /// </summary>
+        public int _StockContentRowHeight = 35;//尺寸
+        public int StockContentRowHeight { get {return 0;} set { } }
+
+        /// <summary>
+        /// Opacity is in the range 0 to 1. The foreground defaults to fully opaque.
+        /// </summary>
+        public const double StockWindowForegroudOpacity_InitRawValue = 1.0;
+        public double _StockWindowForegroudOpacity = StockWindowForegroudOpacity_InitRawValue;
+        public double StockWindowForegroudOpacity { get {return 0;} set { } }
+
+
+
+        /// <summary>
+        /// 行情背景色
+        /// 1. 正常为#FFFFFFFF
+        /// </summary>
+        public const String StockWindowBackgroudColor_InitRawValue = "#FFFFFFFF";//初始值
+        public String _StockWindowBackgroudColor = StockWindowBackgroudColor_InitRawValue;
+        public String StockWindowBackgroudColor { get {return null;} set { } }
+        public SolidColorBrush StockWindowBackgroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockWindowBackgroudColor); } }
+
+
+        public const string StockWindowButtonBackgroudColor_InitRawValue = "#FFF5F5F5";
+        public string _StockWindowButtonBackgroudColor = StockWindowButtonBackgroudColor_InitRawValue;
+        public string StockWindowButtonBackgroudColor { get {return null;} set { } }
+        public SolidColorBrush StockWindowButtonBackgroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockWindowButtonBackgroudColor); } }
+
+
+
+
+
+
+        /// <summary>
+        /// The background defaults to 0.01 opacity, kept separate from the foreground opacity so
+        /// the two vary independently.
+        /// </summary>
+        public const double StockWindowBackgroudOpacity_InitRawValue = 0.01;
+        public double _StockWindowBackgroudOpacity = StockWindowBackgroudOpacity_InitRawValue;
+        public double StockWindowBackgroudOpacity { get {return 0;} set { } }
+
+
+
+        /// <summary>
+        /// Each of the following action areas has a bool flag paired with a derived Visibility, and
+        /// each defaults to visible.
+        /// </summary>
+        public bool _StockHeaderTitle_ActionArea_IsVisible = true;
+        public bool StockHeaderTitle_ActionArea_IsVisible { get { return true; } set { } }
+        public Visibility StockHeaderTitle_ActionArea_Visibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockHeaderTitle_ActionArea_IsVisible); } }
+
+        public bool _StockDetail_Action_IsVisible = true;
+        public bool StockDetail_Action_IsVisible { get { return true; } set { } }
+        public Visibility StockDetail_Action_Visibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockDetail_Action_IsVisible); } }
+
+
+        public bool _StockKLinePic_Action_IsVisible = true;
+        public bool StockKLinePic_Action_IsVisible { get { return true; } set { } }
+        public Visibility StockKLinePic_Action_Visibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockKLinePic_Action_IsVisible); } }
+
+        public bool _StockKLineSite_Action_IsVisible = true;
+        public bool StockKLineSite_Action_IsVisible { get { return true; } set { } }
+        public Visibility StockKLineSite_Action_Visibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockKLineSite_Action_IsVisible); } }
+
+
+
+
+
+        public bool _StockHeaderGridSplitter_IsVisible = true;
+        public bool StockHeaderGridSplitter_IsVisible { get { return true; } set { } }
+        /// <summary>
+        /// This stored brush is not initialized, so it starts as null.
+        /// </summary>
+        public SolidColorBrush _GridSplitter_Background;
+        public SolidColorBrush GridSplitter_Background 
+        { 
+            get {return null;}
+        }
+
+
+        /// <summary>
+        /// NoInlining keeps this method a distinct call frame.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ChangeGridSplitter_BackgroundVisible(bool isVisible)
+        {
+        }
+
+        
+    }
+
+}

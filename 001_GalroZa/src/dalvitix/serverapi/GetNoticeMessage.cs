@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+
+namespace dalvitix.serverapi
+{
+    public class GetNoticeMessage
+    {
+        public static string ApiUrl = "NOTICE_API_URL";
+
+        public class ReqMsg
+        {
+        }
+
+        public class RspMsg
+        {
+            /// <summary>
+            /// isShowNotice is an int flag, not a bool, matching the reply's numeric field.
+            /// </summary>
+            public int isShowNotice;
+            public List<GetNoticeMessage.NoticeInfo> noticeInfoList;
+        }
+
+        public class NoticeInfo
+        {
+            public int noticeID;
+           	public string  title;
+            public string bannerImageUrl;
+            public string url;
+            /// <summary>
+            /// An int flag choosing the inner web view over an external browser.
+            /// </summary>
+            public int isOpenInInnerWebView;
+        }
+    }
+}

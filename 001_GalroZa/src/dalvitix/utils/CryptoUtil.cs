@@ -1,0 +1,41 @@
+using System;
+using System.Text;
+using System.Security.Cryptography;
+
+namespace dalvitix.utils
+{
+    public class CryptoUtil
+    {
+        public static string MD5_Encrypt_64(string msg)
+        {
+            MD5 md = MD5.Create();
+            byte[] ent = Encoding.UTF8.GetBytes(msg);
+            // The 16-byte hash always encodes to 24 Base64 characters.
+            string result = Convert.ToBase64String(md.ComputeHash(ent));
+            return result;
+        }
+        /// <summary>
+        /// XOR with the same byte twice restores the original bytes, so Self_Decrypt applies the
+        /// same loop.
+        /// </summary>
+        public static string Self_Encrypt(string content, Byte chiper)
+        {
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(content);
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = (byte)(bytes[i] ^ chiper);
+            }
+            return Encoding.UTF8.GetString(bytes);
+        }
+        public static string Self_Decrypt(string content, Byte chiper)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(content);
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = (byte)(bytes[i] ^ chiper);
+            }
+            // Trailing NUL characters are removed after decoding.
+            return Encoding.UTF8.GetString(bytes).TrimEnd('\0');
+        }
+    }
+}

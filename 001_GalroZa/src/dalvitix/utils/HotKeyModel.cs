@@ -1,0 +1,97 @@
+using System;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Controls;
+using System.Windows.Media.Media3D;
+
+namespace dalvitix.utils
+{
+    /// <summary>
+    /// Holds one configurable shortcut: modifier flags plus a key, with display and config-file
+    /// string forms.
+    /// </summary>
+    public class HotKeyModel
+    {
+        /// <summary>
+        /// 热键名
+        /// </summary>
+        public string Name { get; set; }
+        /// <summary>
+        /// 是否可用
+        /// </summary>
+        public bool IsUsable { get; set; }
+        /// <summary>
+        /// 是否选择Ctrl
+        /// </summary>
+        public bool IsSelectCtrl { get; set; }
+        /// <summary>
+        /// 是否选择Shift
+        /// </summary>
+        public bool IsSelectShift { get; set; }
+        /// <summary>
+        /// 是否选择Alt
+        /// </summary>
+        public bool IsSelectAlt { get; set; }
+        /// <summary>
+        /// 是否选择Win
+        /// </summary>
+        public bool IsSelectWin { get; set; }
+        /// <summary>
+        /// 选择的键
+        /// </summary>
+        public EKey SelectKey { get; set; }
+        /// <summary>
+        /// Title_config.ini中的KEY
+        /// </summary>
+        public string Title { get; set; }
+        public int HotKeyID { get; set; }
+        public override string ToString()
+        {
+            // Modifiers are listed in the order Ctrl, Alt, Shift, Win, e.g. Ctrl and Alt with key
+            // F gives "Ctrl + Alt + F".
+            return (IsSelectCtrl ? "Ctrl + " : "") + (IsSelectAlt ? "Alt + " : "") + (IsSelectShift ? "Shift + " : "") + (IsSelectWin ? "Win + " : "") + Enum.GetName(typeof(EKey), SelectKey);
+        }
+        /// <summary>
+        /// 判断topmost窗体快捷键是否有效
+        /// </summary>
+        public bool IsValid(out string tip)
+        {
+            // The Z..M range check depends on the numeric order of EKey members, so reordering
+            // that enum changes which keys pass.
+            if (Name == "GoodsMonitor")
+            {
+                // 这是抢购键的话，先限定在Z~M之间
+                if (!(SelectKey >= EKey.Z && SelectKey <= EKey.M))
+                {
+                    // The tip is a resource key, not display text.
+                    tip = "profile.TopMostSettingUC.hotkey.invalid.goodsMonitor";
+                    return false;
+                }
+            }
+            // Exactly two modifiers are required; one, three or four, as well as none, all fail,
+            // e.g. Ctrl+Shift+Z passes but Ctrl+Alt+Shift+Z does not.
+            int count1 = (IsSelectCtrl == true ? 1 : 0) + (IsSelectShift == true ? 1 : 0) + (IsSelectAlt == true ? 1 : 0) + (IsSelectWin == true ? 1 : 0);
+            if (count1 == 2)
+            {
+                // An empty tip signals success; callers get a non-empty tip only on failure.
+                tip = "";
+                return true;
+            }
+            tip = "profile.TopMostSettingUC.hotkey.invalid";
+            return false;
+        }
+
+        /// <summary>
+        /// 转为配置文件唯一标识
+        /// </summary>
+        public string ToUniqueDesc()
+        {
+            // Same modifier order as ToString but without separators, e.g. Ctrl+Alt+F becomes
+            // "CTRLALTF"; changing it breaks matching against values already stored.
+            return (IsSelectCtrl ? "CTRL" : "") +
+                (IsSelectAlt ? "ALT" : "") +
+                (IsSelectShift ? "SHIFT" : "") +
+                (IsSelectWin ? "WIN" : "") +
+                Enum.GetName(typeof(EKey), SelectKey);
+        }
+    }
+}
