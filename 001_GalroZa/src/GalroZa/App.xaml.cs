@@ -6,8 +6,6 @@ using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.Wpf;
 using NLog;
 using System.Windows.Controls;
-using HandyControl.Data;
-using HandyControl.Tools;
 
 namespace GalroZa
 {

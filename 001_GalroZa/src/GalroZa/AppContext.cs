@@ -34,7 +34,7 @@ namespace GalroZa
         public static SpriteSettingInfo G_SpriteSetting;
         public static HotKeySetting G_HotKeySetting;
         public static bool G_IsContextSettingInit;
-        public static MainWindowContextData mainWindowContextData = new MainWindowContextData();
+        public static MainWindowDataContext mainWindowContextData = new MainWindowDataContext();
 
         public static bool IsWinSimple;
 

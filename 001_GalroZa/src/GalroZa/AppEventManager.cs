@@ -259,7 +259,7 @@ namespace GalroZa
         /// </summary>
         public static event DelegateCheckCanUseWindow EventCheckCanUseWindow;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void FireCheckCanUseWindow(Tools.CheckCanUseWindowContextData contextData)
+        public static void FireCheckCanUseWindow(CheckCanUseWindowContextData contextData)
         {
             // The context object is shared with every handler, so a handler can write results back
             // into it for the caller to read after this returns.
@@ -357,7 +357,7 @@ namespace GalroZa
         /// </summary>
         public static event Delegate_Sprite_ChangeSkinStyle Event_Sprite_ChangeSkinStyle;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void Fire_Sprite_ChangeSkinStyle(UserWindow.SpriteSetting.SpriteSettingInfo settingInfo)
+        public static void Fire_Sprite_ChangeSkinStyle(SpriteSettingInfo settingInfo)
         {
             // The same settingInfo instance goes to all handlers; a change made by one is seen by
             // those after it.

@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Net;
-using HandyControl.Tools.Extension;
 
 namespace GalroZa {
 	/// <summary>

@@ -1,4 +1,3 @@
-using HandyControl.Tools.Extension;
 using Jint;
 using Jint.Native;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using HandyControl.Data;
-using HandyControl.Tools;
-using HandyControl.Tools.Extension;
 using Newtonsoft.Json;
 using System.Web;
 using Microsoft.Web.WebView2.Wpf;
@@ -13,7 +10,6 @@ using Microsoft.Web.WebView2.Core;
 using Microsoft.Win32;
 using System.Windows.Media;
 using GalroZa.config;
-using HandyControl.Interactivity;
 using NLog;
 
 namespace GalroZa

@@ -16,10 +16,7 @@ using System.Security.Principal;
 using System.Windows.Interop;
 using Microsoft.Web.WebView2.Wpf;
 using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.Core.DevToolsProtocolExtension;
 using System.Windows.Media.Animation;
-using Microsoft.Web.WebView2.Core.DevToolsProtocolExtension.Debugger;
-using HandyControl.Data;
 // 菲奇数据
 namespace GalroZa
 {

@@ -1,4 +1,3 @@
-using HandyControl.Tools.Extension;
 using System.ComponentModel;
 using System.Windows;
 

@@ -1,4 +1,3 @@
-using HandyControl.Data;
 using System;
 using System.Security.Cryptography;
 using System.Windows;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using HandyControl.Controls;
-using HandyControl.Data;
 
 using NLog;
 

@@ -1,9 +1,4 @@
 using HandyControl.Controls;
-using HandyControl.Data;
-using HandyControl.Themes;
-using HandyControl;
-using HandyControl.Tools.Extension;
-using HandyControl.Tools;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;

@@ -1,6 +1,4 @@
 using HandyControl.Controls;
-using HandyControl.Data;
-using HandyControl.Tools;
 
 namespace GalroZa
 {

@@ -1,5 +1,4 @@
 using dalvitix.serverapi.GetUserInfoMessage;
-using HandyControl.Tools.Extension;
 using System.Net.Http;
 using System.Security.Cryptography;
 

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using dalvitix.utils;
 using HandyControl.Controls;
-using HandyControl.Data;
 using GalroZa.config;
 
 namespace GalroZa

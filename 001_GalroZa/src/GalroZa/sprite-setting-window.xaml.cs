@@ -1,5 +1,4 @@
 using dalvitix.utils;
-using HandyControl.Tools.Extension;
 using System;
 using System.Media;
 using System.Management;

@@ -8,52 +8,52 @@ namespace System
     {
         public static string[] split(this string self, string pattern)
         {
-            return null;
+            return self.Split(new[] { pattern }, StringSplitOptions.None);
         }
 
         public static bool isEmpty(this string self)
         {
-            return true;
+            return self.Length == 0;
         }
 
         public static bool isNotEmpty(this string self)
         {
-            return true;
+            return self.Length != 0;
         }
 
         public static bool isNotNullOrEmpty(this string self)
         {
-            return true;
+            return !string.IsNullOrEmpty(self);
         }
 
         public static bool isNullOrEmpty(this string self)
         {
-            return true;
+            return string.IsNullOrEmpty(self);
         }
 
         public static bool equals(this string self, string dst)
         {
-            return true;
+            return string.Equals(self, dst);
         }
 
         public static bool startsWith(this string self, string dst)
         {
-            return true;
+            return self.StartsWith(dst, StringComparison.Ordinal);
         }
 
         public static bool endsWith(this string self, string dst)
         {
-            return true;
+            return self.EndsWith(dst, StringComparison.Ordinal);
         }
 
         public static bool contains(this string self, string dst)
         {
-            return true;
+            return self.Contains(dst);
         }
 
         public static string trim(this string self)
         {
-            return null;
+            return self.Trim();
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace System
         /// </summary>
         public static string getMidStringByTag(this string self, string beginTag, string endTag)
         {
-            return null;
+            return dalvitix.utils.DataUtil.getMidStringByTag(self, beginTag, endTag);
         }
     }
 }

@@ -9,8 +9,6 @@ using System.Windows.Media;
 using GalroZa.helpers;
 using GalroZa.enties;
 using HandyControl.Controls;
-using HandyControl.Tools.Extension;
-using HandyControl.Data;
 
 namespace GalroZa.UserDialog
 {

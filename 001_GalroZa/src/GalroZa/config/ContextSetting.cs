@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows;
-using GalroZa.layout.windows;
 
 namespace GalroZa.config
 {

@@ -1,7 +1,5 @@
 using dalvitix.utils;
 using Newtonsoft.Json;
-using GalroZa.dalvitix.components;
-using GalroZa.Supports.Basic;
 
 namespace GalroZa.config
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using GalroZa.Supports.Basic;
 
 namespace GalroZa.config
 {

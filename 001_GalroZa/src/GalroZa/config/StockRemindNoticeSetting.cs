@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System.ComponentModel;
 using System.Windows.Media;
-using GalroZa.Supports.Basic;
 
 namespace GalroZa.config
 {

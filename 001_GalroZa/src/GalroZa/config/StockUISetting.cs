@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media;
-using GalroZa.Supports.Basic;
 
 namespace GalroZa.config
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using GalroZa.Supports.Basic;
 
 namespace GalroZa.config
 {

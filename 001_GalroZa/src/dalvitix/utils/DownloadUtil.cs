@@ -1,4 +1,3 @@
-using dalvitix.res;
 using System.IO;
 using System.Net;
 
