@@ -1,5 +1,7 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
+using dalvitix.utils;
 using System.Windows;
 
 namespace GalroZa
@@ -24,18 +26,66 @@ namespace GalroZa
 
         void init()
         {
+            AppContext.AppStartAtTimeWithSeconds = DateTimeUtil.GetNowToUnixTimeSeconds();
+            // Startup runs on the UI thread, whose context both hubs post to.
+            AppEventManager.MainSynchronizationContext = SynchronizationContext.Current;
+            EventManager.MainSynchronizationContext = SynchronizationContext.Current;
+            AppDomain.CurrentDomain.UnhandledException += Application_Terminating;
+            TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
+
+            SystemManager.LoadSysSettingJsonCofing();
+            AppEventManager.Event_App_ToSaveContextSetting += SystemManager.SaveSysSettingJsonCofing;
+            EventManager.Event_App_ToSaveContextSetting += SystemManager.SaveSysSettingJsonCofing;
+            AppContext.gSQLiteHelper = new SQLiteHelper(SystemManager.GetDataFilePath("data.db"));
+
+            initNotifyIcon();
+
+            showMainWindow();
+        }
+
+        void showMainWindow()
+        {
+            var mainWindow = new MainWindow();
+            AppContext.gMainWindow = mainWindow;
+            MainWindow = mainWindow;
+            mainWindow.Show();
+        }
+
+        /// <summary>
+        /// 托盘图标：双击显示主窗口，菜单显示/退出；是否显示跟随设置
+        /// </summary>
+        void initNotifyIcon()
+        {
+            var notifyIcon = new System.Windows.Forms.NotifyIcon
+            {
+                Icon = System.Drawing.Icon.ExtractAssociatedIcon(Environment.ProcessPath),
+                Text = "GalroZa",
+                Visible = AppContext.G_ContextSetting.IsShowInTraybar,
+                ContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(),
+            };
+            notifyIcon.DoubleClick += (s, e) => AppEventManager.Fire_MainWindow_ToShow();
+            notifyIcon.ContextMenuStrip.Items.Add("显示", null, (s, e) => AppEventManager.Fire_MainWindow_ToShow());
+            notifyIcon.ContextMenuStrip.Items.Add("退出", null, (s, e) => Shutdown());
+            AppEventManager.Event_App_IsShowInNotifyChanged += isShow => notifyIcon.Visible = isShow;
+            Exit += (s, e) => notifyIcon.Dispose();
+            AppContext.gNotifyIcon = notifyIcon;
         }
 
         void Application_Terminating(object sender, UnhandledExceptionEventArgs e)
         {
-       
+            AppContext.PushException(e.ExceptionObject as Exception ?? new Exception(Convert.ToString(e.ExceptionObject)));
         }
 
         private void App_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
         {
+            AppContext.PushException(e.Exception);
+            // Logged and kept running: one failed handler does not end the program.
+            e.Handled = true;
         }
         void TaskScheduler_UnobservedTaskException(object sender, UnobservedTaskExceptionEventArgs e)
         {
+            AppContext.PushException(e.Exception);
+            e.SetObserved();
         }
     }
 }

@@ -1,7 +1,11 @@
+using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net.Http;
 using System.Windows;
 using System.Windows.Controls;
+using System.Threading.Tasks;
+using System.Windows.Media.Imaging;
 
 namespace GalroZa
 {
@@ -85,7 +89,7 @@ namespace GalroZa
 
             if(dc.Show3_ButtonOpenUrlInInnerWebView)
             {
-                WebPage.ShowSelf(this, dc.Show3_ButtonOpenUrl);
+                WebWindow.ShowOneInstance(dc.Show3_ButtonOpenUrl);
             }
             else
             {
@@ -105,6 +109,32 @@ namespace GalroZa
         private void BtnAck_Click(object sender, RoutedEventArgs e)
         {
             Close();
+        }
+
+        /// <summary>
+        /// 异步下载图片并显示在 image 中；下载失败时不显示，窗口已关闭则丢弃
+        /// </summary>
+        private static async Task LoadImage(Image image, string url, Window window)
+        {
+            try
+            {
+                using var httpClient = new HttpClient();
+                byte[] bytes = await httpClient.GetByteArrayAsync(url);
+                if (!window.IsLoaded)
+                {
+                    return;
+                }
+                var bitmap = new BitmapImage();
+                bitmap.BeginInit();
+                bitmap.CacheOption = BitmapCacheOption.OnLoad;
+                bitmap.StreamSource = new MemoryStream(bytes);
+                bitmap.EndInit();
+                image.Source = bitmap;
+            }
+            catch (Exception e)
+            {
+                AppContext.PushException(e);
+            }
         }
     }
 

@@ -87,10 +87,10 @@ namespace GalroZa
             // viewInfo must be set before the window's handle is created, because it is read here;
             // ShowSelf sets it before ShowDialog.
             contextData = new AddToBookmarkWindowContextData();
-            contextData.title = viewInfo.pageTitle;
+            contextData.title = viewInfo.title;
             contextData.pageUrl = viewInfo.pageUrl;
             contextData.pageDomain = viewInfo.pageDomain;
-            contextData.faviconUrl = viewInfo.pageFaviconUrl;
+            contextData.faviconUrl = viewInfo.faviconUrl;
             // Narrowed to long; any fraction of a second is dropped.
             contextData.createAtSeconds = (long)viewInfo.createAtSeconds;
             DataContext = contextData;
@@ -125,6 +125,15 @@ namespace GalroZa
 
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
+            AppContext.mainWindowContextData.BookmarkItemDataInfoList.Insert(0, new viewdata.BookmarkItemDataInfo
+            {
+                title = contextData.title ?? "",
+                url = contextData.pageUrl ?? "",
+                domain = contextData.pageDomain ?? "",
+                faviconUrl = contextData.faviconUrl ?? "",
+                createAtSeconds = contextData.createAtSeconds,
+            });
+            EventManager.Fire_App_ToSaveBookmark();
             Close();
         }
     }

@@ -22,5 +22,9 @@ namespace GalroZa
         /// </summary>
         [Unique]
         public string StockGroupTitle { get; set; }
+        /// <summary>
+        /// 是否为外部展示框分组，0 为否
+        /// </summary>
+        public int IsOutShowBoxGroup { get; set; }
     }
 }

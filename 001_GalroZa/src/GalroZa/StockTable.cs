@@ -40,7 +40,7 @@ namespace GalroZa
         /// <summary>
         /// Stored as a 64-bit integer column; no index or uniqueness is declared on it.
         /// </summary>
-        public long SeqNum { get; set; }
+        public long ShowSeqNum { get; set; }
 
         /// <summary>
         /// 最后更新时间

@@ -6,6 +6,7 @@ using System.Management;
 using System.Web;
 using System.Windows;
 using System.Windows.Input;
+using GalroZa.Usercontrols;
 
 namespace GalroZa
 {
@@ -43,7 +44,8 @@ namespace GalroZa
             tabDataList.Clear();
             foreach (BrowserTabItem tab in MainWindow.instance.Tabs.OfType<BrowserTabItem>().Reverse())
             {
-                tabDataList.Add(new TabItemInfo { webViewInfo = tab.data });
+                WebViewInfo info = tab.webViewInfo;
+                tabDataList.Add(new TabItemInfo { webViewInfo = info, id = tabDataList.Count, title = info.title, url = info.pageUrl, domain = info.pageDomain, faviconUrl = info.faviconUrl ?? $"data:image/gif;base64,{BrowserItemUtils.TabFaviconText(Math.Min(tabDataList.Count, 20))}", createAtSeconds = info.createAtSeconds });
             }
             _updatingFromActivated = false;
 

@@ -26,6 +26,8 @@ namespace GalroZa
         /// <summary>
         /// Control and core object of the page this info describes; both are held by reference.
         /// </summary>
+        public bool isActive;
+
         public WebView2 webView;
         public CoreWebView2 coreWebView;
 

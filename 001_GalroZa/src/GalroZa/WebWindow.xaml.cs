@@ -63,11 +63,8 @@ namespace GalroZa
 
                 if (this.url != null)
                 {
-                    var tmpurl = this.url;
-                    // Once the field is cleared, ShowOneInstance no longer matches this window by
-                    // its url.
-                    this.url = null;
-                    this.webView.Source = new Uri(ToolHelper.GetResultUrl(tmpurl));
+                    // The field keeps the url, so ShowOneInstance finds this window again by it.
+                    this.webView.Source = new Uri(ToolHelper.GetResultUrl(this.url));
                 }
                 else
                 {
@@ -101,6 +98,7 @@ namespace GalroZa
             {
                 target = new WebWindow();
                 target.url = url;
+                currentWindows.Add(target);
                 target.Show();
             }
             else

@@ -20,7 +20,7 @@ namespace GalroZa.config
         /// </summary>
         public bool _HasValue = HasValue_InitRawValue;
         [JsonIgnore]
-        public bool HasValue { get { return true; } set { } }//是否已经设置  则不使用默认值
+        public bool HasValue { get { return _HasValue; } set { _HasValue = value; } }//是否已经设置  则不使用默认值
 
         /// <summary>
         /// Compact mode is saved with the bounds, so it is restored together with them.

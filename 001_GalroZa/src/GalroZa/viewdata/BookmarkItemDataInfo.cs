@@ -58,9 +58,8 @@ public class BookmarkItemDataInfo : INotifyPropertyChanged
     [JsonIgnore]
     public string createAtTitle
     {
-        // The stored value is read as milliseconds since the Unix epoch and shown in local time,
-        // so 1000 reads as one second after the epoch.
-        get => DateTimeOffset.FromUnixTimeMilliseconds(this.createAtSeconds).ToLocalTime().ToString("yyyy年MM月dd日 HH:mm:ss");
+        // The stored value is read as seconds since the Unix epoch and shown in local time.
+        get => DateTimeOffset.FromUnixTimeSeconds(this.createAtSeconds).ToLocalTime().ToString("yyyy年MM月dd日 HH:mm:ss");
     }
 
     public event PropertyChangedEventHandler? PropertyChanged;

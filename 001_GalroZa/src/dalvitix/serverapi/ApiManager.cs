@@ -18,7 +18,7 @@ namespace dalvitix.serverapi
 
         private static byte _cid;
 
-        private static string GetApiHost()
+        public static string GetApiHost()
         {
             return null;
         }

@@ -48,15 +48,14 @@ namespace dalvitix.utils
         {
             // Modifiers are listed in the order Ctrl, Alt, Shift, Win, e.g. Ctrl and Alt with key
             // F gives "Ctrl + Alt + F".
-            return (IsSelectCtrl ? "Ctrl + " : "") + (IsSelectAlt ? "Alt + " : "") + (IsSelectShift ? "Shift + " : "") + (IsSelectWin ? "Win + " : "") + Enum.GetName(typeof(EKey), SelectKey);
+            return (IsSelectCtrl ? "Ctrl + " : "") + (IsSelectAlt ? "Alt + " : "") + (IsSelectShift ? "Shift + " : "") + (IsSelectWin ? "Win + " : "") + SelectKey?.ToString();
         }
         /// <summary>
         /// 判断topmost窗体快捷键是否有效
         /// </summary>
         public bool IsValid(out string tip)
         {
-            // The Z..M range check depends on the numeric order of EKey members, so reordering
-            // that enum changes which keys pass.
+            // The Z..M range check compares EKey virtual-key codes.
             if (Name == "GoodsMonitor")
             {
                 // 这是抢购键的话，先限定在Z~M之间
@@ -91,7 +90,7 @@ namespace dalvitix.utils
                 (IsSelectAlt ? "ALT" : "") +
                 (IsSelectShift ? "SHIFT" : "") +
                 (IsSelectWin ? "WIN" : "") +
-                Enum.GetName(typeof(EKey), SelectKey);
+                SelectKey?.ToString();
         }
     }
 }

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GalroZa.config;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace GalroZa
+{
+    /// <summary>
+    /// 配置与数据文件管理：用户数据目录下的 setting.json（设置）及书签、历史等 json 文件
+    /// </summary>
+    public class SystemManager
+    {
+        /// <summary>
+        /// 用户数据目录（%AppData%\GalroZa）
+        /// </summary>
+        public static string DataDirPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "GalroZa");
+
+        public static string GetDataFilePath(string fileName)
+        {
+            Directory.CreateDirectory(DataDirPath);
+            return Path.Combine(DataDirPath, fileName);
+        }
+
+        /// <summary>
+        /// 读取配置信息；单例设置（ContextSetting、WinSizeLocation）就地填充，其余替换 AppContext 中的对象
+        /// </summary>
+        public static void LoadSysSettingJsonCofing()
+        {
+            string path = GetDataFilePath("setting.json");
+            JObject jo = File.Exists(path) ? JObject.Parse(File.ReadAllText(path)) : new JObject();
+            if (jo["ContextSetting"] is JObject contextSetting)
+            {
+                JsonConvert.PopulateObject(contextSetting.ToString(), ContextSetting.Instance);
+            }
+            if (jo["WinSizeLocation"] is JObject winSizeLocation)
+            {
+                JsonConvert.PopulateObject(winSizeLocation.ToString(), WinSizeLocation.Instance);
+            }
+            AppContext.G_ContextSetting = ContextSetting.Instance;
+            AppContext.G_SpriteSetting = jo["SpriteSetting"]?.ToObject<SpriteSettingInfo>() ?? new SpriteSettingInfo();
+            AppContext.G_HotKeySetting = jo["HotKeySetting"]?.ToObject<HotKeySetting>() ?? new HotKeySetting();
+            AppContext.G_IsContextSettingInit = true;
+        }
+
+        /// <summary>
+        /// 保存配置信息
+        /// </summary>
+        public static void SaveSysSettingJsonCofing()
+        {
+            if (!AppContext.G_IsContextSettingInit)
+            {
+                return;
+            }
+            var jo = new JObject
+            {
+                ["ContextSetting"] = JObject.FromObject(ContextSetting.Instance),
+                ["WinSizeLocation"] = JObject.FromObject(WinSizeLocation.Instance),
+                ["SpriteSetting"] = JObject.FromObject(AppContext.G_SpriteSetting),
+                ["HotKeySetting"] = JObject.FromObject(AppContext.G_HotKeySetting),
+            };
+            File.WriteAllText(GetDataFilePath("setting.json"), jo.ToString());
+        }
+
+        public static List<T> LoadList<T>(string fileName)
+        {
+            string path = GetDataFilePath(fileName);
+            return File.Exists(path) ? JsonConvert.DeserializeObject<List<T>>(File.ReadAllText(path)) ?? new List<T>() : new List<T>();
+        }
+
+        public static void SaveList<T>(string fileName, IEnumerable<T> list)
+        {
+            File.WriteAllText(GetDataFilePath(fileName), JsonConvert.SerializeObject(list, Formatting.Indented));
+        }
+    }
+}
