@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
 using dalvitix.utils;
 using System.Windows;
+using System.Windows.Threading;
 
 namespace GalroZa
 {
@@ -40,7 +42,68 @@ namespace GalroZa
 
             initNotifyIcon();
 
+            AppEventManager.EventShowMsg += showMsg;
+            EventManager.EventShowMsg += showMsg;
+            AppEventManager.EventCheckCanUseWindow += contextData =>
+            {
+                // 不可用：显示原因，关闭后退出
+                CheckCanUseWindow.ShowSelf(null, contextData);
+                OtherHelper.GetExistWindow<CheckCanUseWindow>(null).Closed += (s, e) => Shutdown();
+            };
+            AppEventManager.Event_App_ToCheckCanUse += checkCanUseAgain;
+
+            if (!checkCanUse())
+            {
+                return;
+            }
             showMainWindow();
+
+            // 定时复查是否可用
+            var checkTimer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(30) };
+            checkTimer.Tick += (s, e) => AppEventManager.Fire_App_ToCheckCanUse();
+            checkTimer.Start();
+        }
+
+        /// <summary>
+        /// 服务器出错时提示后退出
+        /// </summary>
+        bool checkCanUse()
+        {
+            try
+            {
+                return AppContext.DoCheckCanUse();
+            }
+            catch (Exception e)
+            {
+                AppContext.PushException(e);
+                AppEventManager.FireShowMsg("无法连接服务器：" + (e.InnerException ?? e).Message, "退出", true, null);
+                return false;
+            }
+        }
+
+        void checkCanUseAgain()
+        {
+            if (AppContext.IsCanDoTask_DoCheckCanUse && !checkCanUse())
+            {
+                AppContext.IsCanDoTask_DoCheckCanUse = false;
+                AppEventManager.Fire_MainWindow_ToHide();
+            }
+        }
+
+        /// <summary>
+        /// 消息框：有 url 时确认后打开，isExit 时确认后退出程序
+        /// </summary>
+        void showMsg(string msg, string ackActionTitle, bool isExit, string url)
+        {
+            MessageBox.Show(msg, ackActionTitle, MessageBoxButton.OK, isExit ? MessageBoxImage.Error : MessageBoxImage.Information);
+            if (!string.IsNullOrEmpty(url))
+            {
+                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+            }
+            if (isExit)
+            {
+                Shutdown();
+            }
         }
 
         void showMainWindow()

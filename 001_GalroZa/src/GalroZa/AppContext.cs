@@ -4,6 +4,8 @@ using System.Windows;
 using NLog;
 using GalroZa.config;
 using GalroZa.enties;
+using dalvitix.serverapi;
+using dalvitix.utils;
 
 namespace GalroZa
 {
@@ -34,12 +36,39 @@ namespace GalroZa
         public static SpriteSettingInfo G_SpriteSetting;
         public static HotKeySetting G_HotKeySetting;
         public static bool G_IsContextSettingInit;
+        public static SessionInfo G_SessionInfo;//登录会话
+        public static int G_DeviceID;//服务器分配的设备ID（OnlineMessage）
         public static MainWindowDataContext mainWindowContextData = new MainWindowDataContext();
 
         public static bool IsWinSimple;
 
         public static bool IsStopStockApi;//停止股票云平台获取股票名字等数据
 
+
+        /// <summary>
+        /// 检查是否可用：上线（OnlineMessage）后检查（CheckCanUseMessage），DealType 为 0 时可用；
+        /// 不可用时通过 FireCheckCanUseWindow 显示原因，需要登录时 Fire_App_ToWxLogin。服务器出错时抛出异常
+        /// </summary>
+        public static bool DoCheckCanUse()
+        {
+            var online = ApiManager.PostData_WithEncryption<OnlineMessage.ReqMsg, OnlineMessage.RspMsg>(
+                new OnlineMessage.ReqMsg { OsCaption = HardwareUtil.GetOsCaption(), AppSrcType = AppSrcType }, OnlineMessage.ApiUrl);
+            G_DeviceID = online.DeviceID;
+            var rsp = ApiManager.PostData_WithEncryption<CheckCanUseMessage.ReqMsg, CheckCanUseMessage.RspMsg>(
+                new CheckCanUseMessage.ReqMsg { AppSrcType = AppSrcType }, CheckCanUseMessage.ApiUrl);
+            if (rsp.DealType == 0)
+            {
+                return true;
+            }
+            AppEventManager.FireCheckCanUseWindow(CheckCanUseWindowContextData.From(rsp));
+            if (rsp.IsToWxLogin == 1)
+            {
+                AppEventManager.Fire_App_ToWxLogin(false);
+            }
+            return false;
+        }
+
+        public const int AppSrcType = 1;//程序来源类型
 
         /// <summary>
         /// Logs only the top-level message and stack trace; inner exceptions are not written.

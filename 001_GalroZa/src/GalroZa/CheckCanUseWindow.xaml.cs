@@ -184,5 +184,35 @@ namespace GalroZa
         public string Show3_ButtonOpenUrl { get; set; }
         public bool Show3_ButtonOpenUrlInInnerWebView { get; set; } = true;
 
+        /// <summary>
+        /// 由服务器的 CheckCanUseMessage 返回填充，整数标志转为 bool
+        /// </summary>
+        public static CheckCanUseWindowContextData From(dalvitix.serverapi.CheckCanUseMessage.RspMsg rsp)
+        {
+            return new CheckCanUseWindowContextData
+            {
+                WinTitle = rsp.WinTitle,
+                WinWidth = rsp.WinWidth > 0 ? rsp.WinWidth : 440,
+                MainTitle = rsp.MainTitle,
+                SubTitle = rsp.SubTitle,
+                Show1_IsShow = rsp.Show1_IsShow == 1,
+                Show1_Title = rsp.Show1_Title,
+                Show1_Tip = rsp.Show1_Tip,
+                Show1_ImageUrl = rsp.Show1_ImageUrl,
+                Show1_ImageMaxHeight = rsp.Show1_ImageMaxHeight,
+                Show2_IsShow = rsp.Show2_IsShow == 1,
+                Show2_Title = rsp.Show2_Title,
+                Show2_Tip = rsp.Show2_Tip,
+                Show2_ImageUrl = rsp.Show2_ImageUrl,
+                Show2_ImageMaxHeight = rsp.Show2_ImageMaxHeight,
+                Show3_IsShow = rsp.Show3_IsShow == 1,
+                Show3_Title = rsp.Show3_Title,
+                Show3_Tip = rsp.Show3_Tip,
+                Show3_ButtonTitle = rsp.Show3_ButtonTitle,
+                Show3_ButtonOpenUrl = rsp.Show3_ButtonOpenUrl,
+                Show3_ButtonOpenUrlInInnerWebView = rsp.Show3_ButtonOpenUrlInInnerWebView == 1,
+            };
+        }
+
     }
 }

@@ -4,7 +4,7 @@ namespace dalvitix.serverapi
 {
     public class GetNoticeMessage
     {
-        public static string ApiUrl = "NOTICE_API_URL";
+        public static string ApiUrl = Global.Utils.GetApiUrl(nameof(GetNoticeMessage));
 
         public class ReqMsg
         {

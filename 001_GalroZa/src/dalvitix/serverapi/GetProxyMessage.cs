@@ -2,7 +2,7 @@ namespace dalvitix.serverapi
 {
     public class GetProxyMessage
     {
-        public static string ApiUrl = "PROXY_API_URL";
+        public static string ApiUrl = Global.Utils.GetApiUrl(nameof(GetProxyMessage));
 
         public class ReqMsg
         {

@@ -1,0 +1,87 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using dalvitix.serverapi;
+using Microsoft.AspNetCore.Builder;
+using StubServer;
+using Xunit;
+
+namespace GalroZa.Tests
+{
+    /// <summary>
+    /// ApiManager against stubs/StubServer, started here on a loopback port.
+    /// </summary>
+    [Collection("data folder")]
+    public class ServerApiTests : IAsyncLifetime
+    {
+        private WebApplication server;
+
+        public async Task InitializeAsync()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            server = StubServerApp.Build(port);
+            await server.StartAsync();
+            Environment.SetEnvironmentVariable("GALROZA_API_HOST", $"http://127.0.0.1:{port}/");
+        }
+
+        public async Task DisposeAsync()
+        {
+            Environment.SetEnvironmentVariable("GALROZA_API_HOST", null);
+            await server.StopAsync();
+        }
+
+        [Fact]
+        public void Online_GoesBothWays_PlainAndEncrypted()
+        {
+            var req = new OnlineMessage.ReqMsg { OsCaption = "测试系统", AppSrcType = 1 };
+            var plain = ApiManager.PostData_NoEncryption<OnlineMessage.ReqMsg, OnlineMessage.RspMsg>(req, OnlineMessage.ApiUrl);
+            var encrypted = ApiManager.PostData_WithEncryption<OnlineMessage.ReqMsg, OnlineMessage.RspMsg>(req, OnlineMessage.ApiUrl);
+
+            Assert.Contains("测试系统", plain.Desc);
+            Assert.Contains("测试系统", encrypted.Desc);
+            Assert.True(encrypted.DeviceID > 0);
+            Assert.Equal(1, encrypted.IsToWxLogin);
+            Assert.NotEqual("{\"a\":\"测试\"}", ApiManager.Encrypt("{\"a\":\"测试\"}"));
+            Assert.Equal("{\"a\":\"测试\"}", ApiManager.Decrypt(ApiManager.Encrypt("{\"a\":\"测试\"}")));
+        }
+
+        [Fact]
+        public void CheckCanUse_Refusal_ReachesTheWindowData()
+        {
+            CheckCanUseWindowContextData shown = null;
+            bool toWxLogin = false;
+            DelegateCheckCanUseWindow onShow = data => shown = data;
+            Delegate_App_ToWxLogin onLogin = _ => toWxLogin = true;
+            AppEventManager.EventCheckCanUseWindow += onShow;
+            AppEventManager.Event_App_ToWxLogin += onLogin;
+            try
+            {
+                Assert.False(AppContext.DoCheckCanUse());
+            }
+            finally
+            {
+                AppEventManager.EventCheckCanUseWindow -= onShow;
+                AppEventManager.Event_App_ToWxLogin -= onLogin;
+            }
+
+            Assert.Equal("当前设备未授权", shown.MainTitle);
+            Assert.StartsWith(AppContext.G_DeviceID + "-", shown.SubTitle);
+            Assert.True(shown.Show1_IsShow);
+            Assert.False(shown.Show2_IsShow);
+            Assert.False(shown.Show3_ButtonOpenUrlInInnerWebView);
+            Assert.True(toWxLogin);
+        }
+
+        [Fact]
+        public void ServerError_ReachesTheCallerAsSelfException()
+        {
+            var e = Assert.Throws<SelfException>(() => ApiManager.PostData_WithEncryption<CheckCanUseSimpleMessage.ReqMsg, CheckCanUseSimpleMessage.RspMsg>(
+                new CheckCanUseSimpleMessage.ReqMsg(), Global.Utils.GetApiUrl("NoSuchMessage")));
+            Assert.Equal(404, e.code);
+        }
+    }
+}
