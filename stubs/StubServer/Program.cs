@@ -56,6 +56,7 @@ public static class Crypto
 
 public class Api
 {
+    const int LatestVersion = 1;
     readonly string root;
     int nextWxLoginId;
     readonly Dictionary<int, DateTime> wxLogins = new();
@@ -131,6 +132,19 @@ public class Api
                 // Sign-in is not rebuilt: a code is never scanned, and it expires after two minutes.
                 bool expired = !wxLogins.TryGetValue(loginId, out DateTime createdAt) || DateTime.UtcNow - createdAt > TimeSpan.FromMinutes(2);
                 return new JsonObject { ["IsRefreshQrCode"] = expired ? 1 : 0, ["IsScanQrCode"] = 0, ["IsLoginOK"] = 0, ["Uid"] = 0, ["Token"] = "", ["LoginFailTip"] = expired ? "二维码已过期" : "" };
+            case "GetLatestVersionMessage":
+                int version = (int?)reqData["Version"] ?? 0;
+                return new JsonObject
+                {
+                    ["IsHasNewVersion"] = version < LatestVersion ? 1 : 0, ["NewVersionTitle"] = $"版本 {LatestVersion}",
+                    ["DownloadUrl"] = $"{root}/download/GalroZaSetup-{LatestVersion}.exe",
+                };
+            case "GetUserInfoMessage":
+                if (uid == 0)
+                {
+                    return new JsonObject { ["Nickname"] = "未登录", ["Balance"] = "0.00", ["HeadingPic"] = $"{root}/qrcode/0.png" };
+                }
+                return new JsonObject { ["Nickname"] = "用户" + uid, ["Balance"] = "0.00", ["HeadingPic"] = $"{root}/qrcode/{uid}.png" };
             default:
                 return null;
         }

@@ -3,6 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using dalvitix.serverapi;
+using dalvitix.utils;
 
 namespace GalroZa
 {
@@ -15,7 +17,7 @@ namespace GalroZa
         /// Holds the helper's ID only when both ID and number were available on load, otherwise
         /// stays null.
         /// </summary>
-        private string deviceId;
+        private string deviceId = "等待检测...";
         private string deviceNum;
         private bool isReady;
         private bool isClosed;
@@ -31,27 +33,39 @@ namespace GalroZa
 
         private void AboutWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            // Refreshes the shared helper's identifiers before reading them; the pair is copied
-            // only when both are non-null, so the two fields are set together or not at all.
-            StockDataHelpManager.g_stockDataHelp.GetDeviceID();
-            if (!(StockDataHelpManager.g_stockDataHelp.deviceNuM == null) && !(StockDataHelpManager.g_stockDataHelp.deviceID == null))
+            // Device ID from the server's Online reply, device number from this machine; both
+            // copyable by clicking their labels.
+            if (AppContext.G_DeviceID != 0)
             {
-                this.deviceId = StockDataHelpManager.g_stockDataHelp.deviceID;
-                this.deviceNum = StockDataHelpManager.g_stockDataHelp.deviceNuM;
+                this.deviceId = AppContext.G_DeviceID.ToString();
             }
+            this.deviceNum = HardwareUtil.GetDeviceNum().DeviceNum ?? "";
+            this.lblDeviceID.Text = "设备ID：" + this.deviceId;
+            this.lblDeviceNum.Text = "设备号：" + this.deviceNum;
+            this.lblAppSrcType.Text = "来源：" + AppContext.AppSrcType;
+            this.lblAppVersion.Text = "版本：" + AppVersion;
+            try
+            {
+                var profile = ApiManager.PostData_WithEncryption<GetProfileMessage.ReqMsg, GetProfileMessage.RspMsg>(new GetProfileMessage.ReqMsg(), GetProfileMessage.ApiUrl);
+                this.lblOfficialWebsite.Text = "官网：" + profile.OfficialWebsitePageUrl;
+                this.lblEmail.Text = "帮助：" + profile.HelpPageUrl;
+            }
+            catch (Exception excp)
+            {
+                AppContext.PushException(excp);
+            }
+            this.isReady = true;
         }
 
-        /// <summary>
-        /// Position, owner and background are applied before Show so the window first appears with
-        /// them; the flag is set before showing so it is already true while the window is visible.
-        /// </summary>
+        private static string AppVersion => typeof(AboutWindow).Assembly.GetName().Version.ToString();
+
         public static void ShowSelf(Window owner)
         {
             AboutWindow about = new AboutWindow();
             about.Top = MainWindow.getSuitable_Top((int)about.Height);
             about.Left = MainWindow.getSuitable_Left((int)about.Width);
             about.Owner = owner;
-            AcrylicWindow.AcrylicWindowBackgroundColor_INIT(about);
+            about.Background = new SolidColorBrush(Color.FromArgb(0xF2, 0xFF, 0xFF, 0xFF));
             AppContext.IsVisible_ShowCertWindow = true;
             about.Show();
             about.Focus();
@@ -60,17 +74,13 @@ namespace GalroZa
 
         private void AboutWindow_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            if (ConfigManager.g_Config.appTheme == GlobalConfig.APPThemeType.black)
-            {
-                this.lblOfficialWebsite.Foreground = new SolidColorBrush(Color.FromRgb(0, 160, 233));
-                return;
-            }
             this.lblOfficialWebsite.Foreground = new SolidColorBrush(Color.FromRgb(0, 160, 233));
         }
 
         private void AboutWindow_Closed(object sender, EventArgs e)
         {
             this.isClosed = true;
+            AppContext.IsVisible_ShowCertWindow = false;
         }
 
         /// <summary>
@@ -80,7 +90,7 @@ namespace GalroZa
         {
             if (this.lblAppSrcType.IsMouseOver)
             {
-                System.Windows.Clipboard.SetDataObject(GalroZaUtils.GetCurrenAppSourceType());
+                System.Windows.Clipboard.SetDataObject(AppContext.AppSrcType.ToString());
                 HandyControl.Controls.MessageBox.Info("复制成功", null);
             }
         }
@@ -103,7 +113,7 @@ namespace GalroZa
             // line is version, ID and number joined by commas.
             if (!(this.deviceId == "暂不支持") && !(this.deviceId == "等待检测..."))
             {
-                System.Windows.Clipboard.SetDataObject(GalroZaVersionInfo.g_VersionInfo.AppVersionID_Str + "," + this.deviceId + "," + this.deviceNum);
+                System.Windows.Clipboard.SetDataObject(AppVersion + "," + this.deviceId + "," + this.deviceNum);
                 HandyControl.Controls.MessageBox.Info("复制成功", null);
             }
         }

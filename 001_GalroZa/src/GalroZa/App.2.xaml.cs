@@ -1,5 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
+using Microsoft.Extensions.DependencyInjection;
+using dalvitix;
 using System.Threading;
 using System.Threading.Tasks;
 using dalvitix.utils;
@@ -13,6 +16,11 @@ namespace GalroZa
     /// </summary>
     public partial class App : Application
     {
+        /// <summary>
+        /// 主窗口、账户信息等共享对象
+        /// </summary>
+        public static IServiceProvider ServiceProvider { get; private set; }
+
         bool wheelButtonIsDown = false;
         private void Application_Startup(object sender, StartupEventArgs e)
         {
@@ -42,13 +50,28 @@ namespace GalroZa
 
             initNotifyIcon();
 
+            ServiceProvider = new ServiceCollection()
+                .AddTransient(_ => AppContext.gMainWindow)
+                .AddSingleton(new MineViewModel())
+                .BuildServiceProvider();
+
             AppEventManager.EventShowMsg += showMsg;
             EventManager.EventShowMsg += showMsg;
             AppEventManager.EventCheckCanUseWindow += contextData =>
             {
-                // 不可用：显示原因，关闭后退出
+                // 不可用：显示原因，关闭后若无主窗口、登录窗口显示则退出
                 CheckCanUseWindow.ShowSelf(null, contextData);
-                OtherHelper.GetExistWindow<CheckCanUseWindow>(null).Closed += (s, e) => Shutdown();
+                OtherHelper.GetExistWindow<CheckCanUseWindow>(null).Closed += (s, e) => exitIfNothingShown();
+            };
+            AppEventManager.Event_App_ToWxLogin += isFromMainWindowMenu =>
+            {
+                if (Windows.OfType<LoginWindow>().Any())
+                {
+                    return;
+                }
+                var loginWindow = new LoginWindow();
+                loginWindow.Closed += (s, e) => exitIfNothingShown();
+                loginWindow.ShowSelf(isFromMainWindowMenu);
             };
             AppEventManager.Event_App_ToCheckCanUse += checkCanUseAgain;
 
@@ -56,7 +79,7 @@ namespace GalroZa
             {
                 return;
             }
-            showMainWindow();
+            GlobalContext.ShowMainWindow();
 
             // 定时复查是否可用
             var checkTimer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(30) };
@@ -106,12 +129,12 @@ namespace GalroZa
             }
         }
 
-        void showMainWindow()
+        void exitIfNothingShown()
         {
-            var mainWindow = new MainWindow();
-            AppContext.gMainWindow = mainWindow;
-            MainWindow = mainWindow;
-            mainWindow.Show();
+            if (AppContext.gMainWindow?.IsVisible != true && !Windows.OfType<LoginWindow>().Any(w => w.IsVisible))
+            {
+                Shutdown();
+            }
         }
 
         /// <summary>

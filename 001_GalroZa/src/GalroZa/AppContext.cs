@@ -38,6 +38,7 @@ namespace GalroZa
         public static bool G_IsContextSettingInit;
         public static SessionInfo G_SessionInfo;//登录会话
         public static int G_DeviceID;//服务器分配的设备ID（OnlineMessage）
+        public static bool G_IsCanUse;//最近一次检查是否可用
         public static MainWindowDataContext mainWindowContextData = new MainWindowDataContext();
 
         public static bool IsWinSimple;
@@ -56,7 +57,8 @@ namespace GalroZa
             G_DeviceID = online.DeviceID;
             var rsp = ApiManager.PostData_WithEncryption<CheckCanUseMessage.ReqMsg, CheckCanUseMessage.RspMsg>(
                 new CheckCanUseMessage.ReqMsg { AppSrcType = AppSrcType }, CheckCanUseMessage.ApiUrl);
-            if (rsp.DealType == 0)
+            G_IsCanUse = rsp.DealType == 0;
+            if (G_IsCanUse)
             {
                 return true;
             }

@@ -2,6 +2,8 @@ using HandyControl.Controls;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media.Effects;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace GalroZa
 {
@@ -83,6 +85,17 @@ namespace GalroZa
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             CallbackBitmapEffect();
+        }
+
+        /// <summary>
+        /// 内容区的阴影效果
+        /// </summary>
+        private void CallbackBitmapEffect()
+        {
+            if (Content is UIElement content)
+            {
+                content.Effect = new DropShadowEffect { BlurRadius = 8, ShadowDepth = 0, Opacity = 0.3 };
+            }
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Net.Http;
 using Jint.Native;
@@ -8,7 +9,7 @@ namespace GalroZa
     /// This class does not raise change notifications, so code-side changes appear in the TextBoxes
     /// only if they are made before the bindings read them.
     /// </summary>
-    public class FeedbackWindowContextData 
+    public class FeedbackWindowContextData : INotifyPropertyChanged
     {
         /// <summary>
         /// Both fields start as null, and the submit check treats null as blank.
@@ -28,6 +29,7 @@ namespace GalroZa
             set
             {
                 contact = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Contact)));
             }
         }
 
@@ -43,7 +45,10 @@ namespace GalroZa
             set
             {
                 suggest = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Suggest)));
             }
         }
+
+        public event PropertyChangedEventHandler PropertyChanged;
     }
 }

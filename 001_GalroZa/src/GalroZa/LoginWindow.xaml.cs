@@ -1,6 +1,8 @@
 using dalvitix;
 using dalvitix.lib;
-using Newtonsoft.Json.Linq;
+using dalvitix.serverapi;
+using dalvitix.utils;
+using GalroZa.config;
 using System;
 using System.Net.Http;
 using System.Windows;
@@ -13,14 +15,19 @@ namespace GalroZa
     public partial class LoginWindow : HandyControl.Controls.Window
     {
         /// <summary>
-        /// Set by each poll from the server's is_login flag; once true, the tick shows success and
+        /// Set by each poll from the server's IsLoginOK flag; once true, the tick shows success and
         /// opens the main window instead of restarting the timer.
         /// </summary>
         private bool isLogin = false;
         /// <summary>
-        /// Sent as time_code with every poll and raised by one each time the QR code is refreshed.
+        /// Raised by one each time the QR code is refreshed.
         /// </summary>
         private int timeCode = 0;
+
+        /// <summary>
+        /// The server's id of the QR code shown, sent with every poll.
+        /// </summary>
+        private int wxLoginID = 0;
 
         /// <summary>
         /// Countdown in seconds, lowered by one per tick and reset to 30 once it has gone below
@@ -78,38 +85,16 @@ namespace GalroZa
         {
             try
             {
+                var rspMsg = ApiManager.PostData_WithEncryption<WxGetLoginQrCodeMessage.ReqMsg, WxGetLoginQrCodeMessage.RspMsg>(
+                    new WxGetLoginQrCodeMessage.ReqMsg { OsCaption = HardwareUtil.GetOsCaption(), AppSrcType = AppContext.AppSrcType }, WxGetLoginQrCodeMessage.ApiUrl);
+                wxLoginID = rspMsg.WxLoginID;
+
                 var http = new HttpClient();
-                var apiMessage = new dalvitix.serverapi.WxGetLoginQrCodeMessage();
-                apiMessage.reqMsg = new dalvitix.serverapi.WxGetLoginQrCodeMessage.ReqMsg();
-                apiMessage.reqMsg.sname = GlobalContext.account;
-                // The request JSON is built by the script bridge function "rspJsForApi", not
-                // serialised here.
-                var json = (string)dalvitix.GlobalContext.AjaxBridge.CallGetResult("rspJsForApi", dalvitix.messages.InnerMessage.GenForAjaxRsp(apiMessage, ""));
+                var imgRsp = http.GetAsync(rspMsg.WxLoginQrUrl).Result;
 
-                var request = new HttpRequestMessage();
-
-                // The JSON goes in the query string, so it must be escaped with
-                // Uri.EscapeDataString.
-                request.RequestUri = new Uri(dalvitix.ServeApi.GetWebServerUrl() + "/api.aspx?reqname=WxGetLoginQrCodeMessage&reqjson=" + Uri.EscapeDataString(json));
-                request.Method = HttpMethod.Get;
-                var rsp = http.SendAsync(request).Result;
-                if (rsp.IsSuccessStatusCode)
+                if (imgRsp.IsSuccessStatusCode)
                 {
-                    var J = (JObject)dalvitix.GlobalContext.AjaxBridge.CallGetResult("ParseRspObj", new object[] { "WxGetLoginQrCodeMessage", rsp.Content.ReadAsStringAsync().Result });
-
-                    bool returnSucc = J["success"].Value<bool>();
-                    if (returnSucc)
-                    {
-                        var rspMsg = new dalvitix.serverapi.WxGetLoginQrCodeMessage.RspMsg();
-                        rspMsg.FromJO(J["rspmsg"] as JObject);
-
-                        var imgRsp = http.GetAsync(rspMsg.qrcodeImageUrl).Result;
-
-                        if (imgRsp.IsSuccessStatusCode)
-                        {
-                            imgQrCode.Source = BitmapFrame.Create(imgRsp.Content.ReadAsStreamAsync().Result);
-                        }
-                    }
+                    imgQrCode.Source = BitmapFrame.Create(imgRsp.Content.ReadAsStreamAsync().Result, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
                 }
             }
             catch (Exception excp)
@@ -131,37 +116,22 @@ namespace GalroZa
 
             try
             {
-                var http = new HttpClient();
-                var apiMessage = new dalvitix.serverapi.WxCheckLoginResultMessage();
-                apiMessage.reqMsg = new dalvitix.serverapi.WxCheckLoginResultMessage.ReqMsg();
-                apiMessage.reqMsg.sname = GlobalContext.account;
-                apiMessage.reqMsg.time_code = timeCode;
-                var json = (string)dalvitix.GlobalContext.AjaxBridge.CallGetResult("rspJsForApi", dalvitix.messages.InnerMessage.GenForAjaxRsp(apiMessage, ""));
+                var rspMsg = ApiManager.PostData_WithEncryption<WxCheckLoginResultMessage.ReqMsg, WxCheckLoginResultMessage.RspMsg>(
+                    new WxCheckLoginResultMessage.ReqMsg { WxLoginID = wxLoginID }, WxCheckLoginResultMessage.ApiUrl);
 
-                var request = new HttpRequestMessage();
-
-                request.RequestUri = new Uri(dalvitix.ServeApi.GetWebServerUrl() + "/api.aspx?reqname=WxCheckLoginResultMessage&reqjson=" + Uri.EscapeDataString(json));
-                request.Method = HttpMethod.Get;
-                var rsp = http.SendAsync(request).Result;
-                if (rsp.IsSuccessStatusCode)
+                if (rspMsg.IsLoginOK == 0)
                 {
-                    var J = (JObject)dalvitix.GlobalContext.AjaxBridge.CallGetResult("ParseRspObj", new object[] { "WxCheckLoginResultMessage", rsp.Content.ReadAsStringAsync().Result });
-
-                    bool returnSucc = J["success"].Value<bool>();
-                    if (returnSucc)
-                    {
-                        var rspMsg = new dalvitix.serverapi.WxCheckLoginResultMessage.RspMsg();
-                        rspMsg.FromJO(J["rspmsg"] as JObject);
-
-                        if (rspMsg.is_login == 0)
-                        {
-                            isLogin = false;
-                        }
-                        else
-                        {
-                            isLogin = true;
-                        }
-                    }
+                    isLogin = false;
+                }
+                else
+                {
+                    isLogin = true;
+                    AppContext.G_SessionInfo = new SessionInfo { Uid = rspMsg.Uid, Token = rspMsg.Token, L = DateTimeUtil.GetNowToUnixTimeSeconds() };
+                }
+                if (rspMsg.IsRefreshQrCode == 1 && !isLogin)
+                {
+                    getLoginQrCode();
+                    timeOut = 30;
                 }
             }
             catch (Exception excp)

@@ -41,6 +41,7 @@ namespace GalroZa
             AppContext.G_ContextSetting = ContextSetting.Instance;
             AppContext.G_SpriteSetting = jo["SpriteSetting"]?.ToObject<SpriteSettingInfo>() ?? new SpriteSettingInfo();
             AppContext.G_HotKeySetting = jo["HotKeySetting"]?.ToObject<HotKeySetting>() ?? new HotKeySetting();
+            AppContext.G_SessionInfo = jo["SessionInfo"]?.ToObject<SessionInfo>();
             AppContext.G_IsContextSettingInit = true;
         }
 
@@ -59,6 +60,7 @@ namespace GalroZa
                 ["WinSizeLocation"] = JObject.FromObject(WinSizeLocation.Instance),
                 ["SpriteSetting"] = JObject.FromObject(AppContext.G_SpriteSetting),
                 ["HotKeySetting"] = JObject.FromObject(AppContext.G_HotKeySetting),
+                ["SessionInfo"] = AppContext.G_SessionInfo == null ? null : JObject.FromObject(AppContext.G_SessionInfo),
             };
             File.WriteAllText(GetDataFilePath("setting.json"), jo.ToString());
         }

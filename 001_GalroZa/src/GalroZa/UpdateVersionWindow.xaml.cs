@@ -1,9 +1,12 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
 using dalvitix.serverapi;
 using System.Runtime.InteropServices.ComTypes;
-using dalvitix.serverapi.GetLatestVersionMessage;
+using static dalvitix.serverapi.GetLatestVersionMessage;
 using System.Windows.Interop;
 using Newtonsoft.Json;
 using System.Windows.Threading;
@@ -47,7 +50,57 @@ namespace GalroZa
 
 		private void Page_Loaded(object sender, RoutedEventArgs e)
 		{
+			btnAction.Content = "关闭";
+			try
+			{
+				var rspMsg = ApiManager.PostData_WithEncryption<ReqMsg, RspMsg>(new ReqMsg { Version = typeof(UpdateVersionWindow).Assembly.GetName().Version.Major }, ApiUrl);
+				hasUpdate = rspMsg.IsHasNewVersion == 1;
+				downloadUrl = rspMsg.DownloadUrl;
+			}
+			catch (Exception excp)
+			{
+				AppContext.PushException(excp);
+				txbTip.Text = "检查失败：" + excp.Message;
+				return;
+			}
+			UpdateControlData();
+			if (hasUpdate)
+			{
+				//下载新版本，定时显示进度
+				downloadFilePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(new Uri(downloadUrl).LocalPath));
+				UpdateChecker.NewVersionFilePath = downloadFilePath;
+				progressBarDownload.Visibility = Visibility.Visible;
+				_ = DownloadNewVersion();
+				var timer = new DispatcherTimer { Interval = TimeSpan.FromMilliseconds(300) };
+				timer.Tick += OnTimerElapsed;
+				timer.Start();
+			}
+		}
 
+		private async Task DownloadNewVersion()
+		{
+			try
+			{
+				using var http = new HttpClient();
+				using var rsp = await http.GetAsync(downloadUrl, HttpCompletionOption.ResponseHeadersRead);
+				rsp.EnsureSuccessStatusCode();
+				totalLength = (int)(rsp.Content.Headers.ContentLength ?? 0);
+				using var input = await rsp.Content.ReadAsStreamAsync();
+				using var output = File.Create(downloadFilePath);
+				byte[] buffer = new byte[81920];
+				int read;
+				while ((read = await input.ReadAsync(buffer)) > 0)
+				{
+					await output.WriteAsync(buffer.AsMemory(0, read));
+					downloadedLength += read;
+				}
+				totalLength = downloadedLength;
+			}
+			catch (Exception excp)
+			{
+				AppContext.PushException(excp);
+				txbTip.Text = "下载失败：" + excp.Message;
+			}
 		}
 
 		private void ProgressBarDownload_ValueChanged(object sender, DependencyPropertyChangedEventArgs e)

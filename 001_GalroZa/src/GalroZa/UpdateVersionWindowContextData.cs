@@ -1,4 +1,4 @@
-using dalvitix.serverapi.GetUserInfoMessage;
+using static dalvitix.serverapi.GetUserInfoMessage;
 using System.Net.Http;
 using System.Security.Cryptography;
 

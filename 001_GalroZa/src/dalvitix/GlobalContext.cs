@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Windows.Controls;
 using dalvitix.lib;
+using GalroZa;
+using AppContext = GalroZa.AppContext;
 
 namespace dalvitix
 {
@@ -14,5 +18,37 @@ namespace dalvitix
         /// 网页脚本中的 "wx" 对象
         /// </summary>
         public static HeadHost headHost = new HeadHost();
+
+        /// <summary>
+        /// 保存登录会话（AppContext.G_SessionInfo）并通知会话已改变
+        /// </summary>
+        public static void LoadUserData()
+        {
+            SystemManager.SaveSysSettingJsonCofing();
+            AppEventManager.Fire_App_NotifyUserSessionChanged();
+            EventManager.Fire_App_NotifyUserSessionChanged();
+        }
+
+        /// <summary>
+        /// 显示主窗口；尚未确认可用时先检查（AppContext.DoCheckCanUse），不可用则不显示
+        /// </summary>
+        public static void ShowMainWindow()
+        {
+            if (!AppContext.G_IsCanUse && !AppContext.DoCheckCanUse())
+            {
+                return;
+            }
+            if (AppContext.gMainWindow == null)
+            {
+                AppContext.gMainWindow = new MainWindow();
+                System.Windows.Application.Current.MainWindow = AppContext.gMainWindow;
+            }
+            AppContext.gMainWindow.ShowMyForm(false);
+        }
+
+        public static void ChangeText(TextBlock textBlock, Func<string> getText)
+        {
+            textBlock.Dispatcher.Invoke(() => textBlock.Text = getText());
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace dalvitix.utils
         /// </summary>
         public static void OpenBrowser(String url)
         {
-            Process.Start(url);
+            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
         }
     }
 }

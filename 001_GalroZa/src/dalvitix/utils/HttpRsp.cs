@@ -28,6 +28,13 @@ namespace dalvitix.utils
             StatusCode = 200;
             StatusDesc = "ok";
         }
+        public HttpRsp(string content, System.Net.HttpWebResponse rsp)
+        {
+            StatusCode = (int)rsp.StatusCode;
+            StatusDesc = rsp.StatusDescription;
+            Content = content;
+            Headers = rsp.Headers;
+        }
         public string toString()
         {
             // Content is wrapped in brackets so that empty or blank content is still visible in

@@ -82,7 +82,7 @@ namespace dalvitix.utils
         /// </summary>
         public static void OpenScheme(string url)
         {
-            System.Diagnostics.Process.Start(url);
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(url) { UseShellExecute = true });
         }
 
         public static void OpenAndSelFile(string fullfilename)
