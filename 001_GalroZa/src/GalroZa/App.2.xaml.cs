@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using dalvitix;
+using dalvitix.wpf.utils;
 using System.Threading;
 using System.Threading.Tasks;
 using dalvitix.utils;
@@ -118,15 +119,17 @@ namespace GalroZa
         /// </summary>
         void showMsg(string msg, string ackActionTitle, bool isExit, string url)
         {
-            MessageBox.Show(msg, ackActionTitle, MessageBoxButton.OK, isExit ? MessageBoxImage.Error : MessageBoxImage.Information);
-            if (!string.IsNullOrEmpty(url))
+            AckWindowUtil.ShowAckWindow(msg, ackActionTitle, null, () =>
             {
-                Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
-            }
-            if (isExit)
-            {
-                Shutdown();
-            }
+                if (!string.IsNullOrEmpty(url))
+                {
+                    Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+                }
+                if (isExit)
+                {
+                    Shutdown();
+                }
+            });
         }
 
         void exitIfNothingShown()

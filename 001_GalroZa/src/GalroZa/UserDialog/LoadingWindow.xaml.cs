@@ -1,5 +1,4 @@
 using System.Windows;
-using GalroZa.PubFunc;
 
 namespace GalroZa.UserDialog
 {
@@ -18,7 +17,11 @@ namespace GalroZa.UserDialog
 
         public static LoadingWindow CreateLoadingWindow(Window owner)
         {
-            return null;
+            LoadingWindow loadingWindow = new LoadingWindow();
+            loadingWindow.Owner = owner;
+            loadingWindow.WindowStartupLocation = owner != null ? WindowStartupLocation.CenterOwner : WindowStartupLocation.CenterScreen;
+            loadingWindow.isCanShow = true;
+            return loadingWindow;
         }
 
         /// <summary>
@@ -26,7 +29,11 @@ namespace GalroZa.UserDialog
         /// </summary>
         public static void ShowSelf(Window owner, out LoadingWindow loadingWindow)
         {
-            loadingWindow = null;
+            loadingWindow = CreateLoadingWindow(owner);
+            if (loadingWindow.isCanShow)
+            {
+                loadingWindow.Show();
+            }
         }
     }
 }

@@ -63,10 +63,10 @@ namespace GalroZa.UserDialog
         {
             // Title and content are copied into the bound data only once the window has loaded, so
             // ShowSelf can set them before the dialog is shown.
-            this.DataContext = m_YesNoWindow_ContexetData;
-
             m_YesNoWindow_ContexetData.Title = m_Title;
             m_YesNoWindow_ContexetData.Content = m_Content;
+            // Set after the values: the data raises no change events, so bindings read it once.
+            this.DataContext = m_YesNoWindow_ContexetData;
             win_load_ok = true;
         }
 

@@ -3,6 +3,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
+using System.Windows.Media.Imaging;
+using System.Windows.Threading;
 
 namespace dalvitix.wpf.utils
 {
@@ -80,7 +82,66 @@ namespace dalvitix.wpf.utils
 
         private void window_Loaded(object sender, RoutedEventArgs e)
         {
+            ActivityParams p = oActivityParams;
+            RealPopW = p.WinWidth > 0 ? p.WinWidth : (int)Width;
+            RealPopH = p.WinHeight > 0 ? p.WinHeight : (int)Height;
+            Width = RealPopW;
+            Height = RealPopH;
+            // ShowPosition 1: bottom right of the work area; otherwise centred.
+            Rect area = SystemParameters.WorkArea;
+            realScreenWidth = (int)area.Width;
+            Left = p.ShowPosition == 1 ? area.Right - RealPopW : area.Left + (realScreenWidth - RealPopW) / 2;
+            Top = p.ShowPosition == 1 ? area.Bottom - RealPopH : area.Top + (area.Height - RealPopH) / 2;
+
+            if (!string.IsNullOrEmpty(p.ImageContent) && Uri.TryCreate(p.ImageContent, UriKind.Absolute, out Uri imageUri))
+            {
+                imageContent.Source = new BitmapImage(imageUri);
+            }
+            else
+            {
+                imageContent.Visibility = Visibility.Collapsed;
+            }
+            if (p.DescContentHeight > 0)
+            {
+                descContent.Height = p.DescContentHeight;
+            }
+            if (p.DescContentFontSize > 0)
+            {
+                descContent.FontSize = p.DescContentFontSize;
+            }
+            descContent.TextAlignment = p.IsDescContentTextAlignmentCenter == 1 ? TextAlignment.Center : TextAlignment.Left;
+            foreach (Button btn in new[] { btnLeft, btnRight })
+            {
+                if (p.BtnHeight > 0)
+                {
+                    btn.Height = p.BtnHeight;
+                }
+                if (p.BtnTitleFontSize > 0)
+                {
+                    btn.FontSize = p.BtnTitleFontSize;
+                }
+                // A button without a title is not shown.
+                btn.Visibility = string.IsNullOrEmpty(btn.Content as string) ? Visibility.Collapsed : Visibility.Visible;
+            }
+            ugBtnGroup.Columns = Math.Max(1, (btnLeft.Visibility == Visibility.Visible ? 1 : 0) + (btnRight.Visibility == Visibility.Visible ? 1 : 0));
+
+            if (p.IsDelayToClose == 1 && p.DelayCloseSeconds > 0)
+            {
+                // Fades out after the delay, then closes.
+                delayCloseTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(p.DelayCloseSeconds) };
+                delayCloseTimer.Tick += (s, args) =>
+                {
+                    delayCloseTimer.Stop();
+                    destroyWindow(s, args);
+                    delayCloseTimer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
+                    delayCloseTimer.Tick += (s2, args2) => Close();
+                    delayCloseTimer.Start();
+                };
+                delayCloseTimer.Start();
+            }
         }
+
+        DispatcherTimer delayCloseTimer;
 
         private void LeftBtnClosedWindow()
         {
@@ -91,6 +152,9 @@ namespace dalvitix.wpf.utils
 
         private void window_Closed(object sender, EventArgs e)
         {
+            delayCloseTimer?.Stop();
+            closedCallback = null;
+            openUrlCallback = null;
         }
 
         /// <summary>

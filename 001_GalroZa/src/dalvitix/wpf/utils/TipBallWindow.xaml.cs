@@ -29,7 +29,11 @@ namespace dalvitix.wpf.utils
             this.Left = x - this.Width/2;
             this.Top = y - this.Height/2;
 
-            this.txbTip.Text = "!";
+            this.txbTip.Text = string.IsNullOrEmpty(tip) ? "!" : tip;
+            this.ToolTip = tip;
+            previousX = x;
+            previousY = y;
+            previousTipContent = tip;
         }
 
         /// <summary>
