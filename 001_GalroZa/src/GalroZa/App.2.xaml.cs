@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Collections.Generic;
 using Microsoft.Extensions.DependencyInjection;
 using dalvitix;
 using dalvitix.wpf.utils;
@@ -75,12 +76,26 @@ namespace GalroZa
                 loginWindow.ShowSelf(isFromMainWindowMenu);
             };
             AppEventManager.Event_App_ToCheckCanUse += checkCanUseAgain;
+            AppEventManager.EventHideAll += hideAll;
+            EventManager.EventHideAll += hideAll;
+            AppEventManager.EventShowAll += showAll;
+            EventManager.EventShowAll += showAll;
 
             if (!checkCanUse())
             {
                 return;
             }
             GlobalContext.ShowMainWindow();
+            try
+            {
+                AppEventManager.FireRegHotKey(AppContext.G_HotKeySetting);
+            }
+            catch (Exception e)
+            {
+                AppContext.PushException(e);
+            }
+            keyboardHook.Hook();
+            Exit += (s, e) => keyboardHook.Dispose();
 
             // 定时复查是否可用
             var checkTimer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(30) };
@@ -130,6 +145,34 @@ namespace GalroZa
                     Shutdown();
                 }
             });
+        }
+
+        readonly KeyboardHook keyboardHook = new KeyboardHook();
+        readonly List<Window> hiddenWindows = new List<Window>();
+
+        /// <summary>
+        /// 隐藏程序的全部窗口，showAll 时再显示
+        /// </summary>
+        void hideAll()
+        {
+            foreach (Window window in Windows)
+            {
+                if (window.IsVisible)
+                {
+                    hiddenWindows.Add(window);
+                    window.Hide();
+                }
+            }
+        }
+
+        void showAll()
+        {
+            // Only windows still open come back.
+            foreach (Window window in hiddenWindows.Where(w => Windows.OfType<Window>().Contains(w)))
+            {
+                window.Show();
+            }
+            hiddenWindows.Clear();
         }
 
         void exitIfNothingShown()

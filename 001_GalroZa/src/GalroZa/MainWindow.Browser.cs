@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Windows.Interop;
+using dalvitix.utils;
 using System.IO;
 using System.Linq;
 using System.Windows;
@@ -74,6 +77,7 @@ namespace GalroZa
             AppEventManager.Event_MainWindow_NewRemindNotice += OnNewRemindNotice;
             AppEventManager.Event_MainWindow_HotKey += OnHotKey;
             AppEventManager.Event_App_ToSaveWinSizeLocation += SaveWinSizeLocation;
+            AppEventManager.EventRegHotKey += RegHotKey;
 
             AddNewTab(dataContext.HomePageUrl);
         }
@@ -488,6 +492,55 @@ namespace GalroZa
             }
             return false;
         }
+
+        #region 全局热键
+        readonly Dictionary<int, Action> hotKeyActions = new Dictionary<int, Action>();
+        bool isHotKeyHooked;
+
+        /// <summary>
+        /// 在主窗口上注册隐藏全部、显示全部、退出程序的热键（替换先前注册的），WM_HOTKEY 时执行对应动作
+        /// </summary>
+        void RegHotKey(HotKeySetting hotKeySetting)
+        {
+            var source = HwndSource.FromHwnd(new WindowInteropHelper(this).EnsureHandle());
+            if (!isHotKeyHooked)
+            {
+                source.AddHook(WndProc);
+                isHotKeyHooked = true;
+            }
+            foreach (int id in hotKeyActions.Keys)
+            {
+                HotKeyUtil.UnregisterHotKey(source.Handle, id);
+            }
+            hotKeyActions.Clear();
+            RegHotKey(source.Handle, hotKeySetting?.HideAll, AppEventManager.FireHideAll);
+            RegHotKey(source.Handle, hotKeySetting?.ShowAll, AppEventManager.FireShowAll);
+            RegHotKey(source.Handle, hotKeySetting?.ExitApp, () => Application.Current.Shutdown());
+        }
+
+        void RegHotKey(IntPtr hwnd, HotKeyModel hotKeyModel, Action action)
+        {
+            if (hotKeyModel == null || hotKeyModel.Id <= 0 || hotKeyModel.SelectKey == null)
+            {
+                return;
+            }
+            if (!HotKeyUtil.RegisterNewHotKey(hwnd, hotKeyModel))
+            {
+                throw new InvalidOperationException("热键注册失败：" + hotKeyModel);
+            }
+            hotKeyActions[hotKeyModel.Id] = action;
+        }
+
+        IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
+        {
+            if (msg == HotKeyUtil.WM_HOTKEY && hotKeyActions.TryGetValue(wParam.ToInt32(), out Action action))
+            {
+                action();
+                handled = true;
+            }
+            return IntPtr.Zero;
+        }
+        #endregion
 
         void SaveWinSizeLocation()
         {

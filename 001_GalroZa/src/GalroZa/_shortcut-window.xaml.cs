@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using dalvitix.utils;
 using HandyControl.Controls;
 using GalroZa.config;
+using EModifierKeys = System.Windows.Input.ModifierKeys;
 
 namespace GalroZa
 {
@@ -18,6 +19,7 @@ namespace GalroZa
         /// next call creates a fresh window.
         /// </summary>
         private static ShortcutWindow instance;
+        private static readonly NLog.Logger log = NLog.LogManager.GetCurrentClassLogger();
 
         public ShortcutWindow()
         {
@@ -46,29 +48,29 @@ namespace GalroZa
             this.ExitApp_Key.DisplayMemberPath = "Value";
 
             // With no saved hotkey setting the boxes stay unchecked and no key is selected.
-            HotKeySetting hotKeySetting = CurrentInfo.AllSetting.HotKeySetting;
+            HotKeySetting hotKeySetting = AppContext.G_HotKeySetting;
             if (hotKeySetting != null)
             {
                 // A hotkey counts as enabled when its Id is above zero; getHotKey gives only
                 // enabled entries an Id of 1 or more.
-                this.HideAll.IsChecked = hotKeySetting.HideAll.Id > 0;
+                this.HideAll.IsChecked = hotKeySetting.HideAll?.Id > 0;
                 // Modifiers is a bit set, so each flag is tested with a mask instead of equality.
-                this.HideAll_Ctrl.IsChecked = (hotKeySetting.HideAll.Modifiers & (int)EModifierKeys.Control) > 0;
-                this.HideAll_Shift.IsChecked = (hotKeySetting.HideAll.Modifiers & (int)EModifierKeys.Shift) > 0;
-                this.HideAll_Alt.IsChecked = (hotKeySetting.HideAll.Modifiers & (int)EModifierKeys.Alt) > 0;
+                this.HideAll_Ctrl.IsChecked = (hotKeySetting.HideAll?.Modifiers & (int)EModifierKeys.Control) > 0;
+                this.HideAll_Shift.IsChecked = (hotKeySetting.HideAll?.Modifiers & (int)EModifierKeys.Shift) > 0;
+                this.HideAll_Alt.IsChecked = (hotKeySetting.HideAll?.Modifiers & (int)EModifierKeys.Alt) > 0;
                 // A key outside A..Z gives an index outside the list, and the combo box shows no
                 // selection.
-                this.HideAll_Key.SelectedIndex = getListItemIndex(hotKeySetting.HideAll.Vk);
-                this.ShowAll.IsChecked = hotKeySetting.ShowAll.Id > 0;
-                this.ShowAll_Ctrl.IsChecked = (hotKeySetting.ShowAll.Modifiers & (int)EModifierKeys.Control) > 0;
-                this.ShowAll_Shift.IsChecked = (hotKeySetting.ShowAll.Modifiers & (int)EModifierKeys.Shift) > 0;
-                this.ShowAll_Alt.IsChecked = (hotKeySetting.ShowAll.Modifiers & (int)EModifierKeys.Alt) > 0;
-                this.ShowAll_Key.SelectedIndex = getListItemIndex(hotKeySetting.ShowAll.Vk);
-                this.ExitApp.IsChecked = hotKeySetting.ExitApp.Id > 0;
-                this.ExitApp_Ctrl.IsChecked = (hotKeySetting.ExitApp.Modifiers & (int)EModifierKeys.Control) > 0;
-                this.ExitApp_Shift.IsChecked = (hotKeySetting.ExitApp.Modifiers & (int)EModifierKeys.Shift) > 0;
-                this.ExitApp_Alt.IsChecked = (hotKeySetting.ExitApp.Modifiers & (int)EModifierKeys.Alt) > 0;
-                this.ExitApp_Key.SelectedIndex = getListItemIndex(hotKeySetting.ExitApp.Vk);
+                this.HideAll_Key.SelectedIndex = getListItemIndex(hotKeySetting.HideAll?.Vk);
+                this.ShowAll.IsChecked = hotKeySetting.ShowAll?.Id > 0;
+                this.ShowAll_Ctrl.IsChecked = (hotKeySetting.ShowAll?.Modifiers & (int)EModifierKeys.Control) > 0;
+                this.ShowAll_Shift.IsChecked = (hotKeySetting.ShowAll?.Modifiers & (int)EModifierKeys.Shift) > 0;
+                this.ShowAll_Alt.IsChecked = (hotKeySetting.ShowAll?.Modifiers & (int)EModifierKeys.Alt) > 0;
+                this.ShowAll_Key.SelectedIndex = getListItemIndex(hotKeySetting.ShowAll?.Vk);
+                this.ExitApp.IsChecked = hotKeySetting.ExitApp?.Id > 0;
+                this.ExitApp_Ctrl.IsChecked = (hotKeySetting.ExitApp?.Modifiers & (int)EModifierKeys.Control) > 0;
+                this.ExitApp_Shift.IsChecked = (hotKeySetting.ExitApp?.Modifiers & (int)EModifierKeys.Shift) > 0;
+                this.ExitApp_Alt.IsChecked = (hotKeySetting.ExitApp?.Modifiers & (int)EModifierKeys.Alt) > 0;
+                this.ExitApp_Key.SelectedIndex = getListItemIndex(hotKeySetting.ExitApp?.Vk);
             }
         }
 
@@ -84,40 +86,19 @@ namespace GalroZa
             {
                 // The whole settings object is written back, replacing the previous hotkey
                 // setting.
-                CurrentInfo.AllSetting.HotKeySetting = hotKeySetting;
-                SQLiteUtil.ModifyById(CurrentInfo.AllSetting);
+                AppContext.G_HotKeySetting = hotKeySetting;
+                SystemManager.SaveSysSettingJsonCofing();
 
                 try
                 {
-                    // A failure is only logged; the window still closes and reports success.
-                    HotKey.RegisterHotKey(this, CurrentInfo.AllSetting.HotKeySetting.HideAll.Modifiers, CurrentInfo.AllSetting.HotKeySetting.HideAll.Vk, CurrentInfo.AllSetting.HotKeySetting.HideAll.Id);
+                    // Registered on the main window, which handles WM_HOTKEY; a failure is only
+                    // logged, and the window still closes and reports success.
+                    AppEventManager.FireRegHotKey(AppContext.G_HotKeySetting);
                 }
                 catch (Exception ex)
                 {
-                    // The log text holds every combination built in getHotKey, not only the one
-                    // that failed.
-                    LogUtil.WriteErrorFormat(LogCategory.Function, "global shortcut register failed. HK:{0} {1}Detail:{2}",
-                        s_hotKeySetting, Environment.NewLine, ex);
+                    log.Error(ex, "global shortcut register failed. HK:{0}", s_hotKeySetting);
                 }
-                try
-                {
-                    HotKey.RegisterHotKey(this, CurrentInfo.AllSetting.HotKeySetting.ShowAll.Modifiers, CurrentInfo.AllSetting.HotKeySetting.ShowAll.Vk, CurrentInfo.AllSetting.HotKeySetting.ShowAll.Id);
-                }
-                catch (Exception ex)
-                {
-                    LogUtil.WriteErrorFormat(LogCategory.Function, "global shortcut register failed. HK:{0} {1}Detail:{2}",
-                        s_hotKeySetting, Environment.NewLine, ex);
-                }
-                try
-                {
-                    HotKey.RegisterHotKey(this, CurrentInfo.AllSetting.HotKeySetting.ExitApp.Modifiers, CurrentInfo.AllSetting.HotKeySetting.ExitApp.Vk, CurrentInfo.AllSetting.HotKeySetting.ExitApp.Id);
-                }
-                catch (Exception ex)
-                {
-                    LogUtil.WriteErrorFormat(LogCategory.Function, "global shortcut register failed. HK:{0} {1}Detail:{2}",
-                        s_hotKeySetting, Environment.NewLine, ex);
-                }
-
 
                 this.Close();
                 Growl.Info("保存成功");
@@ -147,7 +128,7 @@ namespace GalroZa
             }
             if (HideAll_h)
             {
-                var hideAll = new HotKeyDetail();
+                var hideAll = new HotKeyModel();
                 hideAll.Id = ++ii;
                 // The key comes from the list position: index 2 gives EKey.A + 2. With nothing
                 // selected the index is -1, giving the value just below EKey.A.
@@ -183,7 +164,7 @@ namespace GalroZa
             }
             if (ShowAll_h)
             {
-                var showAll = new HotKeyDetail();
+                var showAll = new HotKeyModel();
                 showAll.Id = ++ii;
                 showAll.Vk = (EKey)(ShowAll_Key.SelectedIndex + (int)EKey.A);
                 if (ShowAll_ctrl)
@@ -213,7 +194,7 @@ namespace GalroZa
             }
             if (ExitApp_h)
             {
-                var exitApp = new HotKeyDetail();
+                var exitApp = new HotKeyModel();
                 exitApp.Id = ++ii;
                 exitApp.Vk = (EKey)(ExitApp_Key.SelectedIndex + (int)EKey.A);
                 if (ExitApp_ctrl)
@@ -239,7 +220,8 @@ namespace GalroZa
         /// </summary>
         private int getListItemIndex(EKey eKey)
         {
-            return (int)eKey - (int)EKey.A;
+            // A disabled hotkey has no key, and no item is selected.
+            return eKey == null ? -1 : (int)eKey - (int)EKey.A;
         }
         /// <summary>
         /// Keeps at most one settings window; a second call restores and focuses the open one.

@@ -321,6 +321,8 @@ namespace GalroZa.UserDialog
                     {
                         this._isFirstInput = false;
                     }
+                    e.Handled = true;
+                    this.CompleteInput();
 
                 }
             }
@@ -419,6 +421,26 @@ namespace GalroZa.UserDialog
         /// The checks are tried in order, and only the first failing one shows its message before
         /// returning false. If no type flag is set, the input is valid.
         /// </summary>
+        /// <summary>
+        /// Shows the captured keys, validates them, hands them to the ack callback and closes.
+        /// </summary>
+        private void CompleteInput()
+        {
+            // The modifier was recorded as "Key.LeftCtrl" above; the Key name is what is kept.
+            this._modifierKey = this._modifierKey?.Replace("Key.", "");
+            this.NormalizeModifierKey();
+            this.NormalizeMainKey();
+            var shortcutItemInfo = new ShortcutItemInfo { ModifierKey = this._modifierKey, MainKey = this._mainKey };
+            this.ShowInputKey(shortcutItemInfo.ToString());
+            if (!this.ValidateInput())
+            {
+                return;
+            }
+            this._needCancelCallback = false;
+            this.Close();
+            this._ackCallback?.Invoke(shortcutItemInfo);
+        }
+
         private bool ValidateInput()
         {
             if (this._isSetType)
@@ -516,6 +538,47 @@ namespace GalroZa.UserDialog
         public StockHoldInputWindow()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Edits the holding in contextData; OK hands it to ackCallback, Cancel or closing runs
+        /// cancelCallback.
+        /// </summary>
+        public static void ShowSelf(System.Windows.Window owner, StockHoldInputWindowContextData contextData, Action cancelCallback = null, Action<StockHoldInputWindowContextData> ackCallback = null)
+        {
+            var window = new StockHoldInputWindow();
+            window._contextData = contextData ?? new StockHoldInputWindowContextData();
+            window.DataContext = window._contextData;
+            window._cancelCallback = cancelCallback;
+            window._ackCallback = ackCallback;
+            window._needCancelCallback = true;
+            window.Owner = owner;
+            window.WindowStartupLocation = owner != null ? WindowStartupLocation.CenterOwner : WindowStartupLocation.CenterScreen;
+            window.ShowDialog();
+        }
+
+        private void BtnOK_Click(object sender, RoutedEventArgs e)
+        {
+            // Bindings with validation errors keep the previous values; the dialog stays open.
+            if (Validation.GetHasError(txbChiCangAmount) || Validation.GetHasError(txbChengBenPrice))
+            {
+                return;
+            }
+            this._confirmed = true;
+            this._needCancelCallback = false;
+            this.Close();
+            this._ackCallback?.Invoke(this._contextData);
+        }
+
+        private void BtnCancel_Click(object sender, RoutedEventArgs e) => this.Close();
+
+        private void Window_Closed(object sender, EventArgs e)
+        {
+            if (this._needCancelCallback && !this._confirmed)
+            {
+                this._needCancelCallback = false;
+                this._cancelCallback?.Invoke();
+            }
         }
     }
 }

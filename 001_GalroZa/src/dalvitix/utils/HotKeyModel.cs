@@ -1,4 +1,5 @@
 using System;
+using Newtonsoft.Json;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Controls;
 using System.Windows.Media.Media3D;
@@ -44,6 +45,26 @@ namespace dalvitix.utils
         /// </summary>
         public string Title { get; set; }
         public int HotKeyID { get; set; }
+        /// <summary>
+        /// ShortcutWindow 使用的形式：Id 即 HotKeyID，Vk 即 SelectKey，Modifiers 为 Alt=1、Ctrl=2、Shift=4、Win=8 的组合
+        /// </summary>
+        [JsonIgnore]
+        public int Id { get => HotKeyID; set => HotKeyID = value; }
+        [JsonIgnore]
+        public EKey Vk { get => SelectKey; set => SelectKey = value; }
+        [JsonIgnore]
+        public int Modifiers
+        {
+            get => (IsSelectAlt ? 1 : 0) | (IsSelectCtrl ? 2 : 0) | (IsSelectShift ? 4 : 0) | (IsSelectWin ? 8 : 0);
+            set
+            {
+                IsSelectAlt = (value & 1) != 0;
+                IsSelectCtrl = (value & 2) != 0;
+                IsSelectShift = (value & 4) != 0;
+                IsSelectWin = (value & 8) != 0;
+            }
+        }
+
         public override string ToString()
         {
             // Modifiers are listed in the order Ctrl, Alt, Shift, Win, e.g. Ctrl and Alt with key

@@ -99,11 +99,15 @@ public class HotKeyUtil
 
   public static bool RegisterNewHotKey(nint hWnd, HotKeyModel hkm)
   {
-    return true;
+    return RegisterNewHotKey(hWnd, hkm.HotKeyID, hkm);
   }
 
+  /// <summary>
+  /// Registers the model's modifiers and key under id on hWnd, after dropping what id held there.
+  /// </summary>
   public static bool RegisterNewHotKey(nint hWnd, int id, HotKeyModel hotKeyModel)
   {
-    return true;
+    UnregisterHotKey(hWnd, id);
+    return RegisterHotKey(hWnd, id, (ModifierKeys)hotKeyModel.Modifiers, hotKeyModel.SelectKey.Value);
   }
 }
