@@ -28,6 +28,8 @@ public static class StubServerApp
             JsonNode body = await JsonNode.ParseAsync(request.Body);
             return Results.Text(api.Handle(name, body).ToJsonString(), "application/json");
         });
+        app.MapGet("/stock/quote", (string q) => Results.Text(Stocks.Quote(q ?? ""), "text/plain; charset=utf-8"));
+        app.MapGet("/stock/search", (string key) => Results.Text(Stocks.Search(key ?? ""), "text/plain; charset=utf-8"));
         app.MapGet("/qrcode/{id}.png", (int id) => Results.Bytes(Png.Pattern(id), "image/png"));
         app.MapGet("/{page}", (string page) => Results.Text($"<html><body><h1>{page}</h1><p>GalroZa stand-in server</p></body></html>", "text/html; charset=utf-8"));
         return app;
@@ -148,6 +150,76 @@ public class Api
             default:
                 return null;
         }
+    }
+}
+
+/// <summary>
+/// The quote and search service: a small table of stocks, answered in the '~'-separated reply
+/// format StockApi_FeiQi reads. Prices move with the minute of the request around each stock's
+/// previous close.
+/// </summary>
+public static class Stocks
+{
+    record Stock(string Market, string Code, string Name, string PinYin, decimal PrevClose);
+
+    static readonly Stock[] Table =
+    {
+        new("sh", "600519", "贵州茅台", "gzmt", 1459.63m),
+        new("sh", "601318", "中国平安", "zgpa", 52.10m),
+        new("sh", "600036", "招商银行", "zsyh", 41.35m),
+        new("sz", "000001", "平安银行", "payh", 11.02m),
+        new("sz", "000858", "五粮液", "wly", 128.40m),
+        new("sz", "300750", "宁德时代", "ndsd", 251.80m),
+    };
+
+    public static string Quote(string q)
+    {
+        var sb = new StringBuilder();
+        foreach (string id in q.Split(',', StringSplitOptions.RemoveEmptyEntries))
+        {
+            Stock s = Table.FirstOrDefault(t => t.Market + t.Code == id.Trim().ToLowerInvariant());
+            if (s != null)
+            {
+                sb.Append("v_").Append(s.Market).Append(s.Code).Append("=\"").Append(string.Join("~", Fields(s, DateTime.Now))).Append("\";\n");
+            }
+        }
+        return sb.ToString();
+    }
+
+    static string[] Fields(Stock s, DateTime at)
+    {
+        // -3% .. +3% around the previous close, following the minute of the day.
+        decimal rate = (decimal)Math.Round(Math.Sin((at.Hour * 60 + at.Minute + s.Code.Sum(c => c)) / 20.0) * 3, 2);
+        decimal price = Math.Round(s.PrevClose * (1 + rate / 100), 2);
+        decimal step = Math.Max(0.01m, Math.Round(price / 1000, 2));
+        long volume = 10000 + at.Minute * 137 + s.Code.Sum(c => c);
+        var f = Enumerable.Repeat("--", 50).ToArray();
+        f[0] = s.Market == "sh" ? "1" : "51";
+        f[1] = s.Name; f[2] = s.Code; f[3] = F(price); f[4] = F(s.PrevClose); f[5] = F(s.PrevClose);
+        f[6] = volume.ToString(); f[7] = (volume / 2 + 17).ToString(); f[8] = (volume / 2 - 17).ToString();
+        for (int level = 1; level <= 5; level++)
+        {
+            f[7 + level * 2] = F(price - step * level); f[8 + level * 2] = (100 * level).ToString();
+            f[17 + level * 2] = F(price + step * (level - 1)); f[18 + level * 2] = (90 * level).ToString();
+        }
+        f[29] = (at.Second + 1).ToString();
+        f[30] = at.ToString("yyyyMMddHHmmss");
+        f[31] = F(price - s.PrevClose); f[32] = F(rate);
+        f[33] = F(Math.Max(price, s.PrevClose)); f[34] = F(Math.Min(price, s.PrevClose));
+        f[37] = F(price * volume * 100 / 10000); f[38] = "0.41";
+        f[44] = F(price * 12.56m); f[45] = F(price * 12.56m); f[49] = "1.02";
+        return f;
+    }
+
+    static string F(decimal d) => d.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+
+    /// <summary>Matches code, name or pinyin; reply v_hint="sh~600519~贵州茅台~gzmt~GP-A^...".</summary>
+    public static string Search(string key)
+    {
+        key = key.Trim().ToLowerInvariant();
+        var items = Table.Where(t => key.Length > 0 && (t.Code.Contains(key) || t.Name.Contains(key) || t.PinYin.Contains(key)))
+            .Select(t => $"{t.Market}~{t.Code}~{t.Name}~{t.PinYin}~GP-A");
+        return "v_hint=\"" + string.Join("^", items) + "\";\n";
     }
 }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -74,6 +76,24 @@ namespace GalroZa.Tests
             Assert.False(shown.Show2_IsShow);
             Assert.False(shown.Show3_ButtonOpenUrlInInnerWebView);
             Assert.True(toWxLogin);
+        }
+
+        [Fact]
+        public void StockSearchQuoteAndDetail_ComeFromTheQuoteService()
+        {
+            var item = Assert.Single(StockApiV2.Search("茅台").StockApi_SearchItemList);
+            Assert.Equal(("600519", "sh600519", "gzmt"), (item.StockCode, item.QuoteID, item.PinYin));
+
+            var quotes = StockApiV2.StockApi_GetStockQuoteData(new List<string> { "sh600519", "sz000001", "sh999999" });
+            Assert.Equal(2, quotes.TotalCount);
+            var quote = quotes.StockApi_StockQuoteList.Single(q => q.QuoteId == "sz000001");
+            Assert.Equal(("平安银行", "000001", 1102, "11.02"), (quote.StockTitle, quote.StockCode, quote.ZuoShouPrice, quote.ZuoShouPrice_ToTitle));
+            Assert.Equal(quote.ZuiXinPrice - quote.ZuoShouPrice, quote.ZhangDiePrice);
+            Assert.Equal(quote.ZuiXinPrice / 100m, quote.ZuiXinPrice_ToDecimal);
+
+            var detail = StockApiV2.StockApi_GetSingleStockDetail("sh600519");
+            Assert.Equal(145963, detail.ZuoShouPrice);
+            Assert.True(detail.SellPrice_1 > detail.BuyPrice_1 && detail.BuyPrice_1 > detail.BuyPrice_5);
         }
 
         [Fact]

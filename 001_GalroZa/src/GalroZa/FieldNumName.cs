@@ -7,6 +7,9 @@ namespace GalroZa
     {
         public string FieldNum {  get; set; }
         public string FieldName { get; set; }
+        public string AliasTitle { get; set; }
+        public string MainTitle { get; set; }
+        public bool IsUseSortSign { get; set; }
     }
 
 }

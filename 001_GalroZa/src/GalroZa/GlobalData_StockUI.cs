@@ -11,6 +11,7 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Resources;
 using System.Windows.Threading;
+using GalroZa.Supports.Basic;
 
 namespace GalroZa
 {
@@ -151,6 +152,15 @@ namespace GalroZa
 				{ "FieldNum_LeiJiYingKuiMoney", "LeiJiYingKuiMoney" },
 			};
 			#endregion
+			// Column positions: "<name>" holds "<name>_<n>", n from 1 in FieldNameToNumdic's order,
+			// and "<name>_Raw" keeps that default for ResetFieldPosition.
+			int position = 0;
+			foreach (string fieldName in FieldNameToNumdic.Keys)
+			{
+				position++;
+				Instance.FieldDic_KeyFieldNum[fieldName] = fieldName + "_" + position;
+				Instance.FieldDic_KeyFieldNum[fieldName + "_Raw"] = fieldName + "_" + position;
+			}
 			// This flag is set only after both maps are filled, so code that checks it can rely on
 			// the lookups.
 			IsUseNewReflection = true;
@@ -220,6 +230,11 @@ namespace GalroZa
 			// KeyNotFoundException and the entries already restored stay restored.
 			foreach (var item in FieldDic_KeyFieldNum.ToList())
 			{
+				// The "_Raw" entries hold the defaults themselves and are left as they are.
+				if (item.Key.EndsWith("_Raw"))
+				{
+					continue;
+				}
 				//强行根据原始值还原
 				FieldDic_KeyFieldNum[item.Key] = FieldDic_KeyFieldNum[item.Key + "_Raw"];
 			}
@@ -242,11 +257,8 @@ namespace GalroZa
 			// live only on the items of this one list.
 			foreach (var fieldNumName in FieldNumNameAll)
 			{
-				// sortTagName must be a key of FieldNumToNamedic, so it has to be a field number
-				// such as "FieldNum_StockTitle". Any other text throws KeyNotFoundException, and a
-				// null throws ArgumentNullException. SortTagName is assigned before this loop, so
-				// it stays updated even if the loop throws.
-				if (fieldNumName.FieldNum == FieldNumToNamedic[sortTagName])
+				// sortTagName is a field number such as "FieldNum_StockTitle".
+				if (fieldNumName.FieldNum == sortTagName)
 				{
 					fieldNumName.IsUseSortSign = true;
 				}
@@ -272,7 +284,8 @@ namespace GalroZa
 			}
 			else
 			{
-				filedName = SortTagName;
+				// SortTagName is a field number; the column is matched by its main title.
+				filedName = FieldNumNameAll.FirstOrDefault(f => f.FieldNum == SortTagName)?.MainTitle;
 			}
 			if (fieldTitle == filedName)
 			{//只有sortTagName正好匹配当前列名才给箭头符号
@@ -310,16 +323,17 @@ namespace GalroZa
 			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 		}
 		/// <summary>
-		/// This raises one event per column, using the field number as the property name, for
-		/// example "FieldNum_StockTitle". Only bindings that listen for those names refresh. Each
-		/// read of FieldNumNameAll rebuilds the whole list.
+		/// This raises the title, width and visibility events of every column, for example
+		/// "StockTitle_Title". Each read of FieldNumNameAll rebuilds the whole list.
 		/// </summary>
 		public void DoNotifyAllPropertyChanged()
 		{
 			var list = GlobalData_StockUI.Instance.FieldNumNameAll;
 			foreach (var item in list)
 			{
-				DoNotifyPropertyChanged(item.FieldNum);
+				DoNotifyPropertyChanged(item.FieldName + "_Title");
+				DoNotifyPropertyChanged(item.FieldName + "_Width");
+				DoNotifyPropertyChanged(item.FieldName + "_Visibility");
 			}
 		}
 
@@ -479,17 +493,17 @@ namespace GalroZa
 		public double StockTitle_MinWidth => _StockTitle_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength StockTitle_MinWidth_GridLength => StockTitle_MinWidth.GridLengthConverter();
-		public bool _StockTitle_IsVisible;
+		public bool _StockTitle_IsVisible = true;
 		[JsonIgnore]
-		public bool StockTitle_IsVisible { get => true; set { } }
+		public bool StockTitle_IsVisible { get => _StockTitle_IsVisible; set { _StockTitle_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(StockTitle_Visibility)); } }
 		/// <summary>
-		/// This default says whether the column takes the rise and fall colours. It is not used for
-		/// the property below, which always returns true.
+		/// This default says whether the column takes the rise and fall colours; the field below
+		/// starts from it.
 		/// </summary>
 		public const bool _StockTitle_IsUseZhangDieForegroudColor_Default = false;
-		public bool _StockTitle_IsUseZhangDieForegroudColor;
+		public bool _StockTitle_IsUseZhangDieForegroudColor = _StockTitle_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool StockTitle_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool StockTitle_IsUseZhangDieForegroudColor { get => _StockTitle_IsUseZhangDieForegroudColor; set { _StockTitle_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -521,13 +535,13 @@ namespace GalroZa
 		public double StockCode_MinWidth => _StockCode_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength StockCode_MinWidth_GridLength => StockCode_MinWidth.GridLengthConverter();
-		public bool _StockCode_IsVisible;
+		public bool _StockCode_IsVisible = true;
 		[JsonIgnore]
-		public bool StockCode_IsVisible { get => true; set { } }
+		public bool StockCode_IsVisible { get => _StockCode_IsVisible; set { _StockCode_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(StockCode_Visibility)); } }
 		public const bool _StockCode_IsUseZhangDieForegroudColor_Default = false;
-		public bool _StockCode_IsUseZhangDieForegroudColor;
+		public bool _StockCode_IsUseZhangDieForegroudColor = _StockCode_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool StockCode_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool StockCode_IsUseZhangDieForegroudColor { get => _StockCode_IsUseZhangDieForegroudColor; set { _StockCode_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -555,13 +569,13 @@ namespace GalroZa
 		public double ZuiXinPrice_MinWidth => _ZuiXinPrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ZuiXinPrice_MinWidth_GridLength => ZuiXinPrice_MinWidth.GridLengthConverter();
-		public bool _ZuiXinPrice_IsVisible;
+		public bool _ZuiXinPrice_IsVisible = true;
 		[JsonIgnore]
-		public bool ZuiXinPrice_IsVisible { get => true; set { } }
+		public bool ZuiXinPrice_IsVisible { get => _ZuiXinPrice_IsVisible; set { _ZuiXinPrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ZuiXinPrice_Visibility)); } }
 		public const bool _ZuiXinPrice_IsUseZhangDieForegroudColor_Default = true;
-		public bool _ZuiXinPrice_IsUseZhangDieForegroudColor;
+		public bool _ZuiXinPrice_IsUseZhangDieForegroudColor = _ZuiXinPrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ZuiXinPrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ZuiXinPrice_IsUseZhangDieForegroudColor { get => _ZuiXinPrice_IsUseZhangDieForegroudColor; set { _ZuiXinPrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -589,13 +603,13 @@ namespace GalroZa
 		public double ZhangDiePrice_MinWidth => _ZhangDiePrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ZhangDiePrice_MinWidth_GridLength => ZhangDiePrice_MinWidth.GridLengthConverter();
-		public bool _ZhangDiePrice_IsVisible;
+		public bool _ZhangDiePrice_IsVisible = true;
 		[JsonIgnore]
-		public bool ZhangDiePrice_IsVisible { get => true; set { } }
+		public bool ZhangDiePrice_IsVisible { get => _ZhangDiePrice_IsVisible; set { _ZhangDiePrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ZhangDiePrice_Visibility)); } }
 		public const bool _ZhangDiePrice_IsUseZhangDieForegroudColor_Default = true;
-		public bool _ZhangDiePrice_IsUseZhangDieForegroudColor;
+		public bool _ZhangDiePrice_IsUseZhangDieForegroudColor = _ZhangDiePrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ZhangDiePrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ZhangDiePrice_IsUseZhangDieForegroudColor { get => _ZhangDiePrice_IsUseZhangDieForegroudColor; set { _ZhangDiePrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -623,13 +637,13 @@ namespace GalroZa
 		public double ZhangDieRate_MinWidth => _ZhangDieRate_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ZhangDieRate_MinWidth_GridLength => ZhangDieRate_MinWidth.GridLengthConverter();
-		public bool _ZhangDieRate_IsVisible;
+		public bool _ZhangDieRate_IsVisible = true;
 		[JsonIgnore]
-		public bool ZhangDieRate_IsVisible { get => true; set { } }
+		public bool ZhangDieRate_IsVisible { get => _ZhangDieRate_IsVisible; set { _ZhangDieRate_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ZhangDieRate_Visibility)); } }
 		public const bool _ZhangDieRate_IsUseZhangDieForegroudColor_Default = true;
-		public bool _ZhangDieRate_IsUseZhangDieForegroudColor;
+		public bool _ZhangDieRate_IsUseZhangDieForegroudColor = _ZhangDieRate_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ZhangDieRate_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ZhangDieRate_IsUseZhangDieForegroudColor { get => _ZhangDieRate_IsUseZhangDieForegroudColor; set { _ZhangDieRate_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -657,13 +671,13 @@ namespace GalroZa
 		public double ZuoShouPrice_MinWidth => _ZuoShouPrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ZuoShouPrice_MinWidth_GridLength => ZuoShouPrice_MinWidth.GridLengthConverter();
-		public bool _ZuoShouPrice_IsVisible;
+		public bool _ZuoShouPrice_IsVisible = true;
 		[JsonIgnore]
-		public bool ZuoShouPrice_IsVisible { get => true; set { } }
+		public bool ZuoShouPrice_IsVisible { get => _ZuoShouPrice_IsVisible; set { _ZuoShouPrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ZuoShouPrice_Visibility)); } }
 		public const bool _ZuoShouPrice_IsUseZhangDieForegroudColor_Default = false;
-		public bool _ZuoShouPrice_IsUseZhangDieForegroudColor;
+		public bool _ZuoShouPrice_IsUseZhangDieForegroudColor = _ZuoShouPrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ZuoShouPrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ZuoShouPrice_IsUseZhangDieForegroudColor { get => _ZuoShouPrice_IsUseZhangDieForegroudColor; set { _ZuoShouPrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -691,13 +705,13 @@ namespace GalroZa
 		public double JinKaiPrice_MinWidth => _JinKaiPrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength JinKaiPrice_MinWidth_GridLength => JinKaiPrice_MinWidth.GridLengthConverter();
-		public bool _JinKaiPrice_IsVisible;
+		public bool _JinKaiPrice_IsVisible = true;
 		[JsonIgnore]
-		public bool JinKaiPrice_IsVisible { get => true; set { } }
+		public bool JinKaiPrice_IsVisible { get => _JinKaiPrice_IsVisible; set { _JinKaiPrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(JinKaiPrice_Visibility)); } }
 		public const bool _JinKaiPrice_IsUseZhangDieForegroudColor_Default = true;
-		public bool _JinKaiPrice_IsUseZhangDieForegroudColor;
+		public bool _JinKaiPrice_IsUseZhangDieForegroudColor = _JinKaiPrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool JinKaiPrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool JinKaiPrice_IsUseZhangDieForegroudColor { get => _JinKaiPrice_IsUseZhangDieForegroudColor; set { _JinKaiPrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -725,13 +739,13 @@ namespace GalroZa
 		public double ZuiGaoPrice_MinWidth => _ZuiGaoPrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ZuiGaoPrice_MinWidth_GridLength => ZuiGaoPrice_MinWidth.GridLengthConverter();
-		public bool _ZuiGaoPrice_IsVisible;
+		public bool _ZuiGaoPrice_IsVisible = true;
 		[JsonIgnore]
-		public bool ZuiGaoPrice_IsVisible { get => true; set { } }
+		public bool ZuiGaoPrice_IsVisible { get => _ZuiGaoPrice_IsVisible; set { _ZuiGaoPrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ZuiGaoPrice_Visibility)); } }
 		public const bool _ZuiGaoPrice_IsUseZhangDieForegroudColor_Default = true;
-		public bool _ZuiGaoPrice_IsUseZhangDieForegroudColor;
+		public bool _ZuiGaoPrice_IsUseZhangDieForegroudColor = _ZuiGaoPrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ZuiGaoPrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ZuiGaoPrice_IsUseZhangDieForegroudColor { get => _ZuiGaoPrice_IsUseZhangDieForegroudColor; set { _ZuiGaoPrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -759,13 +773,13 @@ namespace GalroZa
 		public double ZuiDiPrice_MinWidth => _ZuiDiPrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ZuiDiPrice_MinWidth_GridLength => ZuiDiPrice_MinWidth.GridLengthConverter();
-		public bool _ZuiDiPrice_IsVisible;
+		public bool _ZuiDiPrice_IsVisible = true;
 		[JsonIgnore]
-		public bool ZuiDiPrice_IsVisible { get => true; set { } }
+		public bool ZuiDiPrice_IsVisible { get => _ZuiDiPrice_IsVisible; set { _ZuiDiPrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ZuiDiPrice_Visibility)); } }
 		public const bool _ZuiDiPrice_IsUseZhangDieForegroudColor_Default = true;
-		public bool _ZuiDiPrice_IsUseZhangDieForegroudColor;
+		public bool _ZuiDiPrice_IsUseZhangDieForegroudColor = _ZuiDiPrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ZuiDiPrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ZuiDiPrice_IsUseZhangDieForegroudColor { get => _ZuiDiPrice_IsUseZhangDieForegroudColor; set { _ZuiDiPrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -793,13 +807,13 @@ namespace GalroZa
 		public double XianShouAmount_MinWidth => _XianShouAmount_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength XianShouAmount_MinWidth_GridLength => XianShouAmount_MinWidth.GridLengthConverter();
-		public bool _XianShouAmount_IsVisible;
+		public bool _XianShouAmount_IsVisible = true;
 		[JsonIgnore]
-		public bool XianShouAmount_IsVisible { get => true; set { } }
+		public bool XianShouAmount_IsVisible { get => _XianShouAmount_IsVisible; set { _XianShouAmount_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(XianShouAmount_Visibility)); } }
 		public const bool _XianShouAmount_IsUseZhangDieForegroudColor_Default = true;
-		public bool _XianShouAmount_IsUseZhangDieForegroudColor;
+		public bool _XianShouAmount_IsUseZhangDieForegroudColor = _XianShouAmount_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool XianShouAmount_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool XianShouAmount_IsUseZhangDieForegroudColor { get => _XianShouAmount_IsUseZhangDieForegroudColor; set { _XianShouAmount_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -831,13 +845,13 @@ namespace GalroZa
 		public double MaiRuPrice_MinWidth => _MaiRuPrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength MaiRuPrice_MinWidth_GridLength => MaiRuPrice_MinWidth.GridLengthConverter();
-		public bool _MaiRuPrice_IsVisible;
+		public bool _MaiRuPrice_IsVisible = true;
 		[JsonIgnore]
-		public bool MaiRuPrice_IsVisible { get => true; set { } }
+		public bool MaiRuPrice_IsVisible { get => _MaiRuPrice_IsVisible; set { _MaiRuPrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(MaiRuPrice_Visibility)); } }
 		public const bool _MaiRuPrice_IsUseZhangDieForegroudColor_Default = true;
-		public bool _MaiRuPrice_IsUseZhangDieForegroudColor;
+		public bool _MaiRuPrice_IsUseZhangDieForegroudColor = _MaiRuPrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool MaiRuPrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool MaiRuPrice_IsUseZhangDieForegroudColor { get => _MaiRuPrice_IsUseZhangDieForegroudColor; set { _MaiRuPrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -865,13 +879,13 @@ namespace GalroZa
 		public double MaiChuPrice_MinWidth => _MaiChuPrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength MaiChuPrice_MinWidth_GridLength => MaiChuPrice_MinWidth.GridLengthConverter();
-		public bool _MaiChuPrice_IsVisible;
+		public bool _MaiChuPrice_IsVisible = true;
 		[JsonIgnore]
-		public bool MaiChuPrice_IsVisible { get => true; set { } }
+		public bool MaiChuPrice_IsVisible { get => _MaiChuPrice_IsVisible; set { _MaiChuPrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(MaiChuPrice_Visibility)); } }
 		public const bool _MaiChuPrice_IsUseZhangDieForegroudColor_Default = true;
-		public bool _MaiChuPrice_IsUseZhangDieForegroudColor;
+		public bool _MaiChuPrice_IsUseZhangDieForegroudColor = _MaiChuPrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool MaiChuPrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool MaiChuPrice_IsUseZhangDieForegroudColor { get => _MaiChuPrice_IsUseZhangDieForegroudColor; set { _MaiChuPrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -899,13 +913,13 @@ namespace GalroZa
 		public double ChengJiaoAmount_MinWidth => _ChengJiaoAmount_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ChengJiaoAmount_MinWidth_GridLength => ChengJiaoAmount_MinWidth.GridLengthConverter();
-		public bool _ChengJiaoAmount_IsVisible;
+		public bool _ChengJiaoAmount_IsVisible = true;
 		[JsonIgnore]
-		public bool ChengJiaoAmount_IsVisible { get => true; set { } }
+		public bool ChengJiaoAmount_IsVisible { get => _ChengJiaoAmount_IsVisible; set { _ChengJiaoAmount_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ChengJiaoAmount_Visibility)); } }
 		public const bool _ChengJiaoAmount_IsUseZhangDieForegroudColor_Default = false;
-		public bool _ChengJiaoAmount_IsUseZhangDieForegroudColor;
+		public bool _ChengJiaoAmount_IsUseZhangDieForegroudColor = _ChengJiaoAmount_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ChengJiaoAmount_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ChengJiaoAmount_IsUseZhangDieForegroudColor { get => _ChengJiaoAmount_IsUseZhangDieForegroudColor; set { _ChengJiaoAmount_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -933,13 +947,13 @@ namespace GalroZa
 		public double ChengJiaoMoney_MinWidth => _ChengJiaoMoney_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ChengJiaoMoney_MinWidth_GridLength => ChengJiaoMoney_MinWidth.GridLengthConverter();
-		public bool _ChengJiaoMoney_IsVisible;
+		public bool _ChengJiaoMoney_IsVisible = true;
 		[JsonIgnore]
-		public bool ChengJiaoMoney_IsVisible { get => true; set { } }
+		public bool ChengJiaoMoney_IsVisible { get => _ChengJiaoMoney_IsVisible; set { _ChengJiaoMoney_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ChengJiaoMoney_Visibility)); } }
 		public const bool _ChengJiaoMoney_IsUseZhangDieForegroudColor_Default = false;
-		public bool _ChengJiaoMoney_IsUseZhangDieForegroudColor;
+		public bool _ChengJiaoMoney_IsUseZhangDieForegroudColor = _ChengJiaoMoney_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ChengJiaoMoney_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ChengJiaoMoney_IsUseZhangDieForegroudColor { get => _ChengJiaoMoney_IsUseZhangDieForegroudColor; set { _ChengJiaoMoney_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -967,13 +981,13 @@ namespace GalroZa
 		public double LiangBiRate_MinWidth => _LiangBiRate_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength LiangBiRate_MinWidth_GridLength => LiangBiRate_MinWidth.GridLengthConverter();
-		public bool _LiangBiRate_IsVisible;
+		public bool _LiangBiRate_IsVisible = true;
 		[JsonIgnore]
-		public bool LiangBiRate_IsVisible { get => true; set { } }
+		public bool LiangBiRate_IsVisible { get => _LiangBiRate_IsVisible; set { _LiangBiRate_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(LiangBiRate_Visibility)); } }
 		public const bool _LiangBiRate_IsUseZhangDieForegroudColor_Default = false;
-		public bool _LiangBiRate_IsUseZhangDieForegroudColor;
+		public bool _LiangBiRate_IsUseZhangDieForegroudColor = _LiangBiRate_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool LiangBiRate_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool LiangBiRate_IsUseZhangDieForegroudColor { get => _LiangBiRate_IsUseZhangDieForegroudColor; set { _LiangBiRate_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1001,13 +1015,13 @@ namespace GalroZa
 		public double HuanShouRate_MinWidth => _HuanShouRate_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength HuanShouRate_MinWidth_GridLength => HuanShouRate_MinWidth.GridLengthConverter();
-		public bool _HuanShouRate_IsVisible;
+		public bool _HuanShouRate_IsVisible = true;
 		[JsonIgnore]
-		public bool HuanShouRate_IsVisible { get => true; set { } }
+		public bool HuanShouRate_IsVisible { get => _HuanShouRate_IsVisible; set { _HuanShouRate_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(HuanShouRate_Visibility)); } }
 		public const bool _HuanShouRate_IsUseZhangDieForegroudColor_Default = false;
-		public bool _HuanShouRate_IsUseZhangDieForegroudColor;
+		public bool _HuanShouRate_IsUseZhangDieForegroudColor = _HuanShouRate_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool HuanShouRate_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool HuanShouRate_IsUseZhangDieForegroudColor { get => _HuanShouRate_IsUseZhangDieForegroudColor; set { _HuanShouRate_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1035,13 +1049,13 @@ namespace GalroZa
 		public double WaiPanAmount_MinWidth => _WaiPanAmount_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength WaiPanAmount_MinWidth_GridLength => WaiPanAmount_MinWidth.GridLengthConverter();
-		public bool _WaiPanAmount_IsVisible;
+		public bool _WaiPanAmount_IsVisible = true;
 		[JsonIgnore]
-		public bool WaiPanAmount_IsVisible { get => true; set { } }
+		public bool WaiPanAmount_IsVisible { get => _WaiPanAmount_IsVisible; set { _WaiPanAmount_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(WaiPanAmount_Visibility)); } }
 		public const bool _WaiPanAmount_IsUseZhangDieForegroudColor_Default = false;
-		public bool _WaiPanAmount_IsUseZhangDieForegroudColor;
+		public bool _WaiPanAmount_IsUseZhangDieForegroudColor = _WaiPanAmount_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool WaiPanAmount_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool WaiPanAmount_IsUseZhangDieForegroudColor { get => _WaiPanAmount_IsUseZhangDieForegroudColor; set { _WaiPanAmount_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1069,13 +1083,13 @@ namespace GalroZa
 		public double NeiPanAmount_MinWidth => _NeiPanAmount_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength NeiPanAmount_MinWidth_GridLength => NeiPanAmount_MinWidth.GridLengthConverter();
-		public bool _NeiPanAmount_IsVisible;
+		public bool _NeiPanAmount_IsVisible = true;
 		[JsonIgnore]
-		public bool NeiPanAmount_IsVisible { get => true; set { } }
+		public bool NeiPanAmount_IsVisible { get => _NeiPanAmount_IsVisible; set { _NeiPanAmount_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(NeiPanAmount_Visibility)); } }
 		public const bool _NeiPanAmount_IsUseZhangDieForegroudColor_Default = false;
-		public bool _NeiPanAmount_IsUseZhangDieForegroudColor;
+		public bool _NeiPanAmount_IsUseZhangDieForegroudColor = _NeiPanAmount_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool NeiPanAmount_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool NeiPanAmount_IsUseZhangDieForegroudColor { get => _NeiPanAmount_IsUseZhangDieForegroudColor; set { _NeiPanAmount_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1103,13 +1117,13 @@ namespace GalroZa
 		public double ZongShiZhiMoney_MinWidth => _ZongShiZhiMoney_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ZongShiZhiMoney_MinWidth_GridLength => ZongShiZhiMoney_MinWidth.GridLengthConverter();
-		public bool _ZongShiZhiMoney_IsVisible;
+		public bool _ZongShiZhiMoney_IsVisible = true;
 		[JsonIgnore]
-		public bool ZongShiZhiMoney_IsVisible { get => true; set { } }
+		public bool ZongShiZhiMoney_IsVisible { get => _ZongShiZhiMoney_IsVisible; set { _ZongShiZhiMoney_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ZongShiZhiMoney_Visibility)); } }
 		public const bool _ZongShiZhiMoney_IsUseZhangDieForegroudColor_Default = false;
-		public bool _ZongShiZhiMoney_IsUseZhangDieForegroudColor;
+		public bool _ZongShiZhiMoney_IsUseZhangDieForegroudColor = _ZongShiZhiMoney_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ZongShiZhiMoney_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ZongShiZhiMoney_IsUseZhangDieForegroudColor { get => _ZongShiZhiMoney_IsUseZhangDieForegroudColor; set { _ZongShiZhiMoney_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1137,13 +1151,13 @@ namespace GalroZa
 		public double LiuTongShiZhiMoney_MinWidth => _LiuTongShiZhiMoney_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength LiuTongShiZhiMoney_MinWidth_GridLength => LiuTongShiZhiMoney_MinWidth.GridLengthConverter();
-		public bool _LiuTongShiZhiMoney_IsVisible;
+		public bool _LiuTongShiZhiMoney_IsVisible = true;
 		[JsonIgnore]
-		public bool LiuTongShiZhiMoney_IsVisible { get => true; set { } }
+		public bool LiuTongShiZhiMoney_IsVisible { get => _LiuTongShiZhiMoney_IsVisible; set { _LiuTongShiZhiMoney_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(LiuTongShiZhiMoney_Visibility)); } }
 		public const bool _LiuTongShiZhiMoney_IsUseZhangDieForegroudColor_Default = false;
-		public bool _LiuTongShiZhiMoney_IsUseZhangDieForegroudColor;
+		public bool _LiuTongShiZhiMoney_IsUseZhangDieForegroudColor = _LiuTongShiZhiMoney_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool LiuTongShiZhiMoney_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool LiuTongShiZhiMoney_IsUseZhangDieForegroudColor { get => _LiuTongShiZhiMoney_IsUseZhangDieForegroudColor; set { _LiuTongShiZhiMoney_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1171,13 +1185,13 @@ namespace GalroZa
 		public double ChiCangAmount_MinWidth => _ChiCangAmount_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ChiCangAmount_MinWidth_GridLength => ChiCangAmount_MinWidth.GridLengthConverter();
-		public bool _ChiCangAmount_IsVisible;
+		public bool _ChiCangAmount_IsVisible = true;
 		[JsonIgnore]
-		public bool ChiCangAmount_IsVisible { get => true; set { } }
+		public bool ChiCangAmount_IsVisible { get => _ChiCangAmount_IsVisible; set { _ChiCangAmount_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ChiCangAmount_Visibility)); } }
 		public const bool _ChiCangAmount_IsUseZhangDieForegroudColor_Default = false;
-		public bool _ChiCangAmount_IsUseZhangDieForegroudColor;
+		public bool _ChiCangAmount_IsUseZhangDieForegroudColor = _ChiCangAmount_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ChiCangAmount_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ChiCangAmount_IsUseZhangDieForegroudColor { get => _ChiCangAmount_IsUseZhangDieForegroudColor; set { _ChiCangAmount_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1205,13 +1219,13 @@ namespace GalroZa
 		public double ChengBenPrice_MinWidth => _ChengBenPrice_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength ChengBenPrice_MinWidth_GridLength => ChengBenPrice_MinWidth.GridLengthConverter();
-		public bool _ChengBenPrice_IsVisible;
+		public bool _ChengBenPrice_IsVisible = true;
 		[JsonIgnore]
-		public bool ChengBenPrice_IsVisible { get => true; set { } }
+		public bool ChengBenPrice_IsVisible { get => _ChengBenPrice_IsVisible; set { _ChengBenPrice_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(ChengBenPrice_Visibility)); } }
 		public const bool _ChengBenPrice_IsUseZhangDieForegroudColor_Default = false;
-		public bool _ChengBenPrice_IsUseZhangDieForegroudColor;
+		public bool _ChengBenPrice_IsUseZhangDieForegroudColor = _ChengBenPrice_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool ChengBenPrice_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool ChengBenPrice_IsUseZhangDieForegroudColor { get => _ChengBenPrice_IsUseZhangDieForegroudColor; set { _ChengBenPrice_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1239,13 +1253,13 @@ namespace GalroZa
 		public double JinRiYingKuiMoney_MinWidth => _JinRiYingKuiMoney_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength JinRiYingKuiMoney_MinWidth_GridLength => JinRiYingKuiMoney_MinWidth.GridLengthConverter();
-		public bool _JinRiYingKuiMoney_IsVisible;
+		public bool _JinRiYingKuiMoney_IsVisible = true;
 		[JsonIgnore]
-		public bool JinRiYingKuiMoney_IsVisible { get => true; set { } }
+		public bool JinRiYingKuiMoney_IsVisible { get => _JinRiYingKuiMoney_IsVisible; set { _JinRiYingKuiMoney_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(JinRiYingKuiMoney_Visibility)); } }
 		public const bool _JinRiYingKuiMoney_IsUseZhangDieForegroudColor_Default = true;
-		public bool _JinRiYingKuiMoney_IsUseZhangDieForegroudColor;
+		public bool _JinRiYingKuiMoney_IsUseZhangDieForegroudColor = _JinRiYingKuiMoney_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool JinRiYingKuiMoney_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool JinRiYingKuiMoney_IsUseZhangDieForegroudColor { get => _JinRiYingKuiMoney_IsUseZhangDieForegroudColor; set { _JinRiYingKuiMoney_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 
 
 		[JsonIgnore]
@@ -1273,13 +1287,13 @@ namespace GalroZa
 		public double LeiJiYingKuiMoney_MinWidth => _LeiJiYingKuiMoney_Width_Raw;
 		[JsonIgnore]
 		public System.Windows.GridLength LeiJiYingKuiMoney_MinWidth_GridLength => LeiJiYingKuiMoney_MinWidth.GridLengthConverter();
-		public bool _LeiJiYingKuiMoney_IsVisible;
+		public bool _LeiJiYingKuiMoney_IsVisible = true;
 		[JsonIgnore]
-		public bool LeiJiYingKuiMoney_IsVisible { get => true; set { } }
+		public bool LeiJiYingKuiMoney_IsVisible { get => _LeiJiYingKuiMoney_IsVisible; set { _LeiJiYingKuiMoney_IsVisible = value; DoNotifyPropertyChanged(); DoNotifyPropertyChanged(nameof(LeiJiYingKuiMoney_Visibility)); } }
 		public const bool _LeiJiYingKuiMoney_IsUseZhangDieForegroudColor_Default = true;
-		public bool _LeiJiYingKuiMoney_IsUseZhangDieForegroudColor;
+		public bool _LeiJiYingKuiMoney_IsUseZhangDieForegroudColor = _LeiJiYingKuiMoney_IsUseZhangDieForegroudColor_Default;
 		[JsonIgnore]
-		public bool LeiJiYingKuiMoney_IsUseZhangDieForegroudColor { get => true; set { } }
+		public bool LeiJiYingKuiMoney_IsUseZhangDieForegroudColor { get => _LeiJiYingKuiMoney_IsUseZhangDieForegroudColor; set { _LeiJiYingKuiMoney_IsUseZhangDieForegroudColor = value; DoNotifyPropertyChanged(); } }
 		#endregion
 		#endregion
 		#endregion

@@ -171,162 +171,46 @@ namespace GalroZa
 
         public bool StockTable_InsertBefore(StockTable srcSt, StockTable dstSt)
         {
-            // The list is read once; later writes change only these objects, so both passes work
-            // on the in-memory numbers.
-            List<StockTable> ls = db.Table<StockTable>().OrderByDescending(o => o.ShowSeqNum).ToList();
-
-            //move src after to end list
-            for (int i1 = ls.Count - 1; i1 >= 0; i1--)
-            {
-                // Scans from the bottom for the last row ranking below dst; if none is found it
-                // stops at index 0.
-                if ((ls[i1].ShowSeqNum < dstSt.ShowSeqNum) || (i1 == 0))
-                {
-                    // 4 7 6 5 3 2 1
-                    long tmpSeqNum = dstSt.ShowSeqNum;
-                    for (
-                        int i2 = i1 + 1;
-                        i2 < ls.Count;
-                        i2++
-                        )
-                    {
-                        // Rows are matched by number and Id; srcSt takes dst's old number instead
-                        // of being written here.
-                        if (
-                            (ls[i2].ShowSeqNum.CompareTo(srcSt.ShowSeqNum) == 0) &&
-                            (ls[i2].Id.Equals(srcSt.Id))
-                           )
-                        {
-                            // 4 7 6 5 3 2 1 //srcSt
-                            srcSt.ShowSeqNum = tmpSeqNum;
-                            // 4 1 6 5 3 2 1 //tmp1
-                        }
-                        else
-                        {
-                            // Shifts each row below dst by one slot: the row takes the number held
-                            // before it, and its own number carries to the next row.
-                            long rowSeqNum = ls[i2].ShowSeqNum;
-                            ls[i2].ShowSeqNum = tmpSeqNum;
-                            db.Update(ls[i2]);
-                            tmpSeqNum = rowSeqNum;
-                            // 4 1 1 5 3 2 1 //如果不是srcSt，进行swap();种子 5
-                            // 4 1 6 1 3 2 1 //如果不是srcSt，进行swap();种子 3
-                            // 4 1 6 5 1 2 1 //如果不是srcSt，进行swap();种子 2   
-                        }
-                    }
-
-                    break;
-                }
-            }
-
-            //进行完srcSt向下位移移动后，再进行srcSt向上的insert before操作
-            for (int i1 = ls.Count - 1; i1 >= 0; i1--)
-            {
-                // The second pass finds the same boundary again, now using the shifted numbers.
-                if ((ls[i1].ShowSeqNum < dstSt.ShowSeqNum) || (i1 == 0))
-                {
-                    // i2 starts at i1 + 1, which is past the end of the list when i1 is the last
-                    // index.
-                    for (int i2 = i1 + 1; i2 > 0; i2--)
-                    {
-                        // insert before srcSt to dstSt
-                        long rowSeqNum = ls[i2 - 1].ShowSeqNum;
-                        ls[i2 - 1].ShowSeqNum = ls[i2].ShowSeqNum;
-                        db.Update(ls[i2 - 1]);
-
-                        db.Update(ls[i2]);
-                        // 4 1 6 5 1   2 1    1 6 5 1  下一步to return
-                        if (ls[i2].Id.Equals(srcSt.Id))
-                        {
-
-                            return true;
-                        }
-                    }
-
-                    break;
-                }
-            }
-            return true;
+            return StockTable_Insert(srcSt, dstSt, 0);
         }
 
         public bool StockTable_InsertAfter(StockTable srcSt, StockTable dstSt)
         {
-            // InsertAfter mirrors InsertBefore, walking from the top and shifting rows upward
-            // instead.
+            return StockTable_Insert(srcSt, dstSt, 1);
+        }
+
+        /// <summary>
+        /// Moves src next to dst in display order (ShowSeqNum descending): offset 0 puts it right
+        /// above dst, 1 right below. The rows keep the same set of numbers, handed out again in the
+        /// new order, and only rows whose number changed are written. The two passed objects get
+        /// their new numbers too.
+        /// </summary>
+        private bool StockTable_Insert(StockTable srcSt, StockTable dstSt, int offset)
+        {
             List<StockTable> ls = db.Table<StockTable>().OrderByDescending(o => o.ShowSeqNum).ToList();
-
-            //move src after to end list
-            for (int i1 = 0; i1 < ls.Count; i1++)
+            List<long> seqNums = ls.Select(o => o.ShowSeqNum).ToList();
+            StockTable src = ls.Find(o => o.Id == srcSt.Id);
+            if (src == null || srcSt.Id == dstSt.Id)
             {
-                // Scans from the top for the first row ranking below dst; index 0 is taken at once
-                // because of the i1 == 0 test.
-                if ((ls[i1].ShowSeqNum < dstSt.ShowSeqNum) || (i1 == 0))
+                return false;
+            }
+            ls.Remove(src);
+            int dstIndex = ls.FindIndex(o => o.Id == dstSt.Id);
+            if (dstIndex < 0)
+            {
+                return false;
+            }
+            ls.Insert(dstIndex + offset, src);
+            for (int i = 0; i < ls.Count; i++)
+            {
+                if (ls[i].ShowSeqNum != seqNums[i])
                 {
-                    // 4 7 6[dst is 6] 5 3 2 1
-                    long tmpSeqNum = dstSt.ShowSeqNum;
-                    for (
-                        int i2 = i1 - 1;
-                        i2 >= 0;
-                        i2--
-                        )
-                    {
-                        if (
-                            (ls[i2].ShowSeqNum.CompareTo(srcSt.ShowSeqNum) == 0) &&
-                            (ls[i2].Id.Equals(srcSt.Id))
-                           )
-                        {
-                            // 4 7 6 5 3 2 1 
-                            srcSt.ShowSeqNum = tmpSeqNum;
-                            // 4 7 6 1 3 2 1 
-                        }
-                        else
-                        {
-                            long rowSeqNum = ls[i2].ShowSeqNum;
-                            ls[i2].ShowSeqNum = tmpSeqNum;
-                            db.Update(ls[i2]);
-                            tmpSeqNum = rowSeqNum;
-                            // 4 7 1[dst is 6] 3 2 1 
-                            // 4 7 1 1 3 2 1 
-                            // 4 7 6 1 6 2 1 
-                            // 4 7 6 5 6 2 1 
-                        }
-                    }
-
-                    break;
+                    ls[i].ShowSeqNum = seqNums[i];
+                    db.Update(ls[i]);
                 }
             }
-
-            //进行完srcSt向下位移移动后，再进行srcSt向上的insert before操作
-            for (int i1 = 0; i1 < ls.Count; i1++)
-            {
-                if ((ls[i1].ShowSeqNum < dstSt.ShowSeqNum) || (i1 == 0))
-                {
-                    // Each step copies the number of the row below into the row above and writes
-                    // both.
-                    for (int i2 = i1 - 1; i2 >= 0; i2--)
-                    {
-                        // insert before srcSt to dstSt
-                        long rowSeqNum = ls[i2].ShowSeqNum;
-                        ls[i2].ShowSeqNum = ls[i2 + 1].ShowSeqNum;
-                        db.Update(ls[i2]);
-
-                        db.Update(ls[i2 + 1]);
-
-                        // 4   7 6 1    1   5 2 1  [dst is 6] 
-                        // 4   7 6 1    5   1 2 1  
-                        // 4   7 6 1    5   3 1 1 
-                        // 4   7 6 1    5   3 2 1 
-                        // 4   7 6 1    5   3 2 1 
-                        if (ls[i2].Id.Equals(srcSt.Id))
-                        {
-
-                            return true;
-                        }
-                    }
-
-                    break;
-                }
-            }
+            srcSt.ShowSeqNum = src.ShowSeqNum;
+            dstSt.ShowSeqNum = ls.Find(o => o.Id == dstSt.Id).ShowSeqNum;
             return true;
         }
 

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
@@ -20,22 +22,22 @@ namespace GalroZa
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static StockApi_SearchResult Search(string key)
 		{
-			return null;
+			return StockApi_FeiQi.Search_Old(key);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static StockApi_StockQuote StockApi_GetStockQuoteData(string quoteId)
 		{
-			return null;
+			return StockApi_FeiQi.StockApi_GetStockQuoteData(quoteId);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static StockApi_GetQuoteDataResult StockApi_GetStockQuoteData(List<string> quoteIdList)
 		{
-			return null;
+			return StockApi_FeiQi.StockApi_GetStockQuoteData(quoteIdList);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static StockApi_GetSingleStockDetailResult StockApi_GetSingleStockDetail(string quoteId)
 		{
-			return null;
+			return StockApi_FeiQi.StockApi_GetSingleStockDetail(quoteId);
 		}
 	}
 
@@ -251,7 +253,7 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(decimal);
+				return ToDecimal(ZuiXinPrice);
 			}
 		}
 		/// <summary>
@@ -263,7 +265,7 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ToTitle(ZuiXinPrice);
 			}
 		}
 		public string MaiRuPrice_ToTitle
@@ -271,7 +273,7 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ToTitle(MaiRuPrice);
 			}
 		}
 		public string MaiChuPrice_ToTitle
@@ -279,7 +281,7 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ToTitle(MaiChuPrice);
 			}
 		}
 		/// <summary>
@@ -291,7 +293,7 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(decimal);
+				return ToDecimal(ZuoShouPrice);
 			}
 		}
 		public string ZuoShouPrice_ToTitle
@@ -299,7 +301,7 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ToTitle(ZuoShouPrice);
 			}
 		}
 		public string JinKaiPrice_ToTitle
@@ -307,7 +309,7 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ToTitle(JinKaiPrice);
 			}
 		}
 		public string ZuiGaoPrice_ToTitle
@@ -315,7 +317,7 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ToTitle(ZuiGaoPrice);
 			}
 		}
 		public string ZuiDiPrice_ToTitle
@@ -323,15 +325,31 @@ namespace GalroZa
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ToTitle(ZuiDiPrice);
 			}
 		}
+		/// <summary>
+		/// A scaled integer price as a decimal: value / 10^DecimalCount.
+		/// </summary>
+		public decimal ToDecimal(long value)
+		{
+			return value / (decimal)Math.Pow(10, DecimalCount);
+		}
+
+		/// <summary>
+		/// A scaled integer price as text with DecimalCount decimals, e.g. 1234 with 2 gives "12.34".
+		/// </summary>
+		public string ToTitle(long value)
+		{
+			return ToDecimal(value).ToString("F" + DecimalCount, CultureInfo.InvariantCulture);
+		}
+
 		public string ZhangDiePrice_ToTitle
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return ToTitle(ZhangDiePrice);
 			}
 		}
 	}

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using dalvitix.serverapi;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
@@ -21,12 +24,101 @@ using System.Windows.Media.Animation;
 namespace GalroZa
 {
     /// <summary>
-    /// Static entry points for stock market queries. Every method here currently returns null, so
-    /// callers must treat null as "no data" rather than as a failure to be retried or an exception
-    /// to be caught.
+    /// Static entry points for stock market queries, read from the '~'-separated replies of the quote
+    /// service. A failed request throws.
     /// </summary>
     public class StockApi_FeiQi
     {
+        private static readonly HttpClient HttpClient = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+        /// <summary>
+        /// 行情服务地址：环境变量 GALROZA_STOCK_API_HOST（如本机的 stubs/StubServer），否则为程序自身的服务器
+        /// </summary>
+        public static string GetStockApiHost()
+        {
+            string host = Environment.GetEnvironmentVariable("GALROZA_STOCK_API_HOST");
+            host = string.IsNullOrEmpty(host) ? ApiManager.GetApiHost() : host;
+            return host.EndsWith("/") ? host : host + "/";
+        }
+
+        /// <summary>
+        /// Requests "stock/quote?q=sh600519,sz000001" and splits each reply line
+        /// v_sh600519="1~贵州茅台~600519~1454.35~...~"; into its '~' fields, keyed by the code after "v_".
+        /// </summary>
+        private static List<KeyValuePair<string, string[]>> GetQuoteLines(List<string> quoteIdList)
+        {
+            string text = HttpClient.GetStringAsync(GetStockApiHost() + "stock/quote?q=" + Uri.EscapeDataString(string.Join(",", quoteIdList))).Result;
+            var lines = new List<KeyValuePair<string, string[]>>();
+            foreach (string line in text.Split('\n', StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = line.IndexOf('=');
+                if (!line.StartsWith("v_") || eq < 0)
+                {
+                    continue;
+                }
+                string[] fields = line.Substring(eq + 1).Trim().TrimEnd(';').Trim('"').Split('~');
+                if (fields.Length >= 50)
+                {
+                    lines.Add(new KeyValuePair<string, string[]>(line.Substring(2, eq - 2), fields));
+                }
+            }
+            return lines;
+        }
+
+        private const int DecimalCount = 2;
+
+        private static int ToPrice(string field)
+        {
+            return (int)Math.Round(ToDecimal(field) * 100);
+        }
+
+        private static decimal ToDecimal(string field)
+        {
+            return decimal.TryParse(field, NumberStyles.Float, CultureInfo.InvariantCulture, out decimal value) ? value : 0;
+        }
+
+        private static long ToLong(string field)
+        {
+            return (long)ToDecimal(field);
+        }
+
+        /// <summary>
+        /// Field positions of the table below: 1 name, 2 code, 3 price, 4 previous close, 5 open,
+        /// 6 volume (hands), 7 outer, 8 inner, 9..18 buy 1..5 price and volume, 19..28 sell 1..5,
+        /// 30 time, 31 change, 32 change %, 33 high, 34 low, 37 turnover (10k), 38 turnover rate %,
+        /// 44 float market value and 45 total market value (100m), 49 volume ratio. Prices and
+        /// rates are scaled by 10^DecimalCount.
+        /// </summary>
+        private static StockApi_StockQuote ToStockQuote(string quoteId, string[] f)
+        {
+            return new StockApi_StockQuote
+            {
+                DecimalCount = DecimalCount,
+                StockTitle = f[1],
+                StockCode = f[2],
+                QuoteId = quoteId,
+                MarketType = quoteId.Length > 2 ? quoteId.Substring(0, 2) : "",
+                ZuiXinPrice = ToPrice(f[3]),
+                ZuoShouPrice = ToPrice(f[4]),
+                JinKaiPrice = ToPrice(f[5]),
+                ChengJiaoAmount = ToLong(f[6]),
+                WaiPanAmount = ToLong(f[7]),
+                NeiPanAmount = ToLong(f[8]),
+                MaiRuPrice = ToPrice(f[9]),
+                MaiChuPrice = ToPrice(f[19]),
+                XianShouAmount = ToLong(f[29]),
+                ZhangDiePrice = ToPrice(f[31]),
+                ZhangDieRate = ToPrice(f[32]),
+                ZuiGaoPrice = ToPrice(f[33]),
+                ZuiDiPrice = ToPrice(f[34]),
+                ChengJiaoMoney = ToDecimal(f[37]) * 10000,
+                HuanShouRate = ToPrice(f[38]),
+                LiuTongShiZhiMoney = ToDecimal(f[44]) * 100000000,
+                ZongShiZhiMoney = ToDecimal(f[45]) * 100000000,
+                LiangBiRate = ToPrice(f[49]),
+            };
+        }
+
         //1）查看单个股票五档  默认返回共54个数据，以~分割 单个查询 
          //一级标题  二级标题  解释                                                   位置	                              单位   取值样例
         //v_sh600519=  请求的股票代码  （esc.log中有注明如深证股票请求应是 v_sz000000,上交股票应是 v_sh000000  ）
@@ -83,20 +175,26 @@ namespace GalroZa
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_StockQuote StockApi_GetStockQuoteData(string quoteId)
         {
-            // The field table above describes the '~'-separated reply this method is meant to
-            // parse, but nothing is parsed here. The result is always null, whatever quoteId is
-            // passed, including null or empty.
-            return null;
+            // One code, read from the same reply as the list request.
+            return StockApi_GetStockQuoteData(new List<string> { quoteId }).StockApi_StockQuoteList.Find(q => q.QuoteId == quoteId);
         }
 
         //2）一起查看多个股票五档 合并请求 点击查看 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_GetQuoteDataResult StockApi_GetStockQuoteData_Old(List<string> quoteIdList)
         {
-            // Older variant of the multi-stock request that takes a list of codes. It always
-            // returns null, even for an empty or null list, so no per-code entries are ever
-            // produced.
-            return null;
+            // Older variant: one request per code.
+            var result = new StockApi_GetQuoteDataResult { Msg = "", StockApi_StockQuoteList = new List<StockApi_StockQuote>() };
+            foreach (string quoteId in quoteIdList)
+            {
+                StockApi_StockQuote quote = StockApi_GetStockQuoteData(quoteId);
+                if (quote != null)
+                {
+                    result.StockApi_StockQuoteList.Add(quote);
+                }
+            }
+            result.TotalCount = result.StockApi_StockQuoteList.Count;
+            return result;
         }
 
 
@@ -104,10 +202,15 @@ namespace GalroZa
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_GetQuoteDataResult StockApi_GetStockQuoteData(List<string> quoteIdList)
         {
-            // Overloads the single-code method by parameter type: a List<string> argument binds
-            // here and a string binds to the single-stock method. It always returns null, so
-            // callers cannot tell an empty list from an unknown code.
-            return null;
+            // One request for all codes; an unknown code has no line, so the list may be shorter
+            // than the codes asked for and callers match by QuoteId.
+            var result = new StockApi_GetQuoteDataResult { Msg = "", StockApi_StockQuoteList = new List<StockApi_StockQuote>() };
+            foreach (var line in GetQuoteLines(quoteIdList))
+            {
+                result.StockApi_StockQuoteList.Add(ToStockQuote(line.Key, line.Value));
+            }
+            result.TotalCount = result.StockApi_StockQuoteList.Count;
+            return result;
         }
 
 
@@ -115,18 +218,49 @@ namespace GalroZa
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_GetSingleStockDetailResult StockApi_GetSingleStockDetail(string quoteId)
         {
-            // Trade-by-trade detail is requested for one code at a time. It always returns null,
-            // so any display built from it has to handle having no rows.
+            // The five buy and sell levels of the quote line.
+            foreach (var line in GetQuoteLines(new List<string> { quoteId }))
+            {
+                string[] f = line.Value;
+                var detail = new StockApi_GetSingleStockDetailResult { Msg = "", ZuoShouPrice = ToPrice(f[4]) };
+                for (int level = 1; level <= 5; level++)
+                {
+                    typeof(StockApi_GetSingleStockDetailResult).GetField("BuyPrice_" + level).SetValue(detail, ToPrice(f[7 + level * 2]));
+                    typeof(StockApi_GetSingleStockDetailResult).GetField("BuyAmount_" + level).SetValue(detail, (int)ToLong(f[8 + level * 2]));
+                    typeof(StockApi_GetSingleStockDetailResult).GetField("SellPrice_" + level).SetValue(detail, ToPrice(f[17 + level * 2]));
+                    typeof(StockApi_GetSingleStockDetailResult).GetField("SellAmount_" + level).SetValue(detail, (int)ToLong(f[18 + level * 2]));
+                }
+                return detail;
+            }
             return null;
         }
         //5）股票代码搜索（用于建立显示栏） 点击查看
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_SearchResult Search_Old(string key)
         {
-            // Code search used to fill the display bar. It always returns null for any key,
-            // including an empty key, so callers get no matches rather than an empty result
-            // object.
-            return null;
+            // Reply: v_hint="sh~600519~贵州茅台~gzmt~GP-A^...", one item per '^'.
+            string text = HttpClient.GetStringAsync(GetStockApiHost() + "stock/search?key=" + Uri.EscapeDataString(key ?? "")).Result;
+            var result = new StockApi_SearchResult { Msg = "", StockApi_SearchItemList = new List<StockApi_SearchItem>() };
+            string hint = text.Substring(text.IndexOf('"') + 1).TrimEnd(';', '\n', '\r', '"');
+            foreach (string item in hint.Split('^', StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] f = item.Split('~');
+                if (f.Length < 5)
+                {
+                    continue;
+                }
+                result.StockApi_SearchItemList.Add(new StockApi_SearchItem
+                {
+                    QuoteID = f[0] + f[1],
+                    StockCode = f[1],
+                    StockTitle = f[2],
+                    PinYin = f[3],
+                    SecurityTypeName = f[4],
+                    InnerCode = f[0] + f[1],
+                });
+            }
+            result.TotalCount = result.StockApi_SearchItemList.Count;
+            return result;
         }
     }
 }

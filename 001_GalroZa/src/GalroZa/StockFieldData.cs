@@ -7,6 +7,25 @@ namespace GalroZa
     public partial class StockFieldData : INotifyPropertyChanged
     {
         public event PropertyChangedEventHandler PropertyChanged;
+        private string _AliasTitle;
+        private string _MainTitle;
+        private bool _IsVisible;
+        private bool _IsUseZhangDieForegroudColor;
+        private double _Width;
+        private int _MinWidth;
+
+        public void DoNotifyPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// A column shown or hidden changes the quote list's columns.
+        /// </summary>
+        private void extraNotify(int seqNum)
+        {
+            AppEventManager.Fire_App_StockFieldUISetting_Updated();
+        }
 
         private int _SeqNum;
         private string _FieldName;
