@@ -97,6 +97,18 @@ namespace GalroZa.Tests
         }
 
         [Fact]
+        public async Task StockSearchWindowSearch_HandsTheResultOnThenEnds()
+        {
+            StockApi_SearchResult found = null;
+            bool ended = false;
+            await TApplication.TAppHelper.StockSearch("600", r => { found = r; return Task.CompletedTask; }, r => { ended = found != null; return Task.CompletedTask; });
+
+            Assert.True(ended);
+            Assert.Equal(new[] { "600036", "600519" }, found.StockApi_SearchItemList.Select(i => i.StockCode).OrderBy(c => c));
+            Assert.Equal(2, found.TotalCount);
+        }
+
+        [Fact]
         public void ServerError_ReachesTheCallerAsSelfException()
         {
             var e = Assert.Throws<SelfException>(() => ApiManager.PostData_WithEncryption<CheckCanUseSimpleMessage.ReqMsg, CheckCanUseSimpleMessage.RspMsg>(

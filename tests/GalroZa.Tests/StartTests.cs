@@ -34,12 +34,14 @@ namespace GalroZa.Tests
             ContextSetting.Instance.HideType = 2;
             WinSizeLocation.Instance.HasValue = true;
             WinSizeLocation.Instance.Width = 900;
+            StockRemindNoticeSetting.Instance.StockRemindNoticeWinBackgroundOpacity = 0.4;
             SystemManager.SaveSysSettingJsonCofing();
 
             AppContext.G_SpriteSetting = null;
             AppContext.G_HotKeySetting = null;
             ContextSetting.Instance.HideType = 1;
             WinSizeLocation.Instance.HasValue = false;
+            StockRemindNoticeSetting.Instance.StockRemindNoticeWinBackgroundOpacity = 1;
             SystemManager.LoadSysSettingJsonCofing();
 
             Assert.Equal(60, AppContext.G_SpriteSetting.DiameterSize);
@@ -48,6 +50,7 @@ namespace GalroZa.Tests
             Assert.Same(ContextSetting.Instance, AppContext.G_ContextSetting);
             Assert.True(WinSizeLocation.Instance.HasValue);
             Assert.Equal(900, WinSizeLocation.Instance.Width);
+            Assert.Equal(0.4, StockRemindNoticeSetting.Instance.StockRemindNoticeWinBackgroundOpacity);
         }
 
         [Fact]

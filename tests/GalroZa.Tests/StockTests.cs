@@ -86,6 +86,27 @@ namespace GalroZa.Tests
             helper.StockGroupTable_DeleteById(group.Id);
             Assert.False(helper.Stock_IsInStockGroup("b"));
         }
+
+        [Fact]
+        public void GroupEditor_AddsAndMovesGroups()
+        {
+            AppContext.gSQLiteHelper = helper;
+            Assert.True(HttpManager.REQUEST_POST_STOCKGROUP_INSERTED("title=" + Uri.EscapeDataString("A&B")));
+            Assert.False(HttpManager.REQUEST_POST_STOCKGROUP_INSERTED("title=" + Uri.EscapeDataString("A&B")));
+            Assert.True(HttpManager.REQUEST_POST_STOCKGROUP_INSERTED("title=C"));
+            Assert.True(HttpManager.REQUEST_POST_STOCKGROUP_INSERTED("title=D"));
+            string[] Groups() => helper.StockGroupTable_GetAll().Select(g => g.StockGroupTitle).ToArray();
+            int Id(string title) => helper.StockGroupTable_GetAll().Single(g => g.StockGroupTitle == title).Id;
+            string[] start = Groups();
+            Assert.Equal(new[] { "A&B", "C", "D" }, start.OrderBy(t => t));
+
+            Assert.True(HttpManager.REQUEST_POST_STOCKGROUP_SEQNUM_BIGGER(Id(start[2]).ToString()));
+            Assert.Equal(new[] { start[0], start[2], start[1] }, Groups());
+            Assert.False(HttpManager.REQUEST_POST_STOCKGROUP_SEQNUM_BIGGER(Id(start[0]).ToString()));
+            Assert.True(HttpManager.REQUEST_POST_STOCKGROUP_SEQNUM_SMALLER(Id(start[0]).ToString()));
+            Assert.Equal(new[] { start[2], start[0], start[1] }, Groups());
+            Assert.False(HttpManager.REQUEST_POST_STOCKGROUP_SEQNUM_SMALLER(Id(start[1]).ToString()));
+        }
     }
 
     /// <summary>

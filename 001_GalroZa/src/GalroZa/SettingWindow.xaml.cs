@@ -84,6 +84,8 @@ namespace GalroZa
             // instead of ending the program.
             if (IsClosed == false)
             {
+                // Raised as Closing: the close is cancelled and the window hidden instead.
+                ((System.ComponentModel.CancelEventArgs)e).Cancel = true;
                 this.Hide();
 
                 OpacityShadowWindow.ShowOneInstance(this.Left, this.Top, this.ActualWidth, this.ActualHeight);
@@ -98,6 +100,7 @@ namespace GalroZa
 
         private void MenuItem_Hide_Click(object sender, RoutedEventArgs e)
         {
+            Button_Click(Button_Hide, e);
         }
     }
 }

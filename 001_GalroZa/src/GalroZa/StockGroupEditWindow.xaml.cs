@@ -68,6 +68,7 @@ namespace GalroZa
                 }
 
                 DataContext = stockGroupEditContextData;
+                RefreshStockGroupList();
 
                 // Visibility is what registers the window, so ShowSelf finds this same instance
                 // next time; hiding removes it again in the else branch.
@@ -108,12 +109,36 @@ namespace GalroZa
         }
         #endregion
 
+        /// <summary>
+        /// After a change: the list is read again and changedCallback runs.
+        /// </summary>
+        private void OnStockGroupChanged()
+        {
+            RefreshStockGroupList();
+            changedCallback?.Invoke();
+        }
+
+        private void RefreshStockGroupList()
+        {
+            var groups = AppContext.gSQLiteHelper.StockGroupTable_GetAll();
+            stockGroupEditContextData.StockGroupEditItemList.Clear();
+            for (int i = 0; i < groups.Count; i++)
+            {
+                var item = new StockGroupEditItem { StockGroupTitle = groups[i].StockGroupTitle, StockGroupID = groups[i].Id, SeqNum = groups[i].SeqNum, IsFirst = i == 0, IsLast = i == groups.Count - 1 };
+                stockGroupEditContextData.StockGroupEditItemList.Add(item);
+            }
+        }
+
         private void btnAddStockGroup_Click(object sender, RoutedEventArgs e)
         {
-            // The title goes into a form-style body without URL encoding, so '&' or '=' in the
-            // title would change the fields the server sees.
-            string http_body_packet = string.Format("title={0}", txbStockGroupTitle.Text);
+            // The title is URL-encoded into the form-style body, so '&' or '=' stay part of it.
+            string http_body_packet = string.Format("title={0}", Uri.EscapeDataString(txbStockGroupTitle.Text));
             var result = HttpManager.REQUEST_POST_STOCKGROUP_INSERTED(http_body_packet);
+            if (result)
+            {
+                txbStockGroupTitle.Text = "";
+                OnStockGroupChanged();
+            }
         }
 
         private void btnMoveToUp_Click(object sender, RoutedEventArgs e)
@@ -124,9 +149,11 @@ namespace GalroZa
             // template the button is in.
             StockGroupEditItem item = button.DataContext as StockGroupEditItem;
 
-            // Moving up asks the server for a bigger sequence number. The order shown here changes
-            // only when the data context is refreshed from elsewhere.
-            HttpManager.REQUEST_POST_STOCKGROUP_SEQNUM_BIGGER(item.StockGroupID.ToString());
+            // Moving up gives the group a bigger sequence number; the list is then read again.
+            if (HttpManager.REQUEST_POST_STOCKGROUP_SEQNUM_BIGGER(item.StockGroupID.ToString()))
+            {
+                OnStockGroupChanged();
+            }
         }
 
         private void btnMoveToDown_Click(object sender, RoutedEventArgs e)
@@ -135,7 +162,10 @@ namespace GalroZa
 
             StockGroupEditItem item = button.DataContext as StockGroupEditItem;
 
-            HttpManager.REQUEST_POST_STOCKGROUP_SEQNUM_SMALLER(item.StockGroupID.ToString());
+            if (HttpManager.REQUEST_POST_STOCKGROUP_SEQNUM_SMALLER(item.StockGroupID.ToString()))
+            {
+                OnStockGroupChanged();
+            }
         }
     }
 

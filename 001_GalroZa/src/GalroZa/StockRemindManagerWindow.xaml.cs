@@ -2,15 +2,14 @@ using System;
 using System.Security.Cryptography;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Collections.ObjectModel;
 using System.Diagnostics;
 using static System.Resources.ResXFileRef;
 using GalroZa.enties;
 using NLog.Targets;
 namespace GalroZa
 {
-    public class StockRemindManagerWindowContextData
-    {
-    }
     /// <summary>
     /// StockRemindManagerWindow.xaml 的交互逻辑
     /// </summary>
@@ -38,8 +37,8 @@ namespace GalroZa
             this.Loaded += StockRemindManagerWindow_Loaded;
             this.Closed += StockRemindManagerWindow_Closed;
             this.IsVisibleChanged += StockRemindManagerWindow_IsVisibleChanged;
-            this.tiMyYuJing.Selected += TiMyYuJing_IsSelectedChanged;
-            this.tiYuJingHis.Selected += TiYuJingHis_IsSelectedChanged;
+            this.tiMyYuJing.AddHandler(Selector.SelectedEvent, new RoutedEventHandler(TiMyYuJing_IsSelectedChanged));
+            this.tiYuJingHis.AddHandler(Selector.SelectedEvent, new RoutedEventHandler(TiYuJingHis_IsSelectedChanged));
 
             this.contextData_ = new StockRemindManagerWindowContextData();
             this.stockTable_ = new StockTable();
@@ -56,12 +55,15 @@ namespace GalroZa
             this.Loaded += StockRemindManagerWindow_Loaded;
             this.Closed += StockRemindManagerWindow_Closed;
             this.IsVisibleChanged += StockRemindManagerWindow_IsVisibleChanged;
-            this.tiMyYuJing.Selected += TiMyYuJing_IsSelectedChanged;
-            this.tiYuJingHis.Selected += TiYuJingHis_IsSelectedChanged;
+            this.tiMyYuJing.AddHandler(Selector.SelectedEvent, new RoutedEventHandler(TiMyYuJing_IsSelectedChanged));
+            this.tiYuJingHis.AddHandler(Selector.SelectedEvent, new RoutedEventHandler(TiYuJingHis_IsSelectedChanged));
 
             this.contextData_ = new StockRemindManagerWindowContextData();
             this.stockTable_ = stockTable;
             this.closeCallback_ = closeCallback;
+            // The history tab first when asked; selecting it loads its list.
+            this.tiYuJingHis.IsSelected = !isShowMyYuJing;
+            AppEventManager.Event_ToReloadRemindHis += ReloadRemindHis;
         }
 
         private bool isMinimized_;
@@ -77,6 +79,32 @@ namespace GalroZa
         private void TiMyYuJing_IsSelectedChanged(object sender, RoutedEventArgs e)
         {
             Debug.WriteLine($"StockRemindManagerWindow TiMyYuJing_IsSelectedChanged {e.OriginalSource}");
+            // Selected also bubbles up from the list rows inside the tab.
+            if (e.OriginalSource != sender)
+            {
+                return;
+            }
+            // My alerts, only those of stockTable_ when a stock was given.
+            var items = new ObservableCollection<StockRemindItem>();
+            foreach (StockRemind_Stock_TableItem row in AppContext.gSQLiteHelper.StockRemindTable_GetAll())
+            {
+                if (stockTable_ != null && stockTable_.Id != null && stockTable_.Id != row.StockId)
+                {
+                    continue;
+                }
+                items.Add(new StockRemindItem
+                {
+                    ID = row.Id,
+                    StockTitle = row.StockTitle,
+                    StockCode = row.StockCode,
+                    PriceUpTo = row.PriceUpIsUse == 1 ? row.PriceUpTo.ToString() : "",
+                    PriceDownTo = row.PriceDownIsUse == 1 ? row.PriceDownTo.ToString() : "",
+                    RiZhangTo = row.RiZhangIsUse == 1 ? row.RiZhangTo.ToString() : "",
+                    RiDieTo = row.RiDieIsUse == 1 ? row.RiDieTo.ToString() : "",
+                    StockRemind_Stock_TableItem = row,
+                });
+            }
+            this.contextData_.StockRemindItemList = items;
         }
 
         /// <summary>
@@ -85,6 +113,24 @@ namespace GalroZa
         private void TiYuJingHis_IsSelectedChanged(object sender, RoutedEventArgs e)
         {
             Debug.WriteLine($"StockRemindManagerWindow TiYuJingHis_IsSelectedChanged {e.OriginalSource}");
+            // Selected also bubbles up from the list rows inside the tab.
+            if (e.OriginalSource != sender)
+            {
+                return;
+            }
+            ReloadRemindHis();
+        }
+
+        private const int RemindHisLimit = 100;
+
+        private void ReloadRemindHis()
+        {
+            var items = new ObservableCollection<StockRemindHisItem>();
+            foreach (StockRemindHisTable row in AppContext.gSQLiteHelper.StockRemindHisTable_GetAll(RemindHisLimit))
+            {
+                items.Add(new StockRemindHisItem { ID = row.Id, StockTitle = row.StockTitle, StockCode = row.StockCode, RemindAt = row.RemindAt, RemindDes = row.RemindDesc });
+            }
+            this.contextData_.StockRemindHisItemList = items;
         }
 
         /// <summary>
@@ -115,6 +161,7 @@ namespace GalroZa
         private void StockRemindManagerWindow_Closed(object sender, EventArgs e)
         {
             Debug.WriteLine($"StockRemindManagerWindow_Closed test commit yujing close ! ");
+            AppEventManager.Event_ToReloadRemindHis -= ReloadRemindHis;
             // The callback runs before Instance is cleared, so code in it still sees this window
             // as the current instance.
             if (this.closeCallback_ != null)
@@ -136,9 +183,9 @@ namespace GalroZa
         private void StockRemindManagerWindow_Loaded(object sender, RoutedEventArgs e)
         {
             Debug.WriteLine($"StockRemindManagerWindow_Loaded test commit yujing {contextData_}");
-            // Overwrites the context created in the constructor. The DataContext set by setOwenFun
-            // is a different type, so this cast can produce null.
-            this.contextData_ = this.DataContext as StockRemindManagerWindowContextData;
+            // setOwenFun set the window's own context as DataContext, so this reads the same
+            // object back.
+            this.contextData_ = this.DataContext as StockRemindManagerWindowContextData ?? this.contextData_;
         }
 
         /// <summary>
@@ -171,12 +218,10 @@ namespace GalroZa
 
         private static void setOwenFun(ref StockRemindManagerWindow currInstance)
         {
-            // Leaves DataContext unchanged when the shared context is null. Otherwise the shared
-            // context's owner is pointed at this window.
-            if (BaseSource.zhengBoDataContext != null)
+            // The window's own context is its DataContext, the object the tab handlers fill.
+            if (currInstance.contextData_ != null)
             {
-                BaseSource.zhengBoDataContext.owner = currInstance;
-                currInstance.DataContext = BaseSource.zhengBoDataContext;
+                currInstance.DataContext = currInstance.contextData_;
             }
 
         }

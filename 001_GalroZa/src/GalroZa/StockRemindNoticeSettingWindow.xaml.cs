@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using GalroZa.config;
 using HandyControl.Controls;
 
 using NLog;
@@ -41,18 +42,28 @@ namespace GalroZa
 
         private void StockRemindNoticeWinForegroudColor_ColorTaker_CurrentColorChanged(object sender, RoutedPropertyChangedEventArgs<SolidColorBrush> e)
         {
+            StockRemindNoticeSetting.Instance.StockRemindNoticeWinForegroudColor = e.NewValue.Color.ToString();
+            StockRemindNoticeSettingWindowContextData.Save();
         }
 
         private void StockRemindNoticeWinBackgroundColor_ColorTaker_CurrentColorChanged(object sender, RoutedPropertyChangedEventArgs<SolidColorBrush> e)
         {
+            StockRemindNoticeSetting.Instance.StockRemindNoticeWinBackgroundColor = e.NewValue.Color.ToString();
+            StockRemindNoticeSettingWindowContextData.Save();
         }
 
         bool CancelClosing = false;
 
         private void MyResetting_Click(object sender, RoutedEventArgs e)
         {
-            // Reset builds a fresh context object and rebinds, so every bound value returns to the
-            // defaults of a newly constructed context rather than being edited field by field.
+            // The setting returns to its initial colours and opacities; a fresh context object is
+            // then bound, so every bound value is read again.
+            StockRemindNoticeSetting setting = StockRemindNoticeSetting.Instance;
+            setting.StockRemindNoticeWinForegroudColor = StockRemindNoticeSetting.StockRemindNoticeWinForegroudColor_InitRawValue;
+            setting.StockRemindNoticeWinForegroudOpacity = StockRemindNoticeSetting.StockRemindNoticeWinForegroudOpacity_InitRawValue;
+            setting.StockRemindNoticeWinBackgroundColor = StockRemindNoticeSetting.StockRemindNoticeWinBackgroundColor_InitRawValue;
+            setting.StockRemindNoticeWinBackgroundOpacity = StockRemindNoticeSetting.StockRemindNoticeWinBackgroundOpacity_InitRawValue;
+            StockRemindNoticeSettingWindowContextData.Save();
             ContextData = new StockRemindNoticeSettingWindowContextData();
             this.DataContext = ContextData;
         }
@@ -74,6 +85,36 @@ namespace GalroZa
     {
         public StockRemindNoticeSettingWindowContextData()
         {
+        }
+
+        private static StockRemindNoticeSetting Setting => StockRemindNoticeSetting.Instance;
+
+        public SolidColorBrush StockRemindNoticeWinForegroud_SolidColorBrush => Setting.StockRemindNoticeWinForegroud_SolidColorBrush;
+
+        public SolidColorBrush StockRemindNoticeWinBackground_SolidColorBrush => Setting.StockRemindNoticeWinBackground_SolidColorBrush;
+
+        /// <summary>
+        /// The sliders write the setting, which is then saved.
+        /// </summary>
+        public double StockRemindNoticeWinForegroudOpacity
+        {
+            get => Setting.StockRemindNoticeWinForegroudOpacity;
+            set { Setting.StockRemindNoticeWinForegroudOpacity = value; Save(); }
+        }
+
+        public double StockRemindNoticeWinBackgroundOpacity
+        {
+            get => Setting.StockRemindNoticeWinBackgroundOpacity;
+            set { Setting.StockRemindNoticeWinBackgroundOpacity = value; Save(); }
+        }
+
+        /// <summary>
+        /// Saves the settings file and tells the notice windows.
+        /// </summary>
+        public static void Save()
+        {
+            SystemManager.SaveSysSettingJsonCofing();
+            AppEventManager.Fire_App_StockRemindNoticeWinUISetting_Updated();
         }
     }
 }

@@ -144,7 +144,16 @@ namespace GalroZa
         {
             async Task endSearchCallback(StockApi_SearchResult stockApi_SearchResult)
             {
+                // Text typed while this search ran is searched now.
+                await Tools.RunInUIThread(() =>
+                {
+                    this.isKeyTextChecking = false;
+                    this.checkConditions(true);
+                });
             }
+            if (this.isKeyTextChecking)
+                return;
+            this.isKeyTextChecking = true;
             await TAppHelper.StockSearch(keyText, awaitResultPageLoadFinished, endSearchCallback);
         }
 
@@ -161,14 +170,14 @@ namespace GalroZa
                 //更新stockSearchItemList
                 this.windowData.StockSearchItemList.Clear();
 
-                for (int i = 0; i < stockApi_SearchResult.QuotationCodeTable.Data.Count; i++)
+                for (int i = 0; i < stockApi_SearchResult.StockApi_SearchItemList.Count; i++)
                 {
 
-                    var item = stockApi_SearchResult.QuotationCodeTable.Data[i];
+                    var item = stockApi_SearchResult.StockApi_SearchItemList[i];
                     StockSearchItem stockSearchItem = new StockSearchItem()
                     {
-                        StockTitle = item.SecurityShortName,
-                        StockCode = item.SecurityCode,
+                        StockTitle = item.StockTitle,
+                        StockCode = item.StockCode,
                         SecurityTypeName = item.SecurityTypeName,
                         PinYin = item.PinYin,
                         QuoteID = item.QuoteID,
@@ -177,7 +186,7 @@ namespace GalroZa
                     this.windowData.StockSearchItemList.Add(stockSearchItem);
                 }
 
-                this.windowData._TotalCount = stockApi_SearchResult.QuotationCodeTable.TotalCount;
+                this.windowData._TotalCount = stockApi_SearchResult.TotalCount;
                 windowData.NotifyAllPropertyChanged();
                 this.checkedKeyText = keyText;
             });

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using GalroZa.config;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -24,7 +26,7 @@ namespace GalroZa
         }
 
         /// <summary>
-        /// 读取配置信息；单例设置（ContextSetting、WinSizeLocation）就地填充，其余替换 AppContext 中的对象
+        /// 读取配置信息；单例设置（ContextSetting、WinSizeLocation、股票界面与预警提醒设置）就地填充，其余替换 AppContext 中的对象
         /// </summary>
         public static void LoadSysSettingJsonCofing()
         {
@@ -37,6 +39,14 @@ namespace GalroZa
             if (jo["WinSizeLocation"] is JObject winSizeLocation)
             {
                 JsonConvert.PopulateObject(winSizeLocation.ToString(), WinSizeLocation.Instance);
+            }
+            if (jo["StockUISetting"] is JObject stockUISetting)
+            {
+                PopulateUnderscoreFields(stockUISetting, StockUISetting.Instance);
+            }
+            if (jo["StockRemindNoticeSetting"] is JObject stockRemindNoticeSetting)
+            {
+                PopulateUnderscoreFields(stockRemindNoticeSetting, StockRemindNoticeSetting.Instance);
             }
             AppContext.G_ContextSetting = ContextSetting.Instance;
             AppContext.G_SpriteSetting = jo["SpriteSetting"]?.ToObject<SpriteSettingInfo>() ?? new SpriteSettingInfo();
@@ -58,11 +68,43 @@ namespace GalroZa
             {
                 ["ContextSetting"] = JObject.FromObject(ContextSetting.Instance),
                 ["WinSizeLocation"] = JObject.FromObject(WinSizeLocation.Instance),
+                ["StockUISetting"] = UnderscoreFields(StockUISetting.Instance),
+                ["StockRemindNoticeSetting"] = UnderscoreFields(StockRemindNoticeSetting.Instance),
                 ["SpriteSetting"] = JObject.FromObject(AppContext.G_SpriteSetting),
                 ["HotKeySetting"] = JObject.FromObject(AppContext.G_HotKeySetting),
                 ["SessionInfo"] = AppContext.G_SessionInfo == null ? null : JObject.FromObject(AppContext.G_SessionInfo),
             };
             File.WriteAllText(GetDataFilePath("setting.json"), jo.ToString());
+        }
+
+        /// <summary>
+        /// 股票界面与预警提醒设置只存其 "_" 开头的公有字段（值本身），不存由它们得出的画刷、可见性
+        /// </summary>
+        private static JObject UnderscoreFields(object setting)
+        {
+            var jo = new JObject();
+            foreach (FieldInfo field in UnderscoreFieldsOf(setting))
+            {
+                jo[field.Name] = JToken.FromObject(field.GetValue(setting));
+            }
+            return jo;
+        }
+
+        private static void PopulateUnderscoreFields(JObject jo, object setting)
+        {
+            foreach (FieldInfo field in UnderscoreFieldsOf(setting))
+            {
+                if (jo[field.Name] is JToken value)
+                {
+                    field.SetValue(setting, value.ToObject(field.FieldType));
+                }
+            }
+        }
+
+        private static IEnumerable<FieldInfo> UnderscoreFieldsOf(object setting)
+        {
+            return setting.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+                .Where(f => f.Name.StartsWith("_") && !f.IsDefined(typeof(JsonIgnoreAttribute)));
         }
 
         public static List<T> LoadList<T>(string fileName)

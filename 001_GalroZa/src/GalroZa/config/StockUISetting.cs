@@ -11,9 +11,9 @@ namespace GalroZa.config
 {
     /// <summary>
     /// Colours, opacities, row sizes and visibility of the quote list, shared through the static
-    /// Instance. Unlike the notice settings, these properties carry no JsonIgnore, so serializing
-    /// this object with Newtonsoft.Json defaults writes both the underscore fields and the
-    /// properties.
+    /// Instance. Unlike the notice settings, the plain properties carry no JsonIgnore, so
+    /// serializing this object with Newtonsoft.Json defaults writes both the underscore fields and
+    /// those properties; the brushes and visibilities derived from them are left out.
     /// </summary>
     public class StockUISetting : INotifyPropertyChanged
     {
@@ -44,6 +44,7 @@ namespace GalroZa.config
         /// The brush is rebuilt from the colour string on every read, so a binding only updates
         /// when PropertyChanged is raised for this name.
         /// </summary>
+        [JsonIgnore]
         public SolidColorBrush StockZhangTextForegroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockZhangTextForegroudColor); } }
         /// <summary>
         /// 跌的字体颜色
@@ -56,6 +57,7 @@ namespace GalroZa.config
             get { return _StockDieTextForegroudColor; }
             set { _StockDieTextForegroudColor = value; DoNotifyPropertyChanged(nameof(StockDieTextForegroudColor)); DoNotifyPropertyChanged(nameof(StockDieTextForegroud_SolidColorBrush)); }
         }//颜色值
+        [JsonIgnore]
         public SolidColorBrush StockDieTextForegroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockDieTextForegroudColor); } }
         /// <summary>
         /// 列表字体颜色颜色
@@ -68,6 +70,7 @@ namespace GalroZa.config
             get { return _StockContentTextForegroudColor; }
             set { _StockContentTextForegroudColor = value; DoNotifyPropertyChanged(nameof(StockContentTextForegroudColor)); DoNotifyPropertyChanged(nameof(StockContentTextForegroud_SolidColorBrush)); }
         }//颜色值
+        [JsonIgnore]
         public SolidColorBrush StockContentTextForegroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockContentTextForegroudColor); } }
 
         public const String StockHeaderTitleForegroudColor_InitRawValue = "#FF000000";//初始值
@@ -77,6 +80,7 @@ namespace GalroZa.config
             get { return _StockHeaderTitleForegroudColor; }
             set { _StockHeaderTitleForegroudColor = value; DoNotifyPropertyChanged(nameof(StockHeaderTitleForegroudColor)); DoNotifyPropertyChanged(nameof(StockHeaderTitleForegroud_SolidColorBrush)); }
         }//颜色值
+        [JsonIgnore]
         public SolidColorBrush StockHeaderTitleForegroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockHeaderTitleForegroudColor); } }
 
 
@@ -94,6 +98,7 @@ namespace GalroZa.config
         /// This Visibility is derived from the bool on each read. Bind to it rather than to the
         /// bool when the target expects a Visibility.
         /// </summary>
+        [JsonIgnore]
         public Visibility StockHeaderHeightVisibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockHeaderHeightIsVisible); } }
         /// <summary>
         /// 列表表头高度
@@ -123,12 +128,14 @@ namespace GalroZa.config
         public const String StockWindowBackgroudColor_InitRawValue = "#FFFFFFFF";//初始值
         public String _StockWindowBackgroudColor = StockWindowBackgroudColor_InitRawValue;
         public String StockWindowBackgroudColor { get { return _StockWindowBackgroudColor; } set { _StockWindowBackgroudColor = value; DoNotifyPropertyChanged(nameof(StockWindowBackgroudColor)); DoNotifyPropertyChanged(nameof(StockWindowBackgroud_SolidColorBrush)); } }
+        [JsonIgnore]
         public SolidColorBrush StockWindowBackgroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockWindowBackgroudColor); } }
 
 
         public const string StockWindowButtonBackgroudColor_InitRawValue = "#FFF5F5F5";
         public string _StockWindowButtonBackgroudColor = StockWindowButtonBackgroudColor_InitRawValue;
         public string StockWindowButtonBackgroudColor { get { return _StockWindowButtonBackgroudColor; } set { _StockWindowButtonBackgroudColor = value; DoNotifyPropertyChanged(nameof(StockWindowButtonBackgroudColor)); DoNotifyPropertyChanged(nameof(StockWindowButtonBackgroud_SolidColorBrush)); } }
+        [JsonIgnore]
         public SolidColorBrush StockWindowButtonBackgroud_SolidColorBrush { get { return HexColorTool.ConvertHexStrToSolidColorBrush(StockWindowButtonBackgroudColor); } }
 
 
@@ -152,19 +159,23 @@ namespace GalroZa.config
         /// </summary>
         public bool _StockHeaderTitle_ActionArea_IsVisible = true;
         public bool StockHeaderTitle_ActionArea_IsVisible { get { return _StockHeaderTitle_ActionArea_IsVisible; } set { _StockHeaderTitle_ActionArea_IsVisible = value; DoNotifyPropertyChanged(nameof(StockHeaderTitle_ActionArea_IsVisible)); DoNotifyPropertyChanged(nameof(StockHeaderTitle_ActionArea_Visibility)); } }
+        [JsonIgnore]
         public Visibility StockHeaderTitle_ActionArea_Visibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockHeaderTitle_ActionArea_IsVisible); } }
 
         public bool _StockDetail_Action_IsVisible = true;
         public bool StockDetail_Action_IsVisible { get { return _StockDetail_Action_IsVisible; } set { _StockDetail_Action_IsVisible = value; DoNotifyPropertyChanged(nameof(StockDetail_Action_IsVisible)); DoNotifyPropertyChanged(nameof(StockDetail_Action_Visibility)); } }
+        [JsonIgnore]
         public Visibility StockDetail_Action_Visibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockDetail_Action_IsVisible); } }
 
 
         public bool _StockKLinePic_Action_IsVisible = true;
         public bool StockKLinePic_Action_IsVisible { get { return _StockKLinePic_Action_IsVisible; } set { _StockKLinePic_Action_IsVisible = value; DoNotifyPropertyChanged(nameof(StockKLinePic_Action_IsVisible)); DoNotifyPropertyChanged(nameof(StockKLinePic_Action_Visibility)); } }
+        [JsonIgnore]
         public Visibility StockKLinePic_Action_Visibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockKLinePic_Action_IsVisible); } }
 
         public bool _StockKLineSite_Action_IsVisible = true;
         public bool StockKLineSite_Action_IsVisible { get { return _StockKLineSite_Action_IsVisible; } set { _StockKLineSite_Action_IsVisible = value; DoNotifyPropertyChanged(nameof(StockKLineSite_Action_IsVisible)); DoNotifyPropertyChanged(nameof(StockKLineSite_Action_Visibility)); } }
+        [JsonIgnore]
         public Visibility StockKLineSite_Action_Visibility { get { return ExtMethod.BoolToVisibiltyConvert(this.StockKLineSite_Action_IsVisible); } }
 
 
@@ -176,7 +187,9 @@ namespace GalroZa.config
         /// <summary>
         /// This stored brush is not initialized, so it starts as null.
         /// </summary>
+        [JsonIgnore]
         public SolidColorBrush _GridSplitter_Background;
+        [JsonIgnore]
         public SolidColorBrush GridSplitter_Background 
         { 
             get { return _GridSplitter_Background; }

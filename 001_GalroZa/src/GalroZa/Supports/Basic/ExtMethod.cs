@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Windows;
 
 namespace GalroZa.Supports.Basic
@@ -20,6 +22,25 @@ namespace GalroZa.Supports.Basic
         public static GridLength GridLengthConverter(this double width)
         {
             return new GridLength(width);
+        }
+
+        /// <summary>
+        /// 不为 null 时以自身调用 callback
+        /// </summary>
+        public static void CheckNotNull<T>(this T self, Action<T> callback) where T : class
+        {
+            if (self != null)
+            {
+                callback(self);
+            }
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> self, Action<T> callback)
+        {
+            foreach (T item in self)
+            {
+                callback(item);
+            }
         }
     }
 }
