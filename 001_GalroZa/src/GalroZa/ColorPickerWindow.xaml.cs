@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using HandyControl.Controls;
 using System;
+using GalroZa.Supports.Basic;
 using Window = HandyControl.Controls.Window;
 
 namespace GalroZa {

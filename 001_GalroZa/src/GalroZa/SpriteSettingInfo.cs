@@ -9,5 +9,6 @@ namespace GalroZa
         public int DiameterSize = 42;
         public int BorderSize = 3;
         public double BorderOpacity = 0.5;
+        public string BorderColor;//边框颜色（#AARRGGBB），未选时为空
     }
 }

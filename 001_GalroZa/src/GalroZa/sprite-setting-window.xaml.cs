@@ -34,8 +34,8 @@ namespace GalroZa
                 this.nethost_Shown = true;
             }
 
-            // Shares the CurrentInfo object until the first apply, which swaps in a new object.
-            this._spriteSettingInfo = CurrentInfo.SpriteSettingInfo;
+            // Shares AppContext.G_SpriteSetting until the first apply, which swaps in a new object.
+            this._spriteSettingInfo = AppContext.G_SpriteSetting;
             this.SetTextValues(this._spriteSettingInfo);
         }
 
@@ -56,6 +56,7 @@ namespace GalroZa
             s.DiameterSize = int.Parse(this.txbDiameterSize.Text);
             s.BorderSize = int.Parse(this.txbBorderSize.Text);
             s.BorderOpacity = this.BorderOpacity.Value;
+            s.BorderColor = this._spriteSettingInfo?.BorderColor;
             return s;
         }
 
@@ -107,6 +108,11 @@ namespace GalroZa
 
         private void borderColorPicker_SelectedColorChanged(object sender, RoutedPropertyChangedEventArgs<SolidColorBrush> e)
         {
+            if (this._spriteSettingInfo == null)
+            {
+                return;
+            }
+            this._spriteSettingInfo.BorderColor = e.NewValue.Color.ToString();
             this.apply();
         }
 
@@ -117,9 +123,9 @@ namespace GalroZa
         private void apply()
         {
             this._spriteSettingInfo = this.GetTextValues();
-            CurrentInfo.SpriteSettingInfo = this._spriteSettingInfo;
-            CurrentInfo.AllSetting.SpriteSettingInfo = this._spriteSettingInfo;
-            SQLiteUtil.ModifyById(CurrentInfo.AllSetting);
+            AppContext.G_SpriteSetting = this._spriteSettingInfo;
+            SystemManager.SaveSysSettingJsonCofing();
+            AppEventManager.Fire_Sprite_ChangeSkinStyle(this._spriteSettingInfo);
         }
 
         /// <summary>

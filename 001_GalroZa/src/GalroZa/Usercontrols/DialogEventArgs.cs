@@ -4,6 +4,16 @@ namespace GalroZa.Usercontrols
     using System.Windows.Media;
 
     /// <summary>
+    /// 窗口关闭时的结果（同 CustomWPFColorPicker 的 DialogResult）
+    /// </summary>
+    [Flags]
+    public enum DialogResult
+    {
+        Ok = 1,
+        Cancel = 2
+    }
+
+    /// <summary>
     /// 颜色选择框的执行结果
     /// </summary>
     public class DialogEventArgs : EventArgs

@@ -1,4 +1,3 @@
-using HandyControl.Resources;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -12,7 +11,7 @@ namespace dalvitix.utils {
     /// </summary>
     /// <returns></returns>
     public static List<string> getAllInstalledFontFamilyName() {
-      List<string> listFontFamilyStr = FontFamiliesSupporter.GetInstalledFontFamilies().Select(x => x.Source).ToList();
+      List<string> listFontFamilyStr = Fonts.SystemFontFamilies.Select(x => x.Source).ToList();
       return listFontFamilyStr;
     }
 
@@ -24,7 +23,7 @@ namespace dalvitix.utils {
     public static FontFamily GetFontFamilyByName(string fontFamilyName) {
       // Each call re-lists installed fonts; the match is exact and case-sensitive, and null is
       // returned when no font matches.
-      List<FontFamily> listFontFamilys = FontFamiliesSupporter.GetInstalledFontFamilies().ToList();
+      List<FontFamily> listFontFamilys = Fonts.SystemFontFamilies.ToList();
       foreach (FontFamily fontFamily in listFontFamilys) {
         if (fontFamily.Source.Equals(fontFamilyName))
           return fontFamily;
