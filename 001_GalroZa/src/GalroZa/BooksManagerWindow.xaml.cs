@@ -45,9 +45,9 @@ namespace GalroZa
         {
             // Returns fixed sample entries whose time text is already formatted.
             List<BookItemInfo> allBurksData = new List<BookItemInfo>();
-            allBurksData.Add(new BookItemInfo() { title = "asdasdasdasdas", createAtTitle = "添加于：2023-1-1 18:33" });
-            allBurksData.Add(new BookItemInfo() { title = "asdasdasdasdas3123", createAtTitle = "添加于：2023-1-1 12:33" });
-            allBurksData.Add(new BookItemInfo() { title = "asgdasd", createAtTitle = "添加于：2023-1-1 8:45" });
+            allBurksData.Add(new BookItemInfo() { BookTitle = "asdasdasdasdas", CreateAt = "添加于：2023-1-1 18:33" });
+            allBurksData.Add(new BookItemInfo() { BookTitle = "asdasdasdasdas3123", CreateAt = "添加于：2023-1-1 12:33" });
+            allBurksData.Add(new BookItemInfo() { BookTitle = "asgdasd", CreateAt = "添加于：2023-1-1 8:45" });
             // The comparer returns 0 for every pair, so it imposes no order. List.Sort is not
             // stable, so the result need not keep insertion order.
             allBurksData.Sort((a1, a2) =>
@@ -72,7 +72,9 @@ namespace GalroZa
         // 注销
         private void btnLogout_Click(object sender, RoutedEventArgs e)
         {
-            
+            AppContext.G_SessionInfo = null;
+            SystemManager.SaveSysSettingJsonCofing();
+            AppEventManager.Fire_App_NotifyUserSessionChanged();
         }
     }
 }

@@ -32,9 +32,9 @@ namespace GalroZa
         /// <summary>
         /// These throw while MBookChapterInfo is null, so set it before binding reads them.
         /// </summary>
-        public string ChapterTitle { get => MBookChapterInfo.title; }
-        public string ChapterDesc { get => MBookChapterInfo.desc; }
-        public string Href { get => MBookChapterInfo.href; }
+        public string ChapterTitle { get => MBookChapterInfo.Title; }
+        public string ChapterDesc { get => MBookChapterInfo.Desc; }
+        public string Href { get => MBookChapterInfo.Href; }
 
         /// <summary>
         /// The raw zero-based index, while ChapterDownStatusTitle adds 1. For example, index 0
@@ -130,5 +130,45 @@ namespace GalroZa
         }
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        #region AI 翻译
+        /// <summary>
+        /// 章节文件名（原文、译文目录下同名）
+        /// </summary>
+        public string FileName { get => MBookChapterInfo?.FileName; }
+
+        /// <summary>
+        /// 编辑前的原文、译文（关闭编辑窗口时不为 null 则保存）
+        /// </summary>
+        public string _NeedUpSave_AITransRaw;
+        public string _NeedUpSave_AITrans;
+
+        public AutoAITransStates AITransState { get; set; }
+
+        /// <summary>
+        /// 原文、译文及状态改变后刷新界面；isNotify 为 false 的部分不通知
+        /// </summary>
+        public static void SetTransUI(ChapterDataInfo chapterDataInfo, string raw, string trans, AutoAITransStates state, bool isNotifyRaw, bool isNotifyTrans, bool isNotifyState)
+        {
+            chapterDataInfo._NeedUpSave_AITransRaw = raw;
+            chapterDataInfo._NeedUpSave_AITrans = trans;
+            chapterDataInfo.AITransState = state;
+            chapterDataInfo.IsSelfEdit = isNotifyTrans && !string.IsNullOrEmpty(trans);
+            if (isNotifyRaw || isNotifyTrans || isNotifyState)
+            {
+                chapterDataInfo.NotifyAllPropertyChanged();
+            }
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// 章节 AI 翻译的阶段
+    /// </summary>
+    public enum AutoAITransStates
+    {
+        阶段1_原章节 = 1,
+        阶段4_全部完成 = 4,
+        阶段9_流程完结 = 9,
     }
 }

@@ -27,8 +27,16 @@ namespace GalroZa {
 			return engine;
 		}
 
+		/// <summary>
+		/// Calls a global script function by name; one call at a time. The engine is created on first use.
+		/// </summary>
 		public static JsValue CallFuncSync(string callableName,params JsValue[] arguments) {
-			return null;
+			lock(SyncObj) {
+				if(engine==null) {
+					Init();
+				}
+				return engine.Call(callableName,arguments);
+			}
 		}
 	}
 }

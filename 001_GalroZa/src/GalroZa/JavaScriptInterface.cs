@@ -1,5 +1,4 @@
 using Jint.Native;
-using MyWinApp.SDK.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -22,15 +21,17 @@ namespace GalroZa
     /// </summary>
     public class JavaScriptInterface
     {
+        private static readonly NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
+
         /// <summary>
         /// 输出日志
         /// </summary>
         /// <param name="msg"></param>
         public static void Log(string msg)
         {
-            // Log text from script is passed straight to LogUtil; nothing here filters or trims
+            // Log text from script is passed straight to the log; nothing here filters or trims
             // it.
-            LogUtil.LogData(msg);
+            logger.Info(msg);
         }
 
         #region HTTP请求接口
@@ -225,10 +226,10 @@ namespace GalroZa
                         var headerKeys = string.Join(",", headerDic?.Keys ?? new string[0]);
                         if(response.StatusCode == HttpStatusCode.Forbidden)
                         {
-                            LogUtil.LogData($"上传成功！ ---------------------------------->{(int)response.StatusCode}:{response.RequestMessage.RequestUri}:headerDic:{headerKeys} body:{body}");
+                            logger.Info($"上传成功！ ---------------------------------->{(int)response.StatusCode}:{response.RequestMessage.RequestUri}:headerDic:{headerKeys} body:{body}");
                         }else
                         {
-                            LogUtil.LogData($"---------------------------------->{(int)response.StatusCode}:{response.RequestMessage.RequestUri}:headerDic:{headerKeys} body:{body}");
+                            logger.Info($"---------------------------------->{(int)response.StatusCode}:{response.RequestMessage.RequestUri}:headerDic:{headerKeys} body:{body}");
                         }
                         closedCallback(r, (int)response.StatusCode, r);
                     }

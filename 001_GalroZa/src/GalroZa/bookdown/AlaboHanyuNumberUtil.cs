@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Text;
 
 namespace GalroZa.bookdown
 {
@@ -72,35 +74,38 @@ namespace GalroZa.bookdown
         /// </summary>
         public static string NumToChinese_2_2(string x)
         {
-            var value = "0";
+            var value = "";
             switch (x.ToString())
             {
-                case "1":
+                case "0":
                     value += "零";
                     break;
+                case "1":
+                    value += "一十";
+                    break;
                 case "2":
-                    value += "二零";
+                    value += "二十";
                     break;
                 case "3":
-                    value += "三零";
+                    value += "三十";
                     break;
                 case "4":
-                    value += "四零";
+                    value += "四十";
                     break;
                 case "5":
-                    value += "五零";
+                    value += "五十";
                     break;
                 case "6":
-                    value += "六零";
+                    value += "六十";
                     break;
                 case "7":
-                    value += "七零";
+                    value += "七十";
                     break;
                 case "8":
-                    value += "八零";
+                    value += "八十";
                     break;
                 case "9":
-                    value += "九零";
+                    value += "九十";
                     break;
             }
             return value;
@@ -110,48 +115,59 @@ namespace GalroZa.bookdown
         /// Only strings of one to four characters are converted. Empty or longer input falls
         /// through and returns an empty string.
         /// </summary>
+        private static readonly string[] Digits = { "零", "一", "二", "三", "四", "五", "六", "七", "八", "九" };
+
+        /// <summary>
+        /// One digit, "0" to "9", as 零 to 九.
+        /// </summary>
+        public static string NumToChinese_1_1(string x)
+        {
+            return x.Length == 1 && char.IsDigit(x[0]) ? Digits[x[0] - '0'] : "";
+        }
+
+        /// <summary>
+        /// 0..9999 in Chinese numerals: zeros inside read once as 零, trailing zeros are dropped,
+        /// and a leading 一十 is just 十. Anything else gives "".
+        /// </summary>
+        private static string ToChinese(string x)
+        {
+            if (!int.TryParse(x, NumberStyles.None, CultureInfo.InvariantCulture, out int n) || n > 9999)
+            {
+                return "";
+            }
+            if (n == 0)
+            {
+                return Digits[0];
+            }
+            string[] units = { "千", "百", "十", "" };
+            int[] parts = { n / 1000, n / 100 % 10, n / 10 % 10, n % 10 };
+            var sb = new StringBuilder();
+            bool zero = false;
+            for (int i = 0; i < 4; i++)
+            {
+                if (parts[i] == 0)
+                {
+                    zero = sb.Length > 0;
+                    continue;
+                }
+                if (zero)
+                {
+                    sb.Append(Digits[0]);
+                    zero = false;
+                }
+                if (!(parts[i] == 1 && i == 2 && sb.Length == 0))
+                {
+                    sb.Append(Digits[parts[i]]);
+                }
+                sb.Append(units[i]);
+            }
+            return sb.ToString();
+        }
+
         public static string NumToChinese(string x)
         {
-            int length = x.Length;
-            switch (length)
-            {
-                case 1:
-                    {
-                        return NumToChinese_1_1(x);
-                    }
-                case 2:
-                    {
-                        // A leading "1" adds nothing from NumToChinese_2_1, so the extra word is
-                        // appended here instead.
-                        return NumToChinese_2_1(x.ToString().Substring(0, 1)) + (x.ToString().Substring(0, 1) == "1" ? "零" : "") + NumToChinese_1_1(
-                            x.ToString().Substring(1, 1));
-                    }
-                case 3:
-                    {
-                        return NumToChinese_1_1(
-                            x.ToString().Substring(0, 1)) + "零" + NumToChinese_2_2(x.ToString().Substring(1, 1)) + (x.ToString().Substring(1, 1) == "1" ? "零" : "") + NumToChinese_1_1(
-                            x.ToString().Substring(2, 1));
-                    }
-                case 4:
-                    {
-
-                        // Whole thousands stop early, so "3000" becomes the digit for 3 followed
-                        // by "千", with nothing appended for the zeros.
-                        if (x.ToString().Substring(1, 3).CompareTo("000") == 0)
-                        {
-                            return NumToChinese_1_1(
-                                x.ToString().Substring(0, 1)) + "千";
-                        }
-                        // A zero hundreds digit is written as "零" instead of a digit followed by
-                        // "百".
-                        return NumToChinese_1_1(
-                                x.ToString().Substring(0, 1)) + "千" + (x.ToString().Substring(1, 1) == "0" ? "零" : NumToChinese_1_1(
-                                x.ToString().Substring(1, 1)) + "百") + NumToChinese_2_2(
-                                x.ToString().Substring(2, 1)) + (x.ToString().Substring(2, 1) == "1" ? "零" : "") + NumToChinese_1_1(
-                                x.ToString().Substring(3, 1));
-                    }
-            }
-            return "";
+            // 0..9999, e.g. "15" gives 十五, "125" gives 一百二十五, "1010" gives 一千零一十.
+            return ToChinese(x);
         }
 
         /// <summary>
@@ -160,46 +176,8 @@ namespace GalroZa.bookdown
         /// </summary>
         public static string NumToChinese_1_2(string x)
         {
-            int length = x.Length;
-            switch (length)
-            {
-                case 1:
-                    {
-                        return NumToChinese_1_1(x);
-                    }
-                case 2:
-                    {
-                        // A leading "0" adds no "十". Both "1" and the other digits add "十", so
-                        // "25" yields "二十" plus the units digit, and "15" yields just "十" plus the
-                        // units digit.
-                        return NumToChinese_2_1(x.ToString().Substring(0, 1)) + (x.ToString().Substring(0, 1) == "1" ? "十" : (x.ToString().Substring(0, 1) == "0" ? "" : "十")) + NumToChinese_1_1(
-                            x.ToString().Substring(1, 1));
-                    }
-                case 3:
-                    {
-                        // All three branches of this test add "十", so the middle digit never
-                        // changes the word that follows.
-                        return NumToChinese_1_1(
-                            x.ToString().Substring(0, 1)) + "零" + NumToChinese_2_2(x.ToString().Substring(1, 1)) + (x.ToString().Substring(1, 1) == "0" ? "十" : (x.ToString().Substring(1, 1) == "1" ? "十" : "十")) + NumToChinese_1_1(
-                            x.ToString().Substring(2, 1));
-                    }
-                case 4:
-                    {
-                        // Same early return for whole thousands as in NumToChinese.
-                        if (x.ToString().Substring(1, 3).CompareTo("000") == 0)
-                        {
-                            return NumToChinese_1_1(
-                                x.ToString().Substring(0, 1)) + "千";
-                        }
-                        return NumToChinese_1_1(
-                                x.ToString().Substring(0, 1)) + "千" + (x.ToString().Substring(1, 1) == "0" ? "零" : NumToChinese_1_1(
-                                x.ToString().Substring(1, 1)) + "百") + NumToChinese_2_2(
-                                x.ToString().Substring(2, 1)) + (x.ToString().Substring(2, 1) == "0" ? "十" : (x.ToString().Substring(2, 1) == "1" ? "十" : "十")) + NumToChinese_1_1(
-                                x.ToString().Substring(3, 1));
-                    }
-            }
-            // Input with no characters or more than four falls through to here.
-            return "";
+            // Zero-padded input such as "05" or "0125" (FixNum) reads as the number itself.
+            return ToChinese(x);
         }
     }
 }

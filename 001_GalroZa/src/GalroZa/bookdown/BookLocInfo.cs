@@ -10,4 +10,5 @@ public class BookLocInfo
     public string BookCleansDirPath { get; internal set; }
     public string BookChapterDirPath { get; internal set; }
     public string BookSelfDirPath { get; internal set; }
+    public int VolumeIndex { get; set; }//卷号
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
@@ -24,6 +25,10 @@ namespace GalroZa.bookdown
     /// </summary>
     public class BookChapterInfo
     {
+        /// <summary>
+        /// 章节简介
+        /// </summary>
+        public string Desc { get; set; }
         /// <summary>
         /// 章节标题
         /// </summary>
@@ -130,6 +135,25 @@ namespace GalroZa.bookdown
         /// 是否一键刮削
         /// </summary>
         public bool IsOneScratch = false;
+
+        #region AI 翻译
+        public string RawCh_DirPath;//原文章节目录
+        public string AITransCh_DirPath;//译文章节目录
+        public Window Window;//任务窗口
+        public BookFileWatcher RawCh_FW = new BookFileWatcher();//原文章节列表
+        public BookFileWatcher AITransCh_FW = new BookFileWatcher();//译文章节列表
+        /// <summary>
+        /// 附加计数表，如 "&lt;文件名&gt;-调用次数" → { "手动": n }
+        /// </summary>
+        public Dictionary<string, Dictionary<string, long>> ExtraKvCacheTable = new Dictionary<string, Dictionary<string, long>>();
+
+        private static readonly NLog.Logger logger = NLog.LogManager.GetLogger(nameof(BookTaskInfo));
+
+        public void Log(string msg, NLog.LogLevel level)
+        {
+            logger.Log(level, $"[{BookTitle}]{msg}");
+        }
+        #endregion
 
         /// <summary>
         /// 书籍目录组织路径
@@ -265,6 +289,14 @@ namespace GalroZa.bookdown
     /// <summary>
     /// 章节数字信息
     /// </summary>
+    /// <summary>
+    /// 章节文件列表：文件变化后由 UpDataUI 刷新界面
+    /// </summary>
+    public class BookFileWatcher
+    {
+        public Action UpDataUI;
+    }
+
     public class ChapterNumInfo
     {
         /// <summary>
@@ -275,5 +307,16 @@ namespace GalroZa.bookdown
         /// 对应汉语数字
         /// </summary>
         public string[] HanyuNums { get; set; }
+
+        public const int SOURCETYPE_BAIDU_ZY = 1;//百度资源：章节数按两倍计
+        public const int SOURCETYPE_76 = 2;//76：章节数按 1.2 倍计
+        /// <summary>
+        /// 来源类型（SOURCETYPE_*）
+        /// </summary>
+        public int Type { get; set; }
+        /// <summary>
+        /// 章节数
+        /// </summary>
+        public int Num { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 namespace dalvitix.serverapi
 {
     /// <summary>
-    /// Static ApiUrl is shared by every instance and is not set here.
+    /// Static ApiUrl is shared by every instance.
     /// </summary>
     public class GetBookSitesMessage
     {
@@ -33,7 +33,7 @@ namespace dalvitix.serverapi
             {
             }
         }
-        public static string ApiUrl;
+        public static string ApiUrl = Global.Utils.GetApiUrl(nameof(GetBookSitesMessage));
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GetBookSitesMessage()
         {

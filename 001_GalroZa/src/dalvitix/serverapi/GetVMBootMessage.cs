@@ -38,7 +38,7 @@ namespace dalvitix.serverapi
             {
             }
         }
-        public static string ApiUrl;
+        public static string ApiUrl = Global.Utils.GetApiUrl(nameof(GetVMBootMessage));
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GetVMBootMessage()
         {

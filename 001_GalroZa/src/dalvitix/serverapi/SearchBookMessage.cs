@@ -36,7 +36,7 @@ namespace dalvitix.serverapi
             {
             }
         }
-        public static string ApiUrl;
+        public static string ApiUrl = Global.Utils.GetApiUrl(nameof(SearchBookMessage));
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SearchBookMessage()
         {
