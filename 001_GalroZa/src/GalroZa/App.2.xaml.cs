@@ -85,17 +85,8 @@ namespace GalroZa
             {
                 return;
             }
+            // The main window registers the hotkeys and starts the keyboard hook once loaded.
             GlobalContext.ShowMainWindow();
-            try
-            {
-                AppEventManager.FireRegHotKey(AppContext.G_HotKeySetting);
-            }
-            catch (Exception e)
-            {
-                AppContext.PushException(e);
-            }
-            keyboardHook.Hook();
-            Exit += (s, e) => keyboardHook.Dispose();
 
             // 定时复查是否可用
             var checkTimer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(30) };
@@ -147,7 +138,6 @@ namespace GalroZa
             });
         }
 
-        readonly KeyboardHook keyboardHook = new KeyboardHook();
         readonly List<Window> hiddenWindows = new List<Window>();
 
         /// <summary>

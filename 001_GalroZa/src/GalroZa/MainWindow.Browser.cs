@@ -80,7 +80,21 @@ namespace GalroZa
             AppEventManager.EventRegHotKey += RegHotKey;
 
             AddNewTab(dataContext.HomePageUrl);
+            Loaded += (s, e) =>
+            {
+                try
+                {
+                    AppEventManager.FireRegHotKey(AppContext.G_HotKeySetting);
+                }
+                catch (Exception excp)
+                {
+                    AppContext.PushException(excp);
+                }
+                keyboardHook.Hook();
+            };
         }
+
+        readonly KeyboardHook keyboardHook = new KeyboardHook();
 
         /// <summary>
         /// 标签页（BrowserTabItem）
@@ -561,6 +575,7 @@ namespace GalroZa
 
         private void Window_Closed(object sender, EventArgs e)
         {
+            keyboardHook.Dispose();
             Application.Current.Shutdown();
         }
         #endregion
