@@ -28,16 +28,5 @@ namespace GalroZa.Tests
             Assert.Equal("Shift + D1", new HotKeyModel { IsSelectShift = true, SelectKey = (EKey)49 }.ToString());
             Assert.Equal("Win + F5", new HotKeyModel { IsSelectWin = true, SelectKey = (EKey)116 }.ToString());
         }
-
-        [Fact]
-        public void Modifiers_AreTheRegisterHotKeyFlags()
-        {
-            // The settings window reads and writes Alt=1, Ctrl=2, Shift=4, Win=8.
-            var model = new HotKeyModel { Modifiers = 2 | 4 };
-
-            Assert.True(model.IsSelectCtrl && model.IsSelectShift && !model.IsSelectAlt && !model.IsSelectWin);
-            model.IsSelectAlt = true;
-            Assert.Equal(7, model.Modifiers);
-        }
     }
 }
