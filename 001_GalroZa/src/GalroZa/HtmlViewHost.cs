@@ -19,7 +19,7 @@ namespace GalroZa
             {
                 if (double.TryParse(value?.Trim().TrimEnd('%'), NumberStyles.Float, CultureInfo.InvariantCulture, out double percent) && percent >= 25 && percent <= 500)
                 {
-                    zoomFactor = percent + "%";
+                    zoomFactor = percent.ToString(CultureInfo.InvariantCulture) + "%";
                     MainWindow.instance?.ApplyZoomFactor(percent / 100);
                 }
             }

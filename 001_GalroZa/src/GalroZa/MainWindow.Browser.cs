@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Interop;
 using dalvitix.utils;
@@ -276,7 +277,7 @@ namespace GalroZa
 
         void ApplyZoomFactor(WebView2 webView)
         {
-            webView.ZoomFactor = double.Parse(HtmlViewHost.ZoomFactor.TrimEnd('%')) / 100;
+            webView.ZoomFactor = double.Parse(HtmlViewHost.ZoomFactor.TrimEnd('%'), CultureInfo.InvariantCulture) / 100;
         }
         #endregion
 
