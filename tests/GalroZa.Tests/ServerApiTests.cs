@@ -76,6 +76,12 @@ namespace GalroZa.Tests
             Assert.False(shown.Show2_IsShow);
             Assert.False(shown.Show3_ButtonOpenUrlInInnerWebView);
             Assert.True(toWxLogin);
+
+            // A check that cannot reach the server does not keep an earlier pass.
+            AppContext.G_IsCanUse = true;
+            Environment.SetEnvironmentVariable("GALROZA_API_HOST", "http://127.0.0.1:1/");
+            Assert.ThrowsAny<Exception>(() => AppContext.DoCheckCanUse());
+            Assert.False(AppContext.G_IsCanUse);
         }
 
         [Fact]

@@ -9,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using dalvitix.utils;
 using System.Windows;
-using System.Windows.Threading;
 
 namespace GalroZa
 {
@@ -87,11 +86,6 @@ namespace GalroZa
             }
             // The main window registers the hotkeys and starts the keyboard hook once loaded.
             GlobalContext.ShowMainWindow();
-
-            // 定时复查是否可用
-            var checkTimer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(30) };
-            checkTimer.Tick += (s, e) => AppEventManager.Fire_App_ToCheckCanUse();
-            checkTimer.Start();
         }
 
         /// <summary>
@@ -157,8 +151,8 @@ namespace GalroZa
 
         void showAll()
         {
-            // Only windows still open come back.
-            foreach (Window window in hiddenWindows.Where(w => Windows.OfType<Window>().Contains(w)))
+            // Only windows still open come back; the main window only while the last check passed.
+            foreach (Window window in hiddenWindows.Where(w => Windows.OfType<Window>().Contains(w) && (w != AppContext.gMainWindow || AppContext.G_IsCanUse)))
             {
                 window.Show();
             }

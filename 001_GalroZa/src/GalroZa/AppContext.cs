@@ -52,6 +52,8 @@ namespace GalroZa
         /// </summary>
         public static bool DoCheckCanUse()
         {
+            // 检查中及请求出错时均为不可用
+            G_IsCanUse = false;
             var online = ApiManager.PostData_WithEncryption<OnlineMessage.ReqMsg, OnlineMessage.RspMsg>(
                 new OnlineMessage.ReqMsg { OsCaption = HardwareUtil.GetOsCaption(), AppSrcType = AppSrcType }, OnlineMessage.ApiUrl);
             G_DeviceID = online.DeviceID;

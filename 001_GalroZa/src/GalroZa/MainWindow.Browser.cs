@@ -70,9 +70,9 @@ namespace GalroZa
             AppEventManager.Event_MainWindow_IsTopmost += isTopmost => Topmost = isTopmost;
             AppEventManager.Event_MainWindow_ClearFocus += () => Keyboard.ClearFocus();
             AppEventManager.Event_MainWindow_Close += Close;
-            AppEventManager.Event_MainWindow_ShowMainContainer += () => ShowMyForm(false);
+            AppEventManager.Event_MainWindow_ShowMainContainer += dalvitix.GlobalContext.ShowMainWindow;
             AppEventManager.Event_MainWindow_ShowToast += msg => HandyControl.Controls.Growl.Info(msg);
-            AppEventManager.Event_MainWindow_ToShow += () => ShowMyForm(false);
+            AppEventManager.Event_MainWindow_ToShow += dalvitix.GlobalContext.ShowMainWindow;
             AppEventManager.Event_MainWindow_ToHide += Hide;
             AppEventManager.Event_MainWindow_ToChangeIsSimpleWin += SetSimpleWin;
             AppEventManager.Event_MainWindow_NewRemindNotice += OnNewRemindNotice;

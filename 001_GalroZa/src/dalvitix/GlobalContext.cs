@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
+using System.Windows.Threading;
 using dalvitix.lib;
 using GalroZa;
 using AppContext = GalroZa.AppContext;
@@ -30,7 +31,8 @@ namespace dalvitix
         }
 
         /// <summary>
-        /// 显示主窗口；尚未确认可用时先检查（AppContext.DoCheckCanUse），不可用则不显示
+        /// 显示主窗口；尚未确认可用时先检查（AppContext.DoCheckCanUse），不可用则不显示。
+        /// 主窗口首次显示时开始每 30 分钟复查
         /// </summary>
         public static void ShowMainWindow()
         {
@@ -38,10 +40,16 @@ namespace dalvitix
             {
                 return;
             }
+            AppContext.IsCanDoTask_DoCheckCanUse = true;
             if (AppContext.gMainWindow == null)
             {
                 AppContext.gMainWindow = new MainWindow();
                 System.Windows.Application.Current.MainWindow = AppContext.gMainWindow;
+
+                // 定时复查是否可用
+                var checkTimer = new DispatcherTimer { Interval = TimeSpan.FromMinutes(30) };
+                checkTimer.Tick += (s, e) => AppEventManager.Fire_App_ToCheckCanUse();
+                checkTimer.Start();
             }
             AppContext.gMainWindow.ShowMyForm(false);
         }
