@@ -79,6 +79,7 @@ namespace GalroZa
             AppEventManager.Event_MainWindow_HotKey += OnHotKey;
             AppEventManager.Event_App_ToSaveWinSizeLocation += SaveWinSizeLocation;
             AppEventManager.EventRegHotKey += RegHotKey;
+            AppEventManager.Event_App_NotifyUserSessionChanged += dataContext.NotifyAllPropertyChanged;
 
             AddNewTab(dataContext.HomePageUrl);
             Loaded += (s, e) =>
@@ -351,6 +352,26 @@ namespace GalroZa
             }
         }
 
+        private void menuLogin_Click(object sender, RoutedEventArgs e)
+        {
+            AppEventManager.Fire_App_ToWxLogin(true);
+        }
+
+        private void menuAbout_Click(object sender, RoutedEventArgs e)
+        {
+            AboutWindow.ShowSelf(this);
+        }
+
+        private void menuFeedback_Click(object sender, RoutedEventArgs e)
+        {
+            FeedbackWindow.ShowSelf(this);
+        }
+
+        private void menuCheckUpdate_Click(object sender, RoutedEventArgs e)
+        {
+            UpdateVersionWindow.ShowSelf(this);
+        }
+
         private void btnAddBookmark_Click(object sender, RoutedEventArgs e)
         {
             BrowserTabItem tab = ActiveTab;
@@ -541,7 +562,9 @@ namespace GalroZa
             }
             if (!HotKeyUtil.RegisterNewHotKey(hwnd, hotKeyModel))
             {
-                throw new InvalidOperationException("热键注册失败：" + hotKeyModel);
+                // 注册失败只记录日志，其余热键照常注册
+                AppContext.PushException(new InvalidOperationException("热键注册失败：" + hotKeyModel));
+                return;
             }
             hotKeyActions[hotKeyModel.Id] = action;
         }

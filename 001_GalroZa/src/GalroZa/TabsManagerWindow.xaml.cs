@@ -83,6 +83,16 @@ namespace GalroZa
             }
         }
 
+        private void TabList_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            // 刷新列表时的选中变化不算用户选择；选中已激活的标签页无需切换
+            if (_updatingFromActivated || !(tabList.SelectedItem is TabItemInfo item) || item.webViewInfo == null || item.webViewInfo.isActive)
+                return;
+            BrowserTabItem tab = MainWindow.instance.Tabs.OfType<BrowserTabItem>().FirstOrDefault(t => t.webViewInfo == item.webViewInfo);
+            if (tab != null)
+                usercontrols.BrowserTabEventManager.Fire_TabItemClicked(tab, MainWindow.instance.Tabs.IndexOf(tab));
+        }
+
         private void TabsManagerWindow_Deactivated(object sender, EventArgs e)
         {
             // 窗口失去焦点时触发
@@ -242,5 +252,31 @@ namespace GalroZa
         }
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+    }
+
+    /// <summary>
+    /// 图标地址转图片：data: 地址（base64）解码，其他地址照常加载
+    /// </summary>
+    public class FaviconImageConverter : System.Windows.Data.IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            string url = value as string;
+            if (string.IsNullOrEmpty(url))
+                return null;
+            var image = new System.Windows.Media.Imaging.BitmapImage();
+            image.BeginInit();
+            if (url.StartsWith("data:") && url.Contains(','))
+                image.StreamSource = new System.IO.MemoryStream(System.Convert.FromBase64String(url.Substring(url.IndexOf(',') + 1)));
+            else
+                image.UriSource = new Uri(url);
+            image.EndInit();
+            return image;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
     }
 }
