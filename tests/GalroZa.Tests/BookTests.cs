@@ -30,6 +30,7 @@ namespace GalroZa.Tests
             Assert.Equal("0125", AlaboHanyuNumberUtil.FixNum(4, 125));
             Assert.Equal("一百二十五", AlaboHanyuNumberUtil.NumToChinese_1_2(AlaboHanyuNumberUtil.FixNum(4, 125)));
             Assert.Equal("五", AlaboHanyuNumberUtil.NumToChinese_1_2("05"));
+            Assert.Equal("", AlaboHanyuNumberUtil.NumToChinese_1_1("５"));
         }
 
         [Theory]
@@ -53,6 +54,7 @@ namespace GalroZa.Tests
             Assert.Equal(1.5m, DalvitixScriptEngine.CallFuncSync("half", new JsString("3")).AsDecimal());
             Assert.Equal(-1, DalvitixScriptEngine.CallFuncSync("half", new JsString("x")).AsInt(-1));
             Assert.Equal(7L, JsValue.Undefined.AsLong(7));
+            Assert.Equal(-1, DalvitixScriptEngine.GetDefault().Evaluate("JavaScriptInterface.HttpFetch('GET', 'no url', '', '', null).StatusCode").AsInt());
         }
     }
 }

@@ -67,6 +67,19 @@ namespace GalroZa.Tests
         }
 
         [Fact]
+        public void InsertAfter_MovesAmongRowsThatTie()
+        {
+            StockTable b = Row("b"), c = Row("c");
+            c.ShowSeqNum = b.ShowSeqNum;
+            helper.StockTable_AddOrUpdateById(c);
+
+            Assert.True(helper.StockTable_InsertAfter(b, c));
+
+            Assert.Equal("acbd", Order());
+            Assert.Equal(4, helper.StockTable_GetAll().Select(s => s.ShowSeqNum).Distinct().Count());
+        }
+
+        [Fact]
         public void GroupsAndReminds_AreKept()
         {
             helper.StockGroupTable_AddIfNotExist(new StockGroupTable { StockGroupTitle = "自选", SeqNum = 2 });

@@ -25,6 +25,7 @@ namespace GalroZa
         public BooksManagerWindow()
         {
             InitializeComponent();
+            bookList.ItemsSource = GetBooksData();
         }
 
         // 展示独立窗体

@@ -1,5 +1,6 @@
 using Jint;
 using Jint.Native;
+using Jint.Runtime.Interop;
 
 namespace GalroZa {
 	public static class DalvitixScriptEngine {
@@ -18,6 +19,8 @@ namespace GalroZa {
 				.CatchClrExceptions()
 				.MaxStatements(1000000);
 			});
+			//脚本通过 JavaScriptInterface 调用 C#
+			engine.SetValue(nameof(JavaScriptInterface),TypeReference.CreateTypeReference(engine,typeof(JavaScriptInterface)));
 		}
 
 		/// <summary>

@@ -182,13 +182,18 @@ namespace GalroZa
         /// <summary>
         /// Moves src next to dst in display order (ShowSeqNum descending): offset 0 puts it right
         /// above dst, 1 right below. The rows keep the same set of numbers, handed out again in the
-        /// new order, and only rows whose number changed are written. The two passed objects get
-        /// their new numbers too.
+        /// new order; where numbers tie (rows added in the same second), they run down from the
+        /// largest instead, as HttpManager does for groups. Only rows whose number changed are
+        /// written. The two passed objects get their new numbers too.
         /// </summary>
         private bool StockTable_Insert(StockTable srcSt, StockTable dstSt, int offset)
         {
             List<StockTable> ls = db.Table<StockTable>().OrderByDescending(o => o.ShowSeqNum).ToList();
             List<long> seqNums = ls.Select(o => o.ShowSeqNum).ToList();
+            if (seqNums.Distinct().Count() < seqNums.Count)
+            {
+                seqNums = seqNums.Select((seqNum, i) => seqNums[0] - i).ToList();
+            }
             StockTable src = ls.Find(o => o.Id == srcSt.Id);
             if (src == null || srcSt.Id == dstSt.Id)
             {

@@ -46,6 +46,10 @@ namespace GalroZa
             // Setting the slider here can raise ValueChanged and trigger apply, which saves right
             // away.
             this.BorderOpacity.Value = s.BorderOpacity;
+            if (!string.IsNullOrEmpty(s.BorderColor))
+            {
+                this.borderColorPicker.SelectedBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString(s.BorderColor));
+            }
         }
 
         private SpriteSettingInfo GetTextValues()

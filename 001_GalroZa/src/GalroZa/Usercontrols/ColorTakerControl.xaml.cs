@@ -183,7 +183,8 @@ namespace GalroZa.Usercontrols
         private void UpdateSelectedColor(int red, int green, int blue)
         {
             // A new brush is created from the RGB bytes, so the alpha is always fully opaque.
-            CurrentColor = new SolidColorBrush(color: Color.FromRgb(r: (byte)red, g: (byte)green, b: (byte)blue));
+            // SetCurrentValue keeps a binding on CurrentColor, so the bound source can still refresh it.
+            SetCurrentValue(dp: CurrentColorProperty, value: new SolidColorBrush(color: Color.FromRgb(r: (byte)red, g: (byte)green, b: (byte)blue)));
             // oldValue is always passed as null, so handlers cannot rely on it to get the previous
             // colour.
             RaiseEvent(e: new RoutedPropertyChangedEventArgs<SolidColorBrush>(oldValue: null, newValue: CurrentColor, routedEvent: CurrentColorChangedEvent));

@@ -74,47 +74,40 @@ namespace GalroZa.bookdown
         /// </summary>
         public static string NumToChinese_2_2(string x)
         {
-            var value = "";
+            var value = "0";
             switch (x.ToString())
             {
-                case "0":
+                case "1":
                     value += "零";
                     break;
-                case "1":
-                    value += "一十";
-                    break;
                 case "2":
-                    value += "二十";
+                    value += "二零";
                     break;
                 case "3":
-                    value += "三十";
+                    value += "三零";
                     break;
                 case "4":
-                    value += "四十";
+                    value += "四零";
                     break;
                 case "5":
-                    value += "五十";
+                    value += "五零";
                     break;
                 case "6":
-                    value += "六十";
+                    value += "六零";
                     break;
                 case "7":
-                    value += "七十";
+                    value += "七零";
                     break;
                 case "8":
-                    value += "八十";
+                    value += "八零";
                     break;
                 case "9":
-                    value += "九十";
+                    value += "九零";
                     break;
             }
             return value;
         }
 
-        /// <summary>
-        /// Only strings of one to four characters are converted. Empty or longer input falls
-        /// through and returns an empty string.
-        /// </summary>
         private static readonly string[] Digits = { "零", "一", "二", "三", "四", "五", "六", "七", "八", "九" };
 
         /// <summary>
@@ -122,7 +115,7 @@ namespace GalroZa.bookdown
         /// </summary>
         public static string NumToChinese_1_1(string x)
         {
-            return x.Length == 1 && char.IsDigit(x[0]) ? Digits[x[0] - '0'] : "";
+            return x.Length == 1 && char.IsAsciiDigit(x[0]) ? Digits[x[0] - '0'] : "";
         }
 
         /// <summary>
@@ -171,12 +164,10 @@ namespace GalroZa.bookdown
         }
 
         /// <summary>
-        /// 十到一百（包括十，一百）的数，十一，十的说法和其他的不一样
-        /// 十一到 九十九，共2位数
+        /// 补零的数字（FixNum 的结果，如 "05"、"0125"）按数值读，同 NumToChinese
         /// </summary>
         public static string NumToChinese_1_2(string x)
         {
-            // Zero-padded input such as "05" or "0125" (FixNum) reads as the number itself.
             return ToChinese(x);
         }
     }

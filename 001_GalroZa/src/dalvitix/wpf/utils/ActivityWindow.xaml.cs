@@ -62,6 +62,7 @@ namespace dalvitix.wpf.utils
                 this.closedCallback(oActivityParams.ActivityID, oActivityParams.IsDelayToClose, 1, 0);//点击左边按钮
                 return;
             }
+            this.openUrlCallback?.Invoke(oActivityParams.LeftUrl);
         }
 
         private void btnRight_Click(object sender, RoutedEventArgs e)
@@ -78,6 +79,7 @@ namespace dalvitix.wpf.utils
                 this.closedCallback(oActivityParams.ActivityID, oActivityParams.IsDelayToClose, 0, 1);//点击右边按钮
                 return;
             }
+            this.openUrlCallback?.Invoke(oActivityParams.RightUrl);
         }
 
         private void window_Loaded(object sender, RoutedEventArgs e)
