@@ -60,19 +60,6 @@ public class Api
 {
     const int LatestVersion = 1;
 
-    record BookSite(int Id, string Url, string Title);
-    record Book(int Id, string Title, string Author);
-
-    // The stand-in's own small data; the site addresses are on this stand-in itself.
-    readonly BookSite[] BookSites;
-    static readonly Book[] Books =
-    {
-        new(1, "三国演义", "罗贯中"),
-        new(2, "水浒传", "施耐庵"),
-        new(3, "西游记", "吴承恩"),
-        new(4, "红楼梦", "曹雪芹"),
-        new(5, "儒林外史", "吴敬梓"),
-    };
     readonly string root;
     int nextWxLoginId;
     readonly Dictionary<int, DateTime> wxLogins = new();
@@ -80,7 +67,6 @@ public class Api
     public Api(string root)
     {
         this.root = root;
-        BookSites = new[] { new BookSite(1, root + "/books/", "书库") };
     }
 
     /// <summary>Request: ReqObj, or ReqMsg {data} when encrypted. Reply: ErrInfo {errCode, errMsg, data}.</summary>
@@ -122,12 +108,6 @@ public class Api
                 };
             case "GetProfileMessage":
                 return new JsonObject { ["HelpPageUrl"] = root + "/help", ["OfficialWebsitePageUrl"] = root + "/home", ["UserCenterPageUrl"] = root + "/user" };
-            case "GetNoticeMessage":
-                return new JsonObject { ["isShowNotice"] = 0, ["noticeInfoList"] = new JsonArray() };
-            case "GetProxyMessage":
-                return new JsonObject { ["DataServerHostBaseAddr"] = root, ["IsCanUse"] = 0, ["Tip"] = "设备 " + deviceCode + " 未授权", ["IsOpenUrl"] = 0, ["OpenUrl"] = root + "/buy" };
-            case "CheckCanUseSimpleMessage":
-                return new JsonObject { ["isCanUse"] = 0, ["Desc"] = "设备 " + deviceCode + " 未授权" };
             case "CheckCanUseMessage":
                 return new JsonObject
                 {
@@ -155,34 +135,6 @@ public class Api
                 {
                     ["IsHasNewVersion"] = version < LatestVersion ? 1 : 0, ["NewVersionTitle"] = $"版本 {LatestVersion}",
                     ["DownloadUrl"] = $"{root}/download/GalroZaSetup-{LatestVersion}.exe",
-                };
-            case "GetUserInfoMessage":
-                if (uid == 0)
-                {
-                    return new JsonObject { ["Nickname"] = "未登录", ["Balance"] = "0.00", ["HeadingPic"] = $"{root}/qrcode/0.png" };
-                }
-                return new JsonObject { ["Nickname"] = "用户" + uid, ["Balance"] = "0.00", ["HeadingPic"] = $"{root}/qrcode/{uid}.png" };
-            case "GetBookSitesMessage":
-                return new JsonObject { ["BookSiteList"] = new JsonArray(BookSites.Select(b => (JsonNode)new JsonObject { ["Id"] = b.Id, ["Url"] = b.Url, ["Title"] = b.Title, ["SearchUrlTpl"] = b.Url + "search?q={0}" }).ToArray()) };
-            case "SearchBookMessage":
-                string title = ((string)reqData["Title"] ?? "").Trim(), author = ((string)reqData["Author"] ?? "").Trim();
-                var found = Books.Where(b => (title.Length > 0 || author.Length > 0) && (title.Length == 0 || b.Title.Contains(title)) && (author.Length == 0 || b.Author.Contains(author)));
-                return new JsonObject
-                {
-                    ["url"] = BookSites[0].Url + "search?q=" + Uri.EscapeDataString(title + author),
-                    ["BookList"] = new JsonArray(found.Select(b => (JsonNode)new JsonObject { ["Id"] = b.Id, ["Url"] = BookSites[0].Url + "book/" + b.Id + "/", ["Author"] = b.Author, ["Title"] = b.Title }).ToArray()),
-                };
-            case "GetVMBootMessage":
-                return new JsonObject
-                {
-                    ["HomePageUrl"] = root + "/home",
-                    ["PageExeScriptOnDocumentCreated"] = "window.galrozaDeviceId = " + deviceId + ";",
-                    ["bookFetchScriptMetaInfoList"] = new JsonArray(BookSites.Select(b => (JsonNode)new JsonObject
-                    {
-                        ["id"] = b.Id, ["matchUrls"] = new JsonArray((JsonNode)(b.Url + "book/")), ["bookChaptersJavaScriptType"] = 1,
-                        ["bookChaptersJavaScript"] = "function getChapters(html) { return []; }", ["chapterContentXPath"] = "//div[@id='content']",
-                        ["replaceMaths"] = new JsonArray(),
-                    }).ToArray()),
                 };
             default:
                 return null;

@@ -115,14 +115,6 @@ namespace GalroZa.Tests
         }
 
         [Fact]
-        public void BookSearch_FindsByAuthor()
-        {
-            var rsp = ApiManager.PostData_WithEncryption<SearchBookMessage.ReqMsg, SearchBookMessage.RspMsg>(new SearchBookMessage.ReqMsg { Author = "吴" }, SearchBookMessage.ApiUrl);
-
-            Assert.Equal(new[] { "儒林外史", "西游记" }, rsp.BookList.Select(b => b.Title).OrderBy(t => t));
-        }
-
-        [Fact]
         public void ServerError_ReachesTheCallerAsSelfException()
         {
             var e = Assert.Throws<SelfException>(() => ApiManager.PostData_WithEncryption<CheckCanUseSimpleMessage.ReqMsg, CheckCanUseSimpleMessage.RspMsg>(

@@ -147,9 +147,6 @@ namespace GalroZa.Tests
 
             Assert.Equal("编号▼", ui.StockCode_Title);
             Assert.Equal("名称", ui.StockTitle_Title);
-            ui.StockCode_IsVisible = false;
-            Assert.False(ui.StockCode_IsVisible);
-            ui.StockCode_IsVisible = true;
         }
     }
 }

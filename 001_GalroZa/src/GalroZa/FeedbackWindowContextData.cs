@@ -6,8 +6,7 @@ using Jint.Native;
 namespace GalroZa
 {
     /// <summary>
-    /// This class does not raise change notifications, so code-side changes appear in the TextBoxes
-    /// only if they are made before the bindings read them.
+    /// Each setter raises PropertyChanged, so code-side changes appear in the TextBoxes.
     /// </summary>
     public class FeedbackWindowContextData : INotifyPropertyChanged
     {

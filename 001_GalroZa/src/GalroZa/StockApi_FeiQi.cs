@@ -24,8 +24,7 @@ using System.Windows.Media.Animation;
 namespace GalroZa
 {
     /// <summary>
-    /// Static entry points for stock market queries, read from the '~'-separated replies of the quote
-    /// service. A failed request throws.
+    /// 股票行情查询：读取行情服务以 '~' 分隔的返回数据。请求失败时抛出异常
     /// </summary>
     public class StockApi_FeiQi
     {
@@ -42,8 +41,8 @@ namespace GalroZa
         }
 
         /// <summary>
-        /// Requests "stock/quote?q=sh600519,sz000001" and splits each reply line
-        /// v_sh600519="1~贵州茅台~600519~1454.35~...~"; into its '~' fields, keyed by the code after "v_".
+        /// 请求 "stock/quote?q=sh600519,sz000001"，把每行 v_sh600519="1~贵州茅台~600519~1454.35~...~";
+        /// 按 '~' 拆成字段，以 "v_" 后的代码为键
         /// </summary>
         private static List<KeyValuePair<string, string[]>> GetQuoteLines(List<string> quoteIdList)
         {
@@ -83,11 +82,9 @@ namespace GalroZa
         }
 
         /// <summary>
-        /// Field positions of the table below: 1 name, 2 code, 3 price, 4 previous close, 5 open,
-        /// 6 volume (hands), 7 outer, 8 inner, 9..18 buy 1..5 price and volume, 19..28 sell 1..5,
-        /// 30 time, 31 change, 32 change %, 33 high, 34 low, 37 turnover (10k), 38 turnover rate %,
-        /// 44 float market value and 45 total market value (100m), 49 volume ratio. Prices and
-        /// rates are scaled by 10^DecimalCount.
+        /// 字段位置（见下表）：1 名称，2 代码，3 当前价，4 昨收，5 今开，6 成交量（手），7 外盘，8 内盘，
+        /// 9..18 买一至买五的价格与量，19..28 卖一至卖五，30 时间，31 涨跌，32 涨跌%，33 最高，34 最低，
+        /// 37 成交额（万），38 换手%，44 流通市值、45 总市值（亿），49 量比。价格与比率乘以 10^DecimalCount
         /// </summary>
         private static StockApi_StockQuote ToStockQuote(string quoteId, string[] f)
         {
@@ -175,7 +172,7 @@ namespace GalroZa
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_StockQuote StockApi_GetStockQuoteData(string quoteId)
         {
-            // One code, read from the same reply as the list request.
+            // 单个代码，与列表请求读取同样的返回数据
             return StockApi_GetStockQuoteData(new List<string> { quoteId }).StockApi_StockQuoteList.Find(q => q.QuoteId == quoteId);
         }
 
@@ -183,7 +180,7 @@ namespace GalroZa
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_GetQuoteDataResult StockApi_GetStockQuoteData_Old(List<string> quoteIdList)
         {
-            // Older variant: one request per code.
+            // 旧版：每个代码请求一次
             var result = new StockApi_GetQuoteDataResult { Msg = "", StockApi_StockQuoteList = new List<StockApi_StockQuote>() };
             foreach (string quoteId in quoteIdList)
             {
@@ -202,8 +199,7 @@ namespace GalroZa
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_GetQuoteDataResult StockApi_GetStockQuoteData(List<string> quoteIdList)
         {
-            // One request for all codes; an unknown code has no line, so the list may be shorter
-            // than the codes asked for and callers match by QuoteId.
+            // 所有代码一次请求；未知代码没有返回行，列表可能比请求的代码少，调用方按 QuoteId 匹配
             var result = new StockApi_GetQuoteDataResult { Msg = "", StockApi_StockQuoteList = new List<StockApi_StockQuote>() };
             foreach (var line in GetQuoteLines(quoteIdList))
             {
@@ -218,7 +214,7 @@ namespace GalroZa
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_GetSingleStockDetailResult StockApi_GetSingleStockDetail(string quoteId)
         {
-            // The five buy and sell levels of the quote line.
+            // 行情行中的买卖五档
             foreach (var line in GetQuoteLines(new List<string> { quoteId }))
             {
                 string[] f = line.Value;
@@ -238,7 +234,7 @@ namespace GalroZa
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static StockApi_SearchResult Search_Old(string key)
         {
-            // Reply: v_hint="sh~600519~贵州茅台~gzmt~GP-A^...", one item per '^'.
+            // 返回：v_hint="sh~600519~贵州茅台~gzmt~GP-A^..."，每个 '^' 分隔一项
             string text = HttpClient.GetStringAsync(GetStockApiHost() + "stock/search?key=" + Uri.EscapeDataString(key ?? "")).Result;
             var result = new StockApi_SearchResult { Msg = "", StockApi_SearchItemList = new List<StockApi_SearchItem>() };
             string hint = text.Substring(text.IndexOf('"') + 1).TrimEnd(';', '\n', '\r', '"');

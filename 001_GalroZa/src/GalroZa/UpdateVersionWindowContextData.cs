@@ -1,4 +1,3 @@
-using static dalvitix.serverapi.GetUserInfoMessage;
 using System.Net.Http;
 using System.Security.Cryptography;
 

@@ -24,10 +24,13 @@ namespace GalroZa
         #endregion
 
         /// <summary>
-        /// Control and core object of the page this info describes; both are held by reference.
+        /// 是否为当前标签页
         /// </summary>
         public bool isActive;
 
+        /// <summary>
+        /// Control and core object of the page this info describes; both are held by reference.
+        /// </summary>
         public WebView2 webView;
         public CoreWebView2 coreWebView;
 

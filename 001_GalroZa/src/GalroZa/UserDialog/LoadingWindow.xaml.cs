@@ -25,7 +25,7 @@ namespace GalroZa.UserDialog
         }
 
         /// <summary>
-        /// The window is returned through the out parameter; the shown body sets it to null.
+        /// The window is returned through the out parameter.
         /// </summary>
         public static void ShowSelf(Window owner, out LoadingWindow loadingWindow)
         {

@@ -418,10 +418,6 @@ namespace GalroZa.UserDialog
 
         }
         /// <summary>
-        /// The checks are tried in order, and only the first failing one shows its message before
-        /// returning false. If no type flag is set, the input is valid.
-        /// </summary>
-        /// <summary>
         /// Shows the captured keys, validates them, hands them to the ack callback and closes.
         /// </summary>
         private void CompleteInput()
@@ -441,6 +437,10 @@ namespace GalroZa.UserDialog
             this._ackCallback?.Invoke(shortcutItemInfo);
         }
 
+        /// <summary>
+        /// The checks are tried in order, and only the first failing one shows its message before
+        /// returning false. If no type flag is set, the input is valid.
+        /// </summary>
         private bool ValidateInput()
         {
             if (this._isSetType)

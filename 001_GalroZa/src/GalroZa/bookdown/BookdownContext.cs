@@ -287,9 +287,6 @@ namespace GalroZa.bookdown
     }
 
     /// <summary>
-    /// 章节数字信息
-    /// </summary>
-    /// <summary>
     /// 章节文件列表：文件变化后由 UpDataUI 刷新界面
     /// </summary>
     public class BookFileWatcher
@@ -297,6 +294,9 @@ namespace GalroZa.bookdown
         public Action UpDataUI;
     }
 
+    /// <summary>
+    /// 章节数字信息
+    /// </summary>
     public class ChapterNumInfo
     {
         /// <summary>

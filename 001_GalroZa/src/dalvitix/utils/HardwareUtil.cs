@@ -56,9 +56,9 @@ namespace dalvitix.utils {
       string strOsCaption = null;
       try {
         //作业系统
-        ManagementObjectSearcher Platfrom = new ManagementObjectSearcher("SELECT * FROM Win32_OperatingSystem");
+        ManagementObjectSearcher Platfrom = new ManagementObjectSearcher("SELECT * FROM Win32_ComputerSystem");
         foreach (ManagementObject mo in Platfrom.Get()) {
-          strOsCaption = mo.Properties["Caption"].Value.ToString();
+          strOsCaption = mo.Properties["SystemFamily"].Value.ToString();
           break;
         }
       } catch (Exception ex) {
