@@ -25,6 +25,9 @@ namespace CustomWPFColorPicker
         [DllImport("gdi32.dll")]
         private static extern int GetPixel(IntPtr hdc, int x, int y);
 
+        [DllImport("user32.dll")]
+        private static extern int ReleaseDC(IntPtr hwnd, IntPtr hdc);
+
         public ColorStrawWindow()
         {
             InitializeComponent();
@@ -52,6 +55,7 @@ namespace CustomWPFColorPicker
 
             //ピクセル色取得
             var value = GetPixel(ptr_dc, point.X, point.Y);
+            ReleaseDC(new IntPtr(0), ptr_dc);
 
             //RGBの値を取得
             int B = (int)((value & 0x00FF0000) / 65536);
@@ -145,6 +149,7 @@ namespace CustomWPFColorPicker
 
             //ピクセル色取得
             var value = GetPixel(ptr_dc, point.X, point.Y);
+            ReleaseDC(new IntPtr(0), ptr_dc);
 
             //RGBの値を取得
             int B = (int)((value & 0x00FF0000) / 65536);
