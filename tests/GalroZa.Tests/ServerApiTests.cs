@@ -115,6 +115,14 @@ namespace GalroZa.Tests
         }
 
         [Fact]
+        public void HttpGet_SendsItsParamOnTheQueryString()
+        {
+            var rsp = dalvitix.utils.HttpUtil.get(Environment.GetEnvironmentVariable("GALROZA_API_HOST") + "stock/search", "key=600519");
+            Assert.Equal(200, rsp.StatusCode);
+            Assert.Contains("600519", rsp.Content);
+        }
+
+        [Fact]
         public void ServerError_ReachesTheCallerAsSelfException()
         {
             var e = Assert.Throws<SelfException>(() => ApiManager.PostData_WithEncryption<CheckCanUseSimpleMessage.ReqMsg, CheckCanUseSimpleMessage.RspMsg>(

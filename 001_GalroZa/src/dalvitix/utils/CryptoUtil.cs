@@ -8,15 +8,15 @@ namespace dalvitix.utils
     {
         public static string MD5_Encrypt_64(string msg)
         {
-            MD5 md = MD5.Create();
             byte[] ent = Encoding.UTF8.GetBytes(msg);
             // The 16-byte hash always encodes to 24 Base64 characters.
-            string result = Convert.ToBase64String(md.ComputeHash(ent));
+            string result = Convert.ToBase64String(MD5.HashData(ent));
             return result;
         }
         /// <summary>
         /// XOR with the same byte twice restores the original bytes, so Self_Decrypt applies the
-        /// same loop.
+        /// same loop. The XORed bytes are carried one char per byte (Latin-1), since they are often
+        /// no valid UTF-8.
         /// </summary>
         public static string Self_Encrypt(string content, Byte chiper)
         {
@@ -25,11 +25,11 @@ namespace dalvitix.utils
             {
                 bytes[i] = (byte)(bytes[i] ^ chiper);
             }
-            return Encoding.UTF8.GetString(bytes);
+            return Encoding.Latin1.GetString(bytes);
         }
         public static string Self_Decrypt(string content, Byte chiper)
         {
-            byte[] bytes = Encoding.UTF8.GetBytes(content);
+            byte[] bytes = Encoding.Latin1.GetBytes(content);
             for (int i = 0; i < bytes.Length; i++)
             {
                 bytes[i] = (byte)(bytes[i] ^ chiper);

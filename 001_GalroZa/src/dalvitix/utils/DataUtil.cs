@@ -104,21 +104,22 @@ namespace dalvitix.utils
 
         public static string getUrlHost(string url)
         {
+            // The "/" added after url ends a host that has no path after it.
             if (url.StartsWith("https://"))
             {
-                return getMidStringByTag(url, "https://", "/");
+                return getMidStringByTag(url + "/", "https://", "/");
             }
             else if (url.StartsWith("http://"))
             {
-                return getMidStringByTag(url, "http://", "/");
+                return getMidStringByTag(url + "/", "http://", "/");
             }
             else if (url.StartsWith("wss://"))
             {
-                return getMidStringByTag(url, "wss://", "/");
+                return getMidStringByTag(url + "/", "wss://", "/");
             }
             else if (url.StartsWith("ws://"))
             {
-                return getMidStringByTag(url, "ws://", "/");
+                return getMidStringByTag(url + "/", "ws://", "/");
             }
             return "";
         }

@@ -28,7 +28,7 @@ namespace dalvitix.utils
 
         public static long GetNowTime_WithSecondsUnit()
         {
-            return DateTime.UtcNow.Second;
+            return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         }
 
         public static int GetID_NowTime_AtDay()
@@ -64,9 +64,9 @@ namespace dalvitix.utils
         /// </summary>
         public static long DateTimeToUnixTimestamp(DateTime dateTime)
         {
-            // Returns milliseconds, not seconds. The epoch is UTC, and the subtraction does not
-            // adjust for dateTime's Kind.
-            return (long)(dateTime - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
+            // Returns milliseconds, not seconds. The epoch is UTC, so a local (or unspecified) time
+            // is turned into UTC first.
+            return (long)(dateTime.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
         }
 
         /// <summary>

@@ -9,10 +9,9 @@ namespace dalvitix.utils {
     /// <param name="FILE_NAME">文件路径,文件的物理路径</param>
     /// <returns>文件的编码类型</returns>
     public static System.Text.Encoding GetType(string FILE_NAME) {
-      FileStream fs = new FileStream(FILE_NAME, FileMode.Open, FileAccess.Read);
-      Encoding r = GetType(fs);
-      fs.Close();
-      return r;
+      using (FileStream fs = new FileStream(FILE_NAME, FileMode.Open, FileAccess.Read)) {
+        return GetType(fs);
+      }
     }
 
     /// <summary>
@@ -27,16 +26,17 @@ namespace dalvitix.utils {
       Encoding reVal = Encoding.Default;
 
       BinaryReader r = new BinaryReader(fs);
-      // A file shorter than 3 bytes gives a shorter array, and the index checks below then throw.
+      // A file shorter than 4 bytes gives a shorter array, so each check first asks for the bytes
+      // it reads.
       byte[] ss = r.ReadBytes(4);
 
       // Plain ASCII passes IsUTF8Bytes, so pure ASCII files are reported as UTF8; Default is
-      // returned only when no test matches.
-      if (IsUTF8Bytes(ss) || (ss[0] == 0xEF && ss[1] == 0xBB && ss[2] == 0xBF)) {
+      // returned only when no test matches. A UTF-16 file is known by its two-byte BOM alone.
+      if (IsUTF8Bytes(ss) || (ss.Length >= 3 && ss[0] == 0xEF && ss[1] == 0xBB && ss[2] == 0xBF)) {
         reVal = Encoding.UTF8;
-      } else if (ss[0] == 0xFE && ss[1] == 0xFF && ss[2] == 0x00) {
+      } else if (ss.Length >= 2 && ss[0] == 0xFE && ss[1] == 0xFF) {
         reVal = Encoding.BigEndianUnicode;
-      } else if (ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x41) {
+      } else if (ss.Length >= 2 && ss[0] == 0xFF && ss[1] == 0xFE) {
         reVal = Encoding.Unicode;
       }
       r.Close();

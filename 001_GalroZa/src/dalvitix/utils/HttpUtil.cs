@@ -102,6 +102,12 @@ namespace dalvitix.utils
         /// </summary>
         public static HttpRsp doReq(string methtod, String url, String param, Hashtable headMap)
         {
+            // A GET carries no body: its param goes on the query string.
+            if (methtod == HttpMethod.GET && param != null && param != "")
+            {
+                url += (url.Contains("?") ? "&" : "?") + param;
+                param = null;
+            }
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
 
             string contentType = null;
@@ -173,8 +179,7 @@ namespace dalvitix.utils
                 }
             }
 
-            // For GET too, a non-empty param is written as the request body rather than appended
-            // to the query string.
+            // A non-empty param of a POST is written as the request body.
             if (param != null && param != "")
             {
                 byte[] paramBytes = Encoding.UTF8.GetBytes(param);
@@ -187,18 +192,20 @@ namespace dalvitix.utils
                 {
                     req.ContentType = contentType;
                 }
-                Stream reqStram = req.GetRequestStream();
-                reqStram.Write(paramBytes, 0, paramBytes.Length);
-                reqStram.Close();
+                using (Stream reqStram = req.GetRequestStream())
+                {
+                    reqStram.Write(paramBytes, 0, paramBytes.Length);
+                }
             }
             // GetResponse throws WebException on non-success status codes, so the caller gets no
             // HttpRsp for those.
-            HttpWebResponse rsp = (HttpWebResponse)req.GetResponse();
-            StreamReader sr = new StreamReader(rsp.GetResponseStream(), Encoding.UTF8);
-            // The body is decoded as UTF-8 whatever charset the response declares.
-            HttpRsp result = new HttpRsp(sr.ReadToEnd(), rsp);
-            sr.Close();
-            rsp.Close();
+            HttpRsp result;
+            using (HttpWebResponse rsp = (HttpWebResponse)req.GetResponse())
+            using (StreamReader sr = new StreamReader(rsp.GetResponseStream(), Encoding.UTF8))
+            {
+                // The body is decoded as UTF-8 whatever charset the response declares.
+                result = new HttpRsp(sr.ReadToEnd(), rsp);
+            }
             req.Abort();
 
             return result;

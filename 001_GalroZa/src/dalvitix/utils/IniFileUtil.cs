@@ -15,14 +15,14 @@ namespace dalvitix.utils
         /// <param name="section">INI文件中的段落</param>  
         /// <param name="key">INI文件中的关键字</param>  
         /// <param name="value">INI文件中关键字的数值</param>  
-        [DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string section, string key, string value, string filePath);
+        [DllImport("kernel32", CharSet = CharSet.Unicode)]
+        private static extern int WritePrivateProfileString(string section, string key, string value, string filePath);
         /// <summary>  
         /// 读INI文件  
         /// </summary>  
         /// <param name="section">INI文件中的段落名称</param>  
         /// <param name="key">INI文件中的关键字</param>  
-        [DllImport("kernel32")]
+        [DllImport("kernel32", CharSet = CharSet.Unicode)]
         static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
 
         /// <summary>  

@@ -14,7 +14,7 @@ namespace dalvitix.utils
         {
             // The hex output contains only 0-9 and A-F, so escaping leaves it unchanged; the
             // result is always 32 upper-case hex characters.
-            return NetParamUtil.Encode(toHex(MD5.Create().ComputeHash(buffer))).ToUpper();
+            return NetParamUtil.Encode(toHex(MD5.HashData(buffer))).ToUpper();
         }
         /// <summary>
         /// byte to hex
@@ -52,10 +52,11 @@ namespace dalvitix.utils
         /// </summary>
         public static string CalcMD5(Stream stream)
         {
-            // Reads from the current position in one call; the buffer is sized to the full stream
-            // length, so the stream should be seekable and at position 0.
+            // Hashes the whole stream from position 0, however many reads that takes; the stream
+            // must be seekable.
             byte[] buffer = new byte[stream.Length];
-            stream.Read(buffer, 0, buffer.Length);
+            stream.Position = 0;
+            stream.ReadExactly(buffer, 0, buffer.Length);
             return CalcMD5(buffer);
         }
 

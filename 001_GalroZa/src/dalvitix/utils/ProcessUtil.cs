@@ -49,9 +49,9 @@ namespace dalvitix.utils
             Process[] processes = Process.GetProcessesByName(processName);
             foreach (Process pcs in processes)
             {
-                // Any process that exits or denies access between listing and Kill throws and
-                // stops the loop.
-                pcs.Kill();
+                // A process that exits or denies access between listing and Kill is skipped, and
+                // the loop goes on with the rest.
+                try { pcs.Kill(); } catch (Exception) { }
             }
         }
         /// <summary>
@@ -71,10 +71,14 @@ namespace dalvitix.utils
             {
                 // Responding only reflects the main window's message loop; processes without a
                 // window count as responding.
-                if (!pcs.Responding)
+                try
                 {
-                    pcs.Kill();
+                    if (!pcs.Responding)
+                    {
+                        pcs.Kill();
+                    }
                 }
+                catch (Exception) { }
             }
         }
         /// <summary>
