@@ -39,6 +39,7 @@ namespace GalroZa.Tests
         [InlineData("https://a.example/book/1", "/c/2.html", "https://a.example/c/2.html")]
         [InlineData("https://a.example/book/1", "2.html", "https://a.example/book/1/2.html")]
         [InlineData("https://a.example/book/index.htm", "2.html", "https://a.example/book/2.html")]
+        [InlineData("https://a.example/book/index.html", "2.html", "https://a.example/book/2.html")]
         public void ChapterLinks_AreMadeAbsolute(string bookUrl, string chapterUrl, string expected)
         {
             Assert.Equal(expected, BookdownUtil.GetRealUrl(bookUrl, chapterUrl));

@@ -45,8 +45,9 @@ namespace GalroZa.Tests
             Assert.False(helper.StockTable_ToBottomMoveOne("d"));
             helper.StockTable_ToTop("d");
             Assert.Equal("dcab", Order());
+            helper.StockTable_AddIfNotExist(new StockTable { Id = "e", StockTitle = "e", QuoteID = "she", ShowSeqNum = SQLiteHelper.getNewSeqNum() - 40 * 60 * 60 });
             helper.StockTable_ToBottom("c");
-            Assert.Equal("dabc", Order());
+            Assert.Equal("dabec", Order());
         }
 
         [Theory]

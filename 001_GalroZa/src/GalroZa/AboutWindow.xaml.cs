@@ -14,8 +14,8 @@ namespace GalroZa
     public partial class AboutWindow : HandyControl.Controls.Window
     {
         /// <summary>
-        /// Holds the helper's ID only when both ID and number were available on load, otherwise
-        /// stays null.
+        /// Holds "等待检测..." until the server's Online reply has given a device ID; neither field
+        /// is null once loaded, so a click on either label always has text to copy.
         /// </summary>
         private string deviceId = "等待检测...";
         private string deviceNum;

@@ -43,11 +43,13 @@ namespace GalroZa
                         {
                             return false;
                         }
+                        return true;
                     }
                 }
             }
 
-            return true;
+            // Every other message goes on to normal dispatch.
+            return false;
         }
     }
 }

@@ -119,8 +119,10 @@ namespace GalroZa
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ChapterTitle)));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ChapterDesc)));
 
-            // Href, ChapterAlaboNum, IsDownFinished and IsSelfEdit get no notice here, so bindings
-            // to them do not refresh.
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Href)));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ChapterAlaboNum)));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsDownFinished)));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsSelfEdit)));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(ChapterIndex)));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsSelected)));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(BtnReDownloadChapter_Visibility)));

@@ -67,9 +67,9 @@ namespace GalroZa
 
                 // 待修改标记
                 {
-                    // A chapter not yet finished gets a marker line in its saved copy, so the
-                    // close handler's "//待修改" check keeps unfinished text from counting as done
-                    // until the marker is removed by hand.
+                    // A chapter not yet finished shows a marker line in the box, so the close
+                    // handler's "//待修改" check keeps unfinished text from counting as done until
+                    // the marker is removed by hand.
                     if (chapterDataInfo.AITransState != AutoAITransStates.阶段4_全部完成 && chapterDataInfo.AITransState != AutoAITransStates.阶段9_流程完结)
                         chapterDataInfo._NeedUpSave_AITrans = "//待修改" + CommTool.NewLine + txt;
                     else
@@ -79,7 +79,7 @@ namespace GalroZa
                 window.Dispatcher.Invoke(() =>
                 {
                     window.txbSelfContent.Text = null;
-                    window.txbSelfContent.Text = txt;
+                    window.txbSelfContent.Text = chapterDataInfo._NeedUpSave_AITrans;
                 }, DispatcherPriority.Input);
             }
 
@@ -99,19 +99,17 @@ namespace GalroZa
 
 
                         var path = System.IO.Path.Combine(window._task.RawCh_DirPath, window._data.FileName);
-                        // Only existing files are overwritten; an edit to a chapter whose file is
-                        // absent is discarded, though the log line and state change still happen.
-                        if (System.IO.File.Exists(path))
+                        // Only an edited text is written, and then also to a file not there yet.
+                        if (txt != window._data._NeedUpSave_AITransRaw)
                         {
                             ConfigClass.WriteTxt(path, txt);
+
+                            // An edited original sends the chapter back to stage 1; the
+                            // translation block below may then raise it to stage 4.
+                            chapterDataInfo.AITransState = AutoAITransStates.阶段1_原章节;
                         }
 
                         window._task?.Log($"[{chapterDataInfo.FileName}]保存修改-原文", NLog.LogLevel.Info);
-
-                        // Any close resets the chapter to stage 1, because the raw backup is
-                        // always non-null; the translation block below may then raise it to stage
-                        // 4.
-                        chapterDataInfo.AITransState = AutoAITransStates.阶段1_原章节;
                     }
 
 
@@ -121,7 +119,7 @@ namespace GalroZa
 
                         // 存储译文
                         var path = System.IO.Path.Combine(window._task.AITransCh_DirPath, window._data.FileName);
-                        if (System.IO.File.Exists(path))
+                        if (txt != window._data._NeedUpSave_AITrans)
                         {
                             ConfigClass.WriteTxt(path, txt);
                         }

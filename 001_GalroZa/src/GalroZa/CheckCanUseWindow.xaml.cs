@@ -69,9 +69,9 @@ namespace GalroZa
             if (!(DataContext is CheckCanUseWindowContextData dc))
             { return; }
 
-            // The copy buttons read the bound data, not the TextBlocks, so a null SubTitle or
-            // Show1_Tip reaches Clipboard.SetText unchanged.
-            Clipboard.SetText(dc.SubTitle);
+            // The copy buttons read the bound data, not the TextBlocks; a null SubTitle or
+            // Show1_Tip is copied as empty text.
+            Clipboard.SetText(dc.SubTitle ?? "");
         }
 
         private void BtnCopyKeFuAccount_Click(object sender, RoutedEventArgs e)
@@ -79,7 +79,7 @@ namespace GalroZa
             if (!(DataContext is CheckCanUseWindowContextData dc))
             { return; }
 
-            Clipboard.SetText(dc.Show1_Tip);//客服的联系方式的数据源放在这里......
+            Clipboard.SetText(dc.Show1_Tip ?? "");//客服的联系方式的数据源放在这里......
         }
 
         private void Show3_Button_Click(object sender, RoutedEventArgs e)

@@ -114,13 +114,14 @@ namespace GalroZa
                     writer.Close();
                     writer.Dispose();
                 }
-                HttpWebResponse resp = request.GetResponse() as HttpWebResponse;
-                Stream sm = resp.GetResponseStream();
-                StreamReader smr = new StreamReader(sm);
-                var result = smr.ReadToEnd();
-                // Only 2xx responses reach this line, since GetResponse throws WebException for
-                // error statuses, which then arrive as -1.
-                return new HttpFetchResponse((int)resp.StatusCode, resp.Headers, result);
+                using (HttpWebResponse resp = request.GetResponse() as HttpWebResponse)
+                using (StreamReader smr = new StreamReader(resp.GetResponseStream()))
+                {
+                    var result = smr.ReadToEnd();
+                    // Only 2xx responses reach this line, since GetResponse throws WebException for
+                    // error statuses, which then arrive as -1.
+                    return new HttpFetchResponse((int)resp.StatusCode, resp.Headers, result);
+                }
             }
             catch (Exception e)
             {
@@ -138,7 +139,8 @@ namespace GalroZa
         {
             Task.Factory.StartNew(async () =>
             {
-                HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false });
+                // Disposed with its handler when this task ends.
+                using HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = false });
                 client.DefaultRequestHeaders.TryAddWithoutValidation("Accept", "text/event-stream");
                 client.DefaultRequestHeaders.TryAddWithoutValidation("Connection", "keep-alive");
                 if (headerDic != null)
@@ -191,10 +193,11 @@ namespace GalroZa
                         var data = new StringBuilder();
                         var sr = new StreamReader(stream);
                         string s = null;
-                        while ((s = await sr.ReadLineAsync()) != null)
+                        bool stopped = false;
+                        while ((s = await sr.ReadLineAsync()) != null || data.Length > 0)
                         {
-                            // A blank line ends one event; consecutive non-blank lines are
-                            // collected together as that event's data.
+                            // A blank line, or the end of the stream, ends one event; consecutive
+                            // non-blank lines are collected together as that event's data.
                             if (string.IsNullOrWhiteSpace(s))
                             {
                                 if (data.Length > 0)
@@ -208,6 +211,7 @@ namespace GalroZa
                                     // is then closed without calling closedCallback.
                                     if (!dataCallback(JsonConvert.SerializeObject(dic), data.ToString()))
                                     {
+                                        stopped = true;
                                         break;
                                     }
                                     data.Clear();
@@ -217,6 +221,11 @@ namespace GalroZa
                             {
                                 data.AppendLine(s);
                             }
+                        }
+                        // A stream that ran to its end is reported closed, with an empty body.
+                        if (!stopped)
+                        {
+                            closedCallback("", (int)response.StatusCode, "");
                         }
                     }
                     else

@@ -68,8 +68,9 @@ namespace GalroZa
         {
             StockTable st = db.Table<StockTable>().Where(o => o.Id.Equals(Id)).First();
             // Puts the row 30*60*60 behind now; the +1 keeps it from tying with a value set by
-            // ToTop in the same second.
-            st.ShowSeqNum = CalroRa_TelmeLix_GiveMeMoney.UtTimeGet.getTimeStamp() + 1 - 30 * 60 * 60;
+            // ToTop in the same second. Rows added longer ago than that hold lower numbers, so
+            // the row then goes one below the lowest.
+            st.ShowSeqNum = Math.Min(CalroRa_TelmeLix_GiveMeMoney.UtTimeGet.getTimeStamp() + 1 - 30 * 60 * 60, db.Table<StockTable>().Min(o => o.ShowSeqNum) - 1);
             db.Update(st);
             return true;
         }

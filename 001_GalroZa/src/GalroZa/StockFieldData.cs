@@ -112,6 +112,7 @@ namespace GalroZa
                 {
                     _IsUseZhangDieForegroudColor = value;
                     DoNotifyPropertyChanged(nameof(IsUseZhangDieForegroudColor));
+                    DoNotifyPropertyChanged(nameof(IsUseZhangDieForegroudColorVisibility));
                 }
             }
             get

@@ -100,10 +100,11 @@ namespace GalroZa
             }
 
             // HideSelf runs the close callback before checking registration, so the callback still
-            // fires even when the window is already unregistered.
+            // fires even when the window is already unregistered. A hidden window is unregistered
+            // and never shown again (ShowSelf builds a new one), so it is closed.
             if (GlobalObjectManager.GetObject<StockGroupEditWindow>() != null)
             {
-                this.Hide();
+                this.Close();
                 GlobalObjectManager.RemoveObject(this);
             }
         }

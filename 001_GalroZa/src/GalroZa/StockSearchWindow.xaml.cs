@@ -22,6 +22,8 @@ namespace GalroZa
         //keyText关键字检查中,避免重复请求数据标志
         private bool isKeyTextChecking = false;
         private string checkedKeyText = "";//已成功检索词条
+        private string searchingKeyText = "";//检索中的词条
+        private bool isCloseAfterSel;//选择后关闭界面
         private Action closeCallback;//关闭界面回调
         //选择成功回调
         private Action<string, string, string, string, string> selCallback;
@@ -39,6 +41,7 @@ namespace GalroZa
         {
             InitializeComponent();
 
+            this.isCloseAfterSel = isCloseAfterSel;
             this.closeCallback = closeCallback;
             this.selCallback = selCallback;
 
@@ -144,16 +147,19 @@ namespace GalroZa
         {
             async Task endSearchCallback(StockApi_SearchResult stockApi_SearchResult)
             {
-                // Text typed while this search ran is searched now.
+                // Text typed while this search ran is searched now; the same text is not
+                // searched again, also when its search failed.
                 await Tools.RunInUIThread(() =>
                 {
                     this.isKeyTextChecking = false;
-                    this.checkConditions(true);
+                    if (this.searchBarKeyword.Text.Trim() != keyText)
+                        this.checkConditions(true);
                 });
             }
             if (this.isKeyTextChecking)
                 return;
             this.isKeyTextChecking = true;
+            this.searchingKeyText = keyText;
             await TAppHelper.StockSearch(keyText, awaitResultPageLoadFinished, endSearchCallback);
         }
 
@@ -165,7 +171,8 @@ namespace GalroZa
         {
             await Tools.RunInUIThread(() =>
             {
-                var keyText = searchBarKeyword.Text;
+                // The results belong to the text searched, which may differ from the box by now.
+                var keyText = this.searchingKeyText;
 
                 //更新stockSearchItemList
                 this.windowData.StockSearchItemList.Clear();
@@ -217,7 +224,8 @@ namespace GalroZa
             var item = this.windowData.StockSearchItemList[el.SelectedIndex];
             this.selCallback?.Invoke(item.StockCode, item.StockTitle, item.QuoteID, item.SecurityTypeName, item.InnerCode);
 
-            this.Close();
+            if (this.isCloseAfterSel)
+                this.Close();
         }
         #endregion
 

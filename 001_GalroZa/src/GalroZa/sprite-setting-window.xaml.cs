@@ -55,10 +55,10 @@ namespace GalroZa
         private SpriteSettingInfo GetTextValues()
         {
             var s = new SpriteSettingInfo();
-            // int.Parse throws if the box is empty or holds digits outside the int range; key
-            // input filters characters, not pasted or deleted text.
-            s.DiameterSize = int.Parse(this.txbDiameterSize.Text);
-            s.BorderSize = int.Parse(this.txbBorderSize.Text);
+            // Key input filters characters, not pasted or deleted text, so a box that is empty or
+            // holds no int keeps the size set before.
+            s.DiameterSize = int.TryParse(this.txbDiameterSize.Text, out int diameterSize) ? diameterSize : this._spriteSettingInfo?.DiameterSize ?? s.DiameterSize;
+            s.BorderSize = int.TryParse(this.txbBorderSize.Text, out int borderSize) ? borderSize : this._spriteSettingInfo?.BorderSize ?? s.BorderSize;
             s.BorderOpacity = this.BorderOpacity.Value;
             s.BorderColor = this._spriteSettingInfo?.BorderColor;
             return s;

@@ -242,7 +242,10 @@ namespace GalroZa.UserDialog
         /// </summary>
         private void Window_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            switch (e.Key)
+            // WPF reports Alt, and keys pressed with Alt, as Key.System with the real key in
+            // SystemKey.
+            Key key = e.Key == Key.System ? e.SystemKey : e.Key;
+            switch (key)
             {
                 case Key.LeftCtrl:
                 case Key.RightCtrl:
@@ -297,7 +300,7 @@ namespace GalroZa.UserDialog
                 // in the order Ctrl, Alt, Shift. Later ones overwrite earlier ones, so only one
                 // modifier is kept. For example, Ctrl then Shift then A leaves _modifierKey as
                 // "Key.LeftShift" and _mainKey as "A".
-                if (this.IsValidMainKey(e.Key.ToString()))
+                if (this.IsValidMainKey(key.ToString()))
                 {
                     if (this._ctrlPressed)
                     {
@@ -316,7 +319,7 @@ namespace GalroZa.UserDialog
                     }
                     // Stored without the "Key." prefix, because it comes from Key.ToString(),
                     // unlike the modifier values set in this handler.
-                    this._mainKey = e.Key.ToString();
+                    this._mainKey = key.ToString();
                     if (this._isFirstInput)
                     {
                         this._isFirstInput = false;

@@ -30,8 +30,8 @@ namespace GalroZa.UserDialog
 
 
         /// <summary>
-        /// Blocks until the dialog closes. Any exception thrown while it is shown is swallowed, so
-        /// the caller gets no signal.
+        /// Blocks until the dialog closes. Any exception thrown while it is shown is logged, not
+        /// passed on to the caller.
         /// </summary>
         public static void ShowSelf(
             Window win,
@@ -52,8 +52,9 @@ namespace GalroZa.UserDialog
             {
                 win_YesNoWindow.ShowDialog();
             }
-            catch (Exception)
+            catch (Exception excp)
             {
+                AppContext.PushException(excp);
             }
 
         }

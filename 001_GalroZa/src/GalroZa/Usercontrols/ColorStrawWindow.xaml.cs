@@ -113,6 +113,7 @@ namespace GalroZa.Usercontrols
 
             // FromWin32 below reads the returned value as a Win32 COLORREF.
             int iColor = GetPixel(pDC, P_Draw.X, P_Draw.Y); //这儿是获取点击位置的颜色：也就是吸管功能了
+            ReleaseDC(IntPtr.Zero, pDC);
 
             System.Drawing.Color c_Filter = System.Drawing.ColorTranslator.FromWin32(iColor);
             PictureBox_Preview_Color.Background = new SolidColorBrush(Color.FromRgb(255, 255, 255));
@@ -136,6 +137,8 @@ namespace GalroZa.Usercontrols
         static extern IntPtr GetDC(IntPtr hwnd);
         [DllImport("gdi32.dll")]
         static extern int GetPixel(IntPtr hdc, int nXPos, int nYPos);
+        [DllImport("user32.dll")]
+        static extern int ReleaseDC(IntPtr hwnd, IntPtr hdc);
 
 
 
@@ -148,6 +151,7 @@ namespace GalroZa.Usercontrols
             IntPtr pDC = GetDC(IntPtr.Zero);     //获取当前桌面的设备描述表
 
             int iColor = GetPixel(pDC, P_Draw.X, P_Draw.Y); //这儿是获取点击位置的颜色：也就是吸管功能了
+            ReleaseDC(IntPtr.Zero, pDC);
 
             System.Drawing.Color c_Filter = System.Drawing.ColorTranslator.FromWin32(iColor);
             PictureBox_Preview_Color.Background = new SolidColorBrush(Color.FromRgb(255, 255, 255));

@@ -59,6 +59,8 @@ namespace GalroZa.Usercontrols
             // The swatch buttons live inside the popup, and their commands reach this binding
             // through the routed command.
             CommandBindings.Add(commandBinding: new CommandBinding(command: SelectColorCommand, executed: SelectColorCommand_Handler));
+            // The Escape hook is taken off the window on unload and put back by the next Loaded.
+            Unloaded += (sender, e) => ownerWindow?.RemoveHandler(routedEvent: Keyboard.KeyDownEvent, handler: new KeyEventHandler(Window_KeyDown));
         }
 
         #region 路由命令
@@ -141,16 +143,15 @@ namespace GalroZa.Usercontrols
             // This is null when the control is not hosted in a Window. The Escape hook below is
             // then skipped, but the swatches are still built.
             ownerWindow = Window.GetWindow(dependencyObject: this);
-            // Loaded is raised again whenever the control is re-hosted; the swatches and the
-            // Escape hook are added the first time only.
-            if (FirstRow.Children.Count > 0)
+            // Loaded is raised again whenever the control is re-hosted; the swatches are added the
+            // first time only, the Escape hook on every load.
+            if (FirstRow.Children.Count == 0)
             {
-                return;
+                CreateColorBlock(param: new KeyValuePair<StackPanel, int[]>(key: FirstRow, value: new[] { 0x00FF00, 0x00FFFF, 0x0000FF, 0xFF00FF, 0x808080, 0x777777, 0x669900, 0x9933CC, 0xCC6600, 0xFF8000 }));
+                CreateColorBlock(param: new KeyValuePair<StackPanel, int[]>(key: SecondRow, value: new[] { 0xFF0000, 0x0080C0, 0x336600, 0x5f5e5e, 0x5F5E5E, 0x008000, 0xFFD700, 0xF56B00, 0xFF50A0, 0xD80073 }));
+                CreateColorBlock(param: new KeyValuePair<StackPanel, int[]>(key: ThirdRow, value: new[] { 0xFFFF00, 0x00A2E8, 0x34B87D, 0x1DD7FF, 0x400080, 0xF15342, 0xAE0000, 0xADD8E0, 0xA3A815, 0x439E36 }));
+                CreateColorBlock(param: new KeyValuePair<StackPanel, int[]>(key: LastRow, value: new[] { 0x800000, 0x808000, 0x008080, 0x2B579A, 0x000080, 0x800080, 0x000000, 0xAAAAAA, 0xFC74FD, 0xFFFFFF }));
             }
-            CreateColorBlock(param: new KeyValuePair<StackPanel, int[]>(key: FirstRow, value: new[] { 0x00FF00, 0x00FFFF, 0x0000FF, 0xFF00FF, 0x808080, 0x777777, 0x669900, 0x9933CC, 0xCC6600, 0xFF8000 }));
-            CreateColorBlock(param: new KeyValuePair<StackPanel, int[]>(key: SecondRow, value: new[] { 0xFF0000, 0x0080C0, 0x336600, 0x5f5e5e, 0x5F5E5E, 0x008000, 0xFFD700, 0xF56B00, 0xFF50A0, 0xD80073 }));
-            CreateColorBlock(param: new KeyValuePair<StackPanel, int[]>(key: ThirdRow, value: new[] { 0xFFFF00, 0x00A2E8, 0x34B87D, 0x1DD7FF, 0x400080, 0xF15342, 0xAE0000, 0xADD8E0, 0xA3A815, 0x439E36 }));
-            CreateColorBlock(param: new KeyValuePair<StackPanel, int[]>(key: LastRow, value: new[] { 0x800000, 0x808000, 0x008080, 0x2B579A, 0x000080, 0x800080, 0x000000, 0xAAAAAA, 0xFC74FD, 0xFFFFFF }));
             ownerWindow.CheckNotNull(callback: _ =>
             {
                 // handledEventsToo lets Escape close the popup even when a focused control in the

@@ -69,12 +69,11 @@ namespace GalroZa.bookdown
 
 
         /// <summary>
-        /// The result always begins with "0" followed by the mapped text. Any input outside "1" to
-        /// "9" returns just "0".
+        /// The mapped text alone; any input outside "1" to "9" returns "".
         /// </summary>
         public static string NumToChinese_2_2(string x)
         {
-            var value = "0";
+            var value = "";
             switch (x.ToString())
             {
                 case "1":

@@ -66,9 +66,9 @@ public static class BookdownUtil
         {
             return bookChapterUrl;
         }
-        // A book URL ending in neither "/" nor ".htm" is treated as a directory, so a relative
-        // link is appended after it rather than replacing its last segment.
-        if (!bookUrl.EndsWith("/") && !bookUrl.EndsWith(".htm"))
+        // A book URL ending in neither "/" nor ".htm"/".html" is treated as a directory, so a
+        // relative link is appended after it rather than replacing its last segment.
+        if (!bookUrl.EndsWith("/") && !bookUrl.EndsWith(".htm") && !bookUrl.EndsWith(".html"))
         {
             bookUrl += "/";
         }
@@ -77,15 +77,15 @@ public static class BookdownUtil
         {
             return uri.Scheme + ":" + bookChapterUrl;
         }
-        // A root-relative link keeps only scheme and host from the book URL; its port and path are
+        // A root-relative link keeps scheme, host and port from the book URL; its path is
         // dropped.
         if (bookChapterUrl.StartsWith("/"))
         {
-            return uri.Scheme + "://" + uri.Host + bookChapterUrl;
+            return uri.Scheme + "://" + uri.Authority + bookChapterUrl;
         }
-        // For ".../book/index.htm", strip back to ".../book/" so the chapter file sits beside the
-        // index page.
-        if (bookUrl.EndsWith(".htm"))
+        // For ".../book/index.htm" or ".html", strip back to ".../book/" so the chapter file sits
+        // beside the index page.
+        if (bookUrl.EndsWith(".htm") || bookUrl.EndsWith(".html"))
         {
             bookUrl = bookUrl.Substring(0, bookUrl.LastIndexOf("/") + 1);
         }

@@ -293,11 +293,11 @@ namespace GalroZa.enties
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void NotifyAllPropertyChanged()
         {
-            // One notification stands in for every price, volume and colour property. The getters
-            // read SingleStockDetailResult live and cache nothing, so the caller must replace the
-            // data and set DecimalCount and QuoteID before calling this. Otherwise the view
-            // re-reads a mix of old and new values.
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("SingleStockDetailResult"));
+            // An empty name tells the bindings that every price, volume and colour property
+            // changed. The getters read SingleStockDetailResult live and cache nothing, so the
+            // caller must replace the data and set DecimalCount and QuoteID before calling this.
+            // Otherwise the view re-reads a mix of old and new values.
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(""));
         }
 
 

@@ -32,9 +32,9 @@ namespace GalroZa.model
             if(leftPanelIsHidden == false)
             {
                 // Order matters: LeftPanelMaxGridLength reads LeftGridMaxWidth, so the next line
-                // subtracts the value written here. With length 200 and a stored max of 0, this
-                // stores 200 and the column becomes 0.
-                MainWindowViewModel.GetInstance().LeftGridMaxWidth = MainWindowViewModel.GetInstance().LeftGridLength + LeftPanelMaxGridLength;
+                // subtracts the value written here. With length 200, this stores 200 and the
+                // column becomes 0, however often the panel was hidden before.
+                MainWindowViewModel.GetInstance().LeftGridMaxWidth = MainWindowViewModel.GetInstance().LeftGridLength;
                 MainWindowViewModel.GetInstance().LeftGridLength -= LeftPanelMaxGridLength;
                 leftPanelIsHidden = true;
                 // 更新数据绑定
@@ -103,7 +103,7 @@ namespace GalroZa.model
             {
                 // Same order rule as the left panel: the getter on the next line reads the width
                 // written here.
-                MainWindowViewModel.GetInstance().RightGridMaxWidth = MainWindowViewModel.GetInstance().RightGridLength + RightPanelMaxGridLength;
+                MainWindowViewModel.GetInstance().RightGridMaxWidth = MainWindowViewModel.GetInstance().RightGridLength;
                 MainWindowViewModel.GetInstance().RightGridLength -= RightPanelMaxGridLength;
                 rightPanelIsHidden = true;
                 // 更新数据绑定
