@@ -91,8 +91,7 @@ namespace GalroZa
             contextData.pageUrl = viewInfo.pageUrl;
             contextData.pageDomain = viewInfo.pageDomain;
             contextData.faviconUrl = viewInfo.faviconUrl;
-            // Narrowed to long; any fraction of a second is dropped.
-            contextData.createAtSeconds = (long)viewInfo.createAtSeconds;
+            contextData.createAtSeconds = viewInfo.createAtSeconds;
             DataContext = contextData;
             Window_LocationChanged(null, null);
             RefreshPosition();

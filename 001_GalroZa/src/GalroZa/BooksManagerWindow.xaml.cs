@@ -45,18 +45,18 @@ namespace GalroZa
         private List<BookItemInfo> GetBooksData()
         {
             // Returns fixed sample entries whose time text is already formatted.
-            List<BookItemInfo> allBurksData = new List<BookItemInfo>();
-            allBurksData.Add(new BookItemInfo() { BookTitle = "asdasdasdasdas", CreateAt = "添加于：2023-1-1 18:33" });
-            allBurksData.Add(new BookItemInfo() { BookTitle = "asdasdasdasdas3123", CreateAt = "添加于：2023-1-1 12:33" });
-            allBurksData.Add(new BookItemInfo() { BookTitle = "asgdasd", CreateAt = "添加于：2023-1-1 8:45" });
+            List<BookItemInfo> allBooksData = new List<BookItemInfo>();
+            allBooksData.Add(new BookItemInfo() { BookTitle = "asdasdasdasdas", CreateAt = "添加于：2023-1-1 18:33" });
+            allBooksData.Add(new BookItemInfo() { BookTitle = "asdasdasdasdas3123", CreateAt = "添加于：2023-1-1 12:33" });
+            allBooksData.Add(new BookItemInfo() { BookTitle = "asgdasd", CreateAt = "添加于：2023-1-1 8:45" });
             // The comparer returns 0 for every pair, so it imposes no order. List.Sort is not
             // stable, so the result need not keep insertion order.
-            allBurksData.Sort((a1, a2) =>
+            allBooksData.Sort((a1, a2) =>
             {
                 
                 return 0;
             });
-            return allBurksData;
+            return allBooksData;
         }
 
 

@@ -197,11 +197,11 @@ namespace GalroZa
             }
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void btnAddBorderSize_Click(object sender, RoutedEventArgs e)
         {
-            if (int.TryParse(this.txbBorderSize.Text, out var diSize))
+            if (int.TryParse(this.txbBorderSize.Text, out var borderSize))
             {
-                txbBorderSize.Text = (diSize + 1).ToString();
+                txbBorderSize.Text = (borderSize + 1).ToString();
                 apply();
             }
         }
@@ -209,14 +209,14 @@ namespace GalroZa
         /// <summary>
         /// Border size stops at 0; a step that would go below zero is ignored.
         /// </summary>
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void btnSubBorderSize_Click(object sender, RoutedEventArgs e)
         {
-            if (int.TryParse(this.txbBorderSize.Text, out var diSize))
+            if (int.TryParse(this.txbBorderSize.Text, out var borderSize))
             {
-                var newVal = (diSize - 1).ToString();
-                if (int.Parse(newVal) < 0)
+                var newVal = borderSize - 1;
+                if (newVal < 0)
                     return;
-                txbBorderSize.Text = newVal;
+                txbBorderSize.Text = newVal.ToString();
                 apply();
             }
         }

@@ -183,7 +183,7 @@ namespace GalroZa
         private void StockRemindManagerWindow_Loaded(object sender, RoutedEventArgs e)
         {
             Debug.WriteLine($"StockRemindManagerWindow_Loaded test commit yujing {contextData_}");
-            // setOwenFun set the window's own context as DataContext, so this reads the same
+            // setOwnContext set the window's own context as DataContext, so this reads the same
             // object back.
             this.contextData_ = this.DataContext as StockRemindManagerWindowContextData ?? this.contextData_;
         }
@@ -201,7 +201,7 @@ namespace GalroZa
                 Instance.Owner = owner;
                 // The DataContext must be set before ShowDialog, because ShowDialog blocks until
                 // the window closes.
-                setOwenFun(ref Instance);
+                setOwnContext(ref Instance);
                 // Modal: this call returns only after the window closes, and by then the Closed
                 // handler has already set Instance to null.
                 Instance.ShowDialog();
@@ -212,11 +212,11 @@ namespace GalroZa
                 // window is still open. This path shows it modelessly and keeps the existing
                 // owner.
                 Instance.Show();
-                setOwenFun(ref Instance);
+                setOwnContext(ref Instance);
             }
         }
 
-        private static void setOwenFun(ref StockRemindManagerWindow currInstance)
+        private static void setOwnContext(ref StockRemindManagerWindow currInstance)
         {
             // The window's own context is its DataContext, the object the tab handlers fill.
             if (currInstance.contextData_ != null)

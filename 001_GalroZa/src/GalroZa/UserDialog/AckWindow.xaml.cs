@@ -7,9 +7,9 @@ namespace GalroZa.UserDialog
 {
     public partial class AckWindow : HandyControl.Controls.Window
     {
-        private AckWindowContextData aCK_Context;
-        private string aotuCancelActionTitle;
-        private string aotuAckActionTitle;
+        private AckWindowContextData ackContext;
+        private string autoCancelActionTitle;
+        private string autoAckActionTitle;
         private string realCancelActionTitle;
         private string realAckActionTitle;
         private Action cancelCallback;
@@ -19,9 +19,9 @@ namespace GalroZa.UserDialog
         public AckWindow()
         {
             // All caption fields start as empty strings, never null.
-            aotuCancelActionTitle = string.Empty;
+            autoCancelActionTitle = string.Empty;
             realCancelActionTitle = string.Empty;
-            aotuAckActionTitle = string.Empty;
+            autoAckActionTitle = string.Empty;
             realAckActionTitle = string.Empty;
             // Closing starts blocked; only code that clears this flag allows the window to close.
             blockClose = true;
@@ -43,8 +43,8 @@ namespace GalroZa.UserDialog
         public static void ShowSelf(Window win, string title, string content, string cancelActionTitle, string ackActionTitle, Action cancelCallback = null, Action ackCallback = null)
         {
             AckWindow newWin = new AckWindow();
-            newWin.aCK_Context = new AckWindowContextData { Title = title, Content = content };
-            newWin.DataContext = newWin.aCK_Context;
+            newWin.ackContext = new AckWindowContextData { Title = title, Content = content };
+            newWin.DataContext = newWin.ackContext;
             newWin.realCancelActionTitle = cancelActionTitle;
             newWin.realAckActionTitle = ackActionTitle;
             newWin.cancelCallback = cancelCallback;

@@ -16,7 +16,7 @@ namespace GalroZa.UserDialog
         private int maxContentCount;
         private string oldContentCache;
         private string newContentCache;
-        private bool uCanIInput;
+        private bool canInput;
 
         public InputWindow()
         {
@@ -25,7 +25,7 @@ namespace GalroZa.UserDialog
             newContentCache = string.Empty;
             // Input stays blocked until something sets this flag to true; the constructor only
             // ever sets it to false.
-            uCanIInput = false;
+            canInput = false;
             this.InitializeComponent();
         }
 
@@ -61,7 +61,7 @@ namespace GalroZa.UserDialog
         private void newWin_Loaded(object sender, EventArgs e)
         {
             txbContent.Text = inputWindowContextData.Content;
-            uCanIInput = true;
+            canInput = true;
             UpdateTip();
             txbContent.Focus();
             txbContent.SelectAll();
@@ -86,7 +86,7 @@ namespace GalroZa.UserDialog
         }
         private void txbContent_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
-            if (!uCanIInput)
+            if (!canInput)
             {
                 return;
             }

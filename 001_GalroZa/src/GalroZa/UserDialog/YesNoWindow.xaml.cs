@@ -9,7 +9,7 @@ namespace GalroZa.UserDialog
     /// </summary>
     public partial class YesNoWindow : HandyControl.Controls.Window
     {
-        YesNoWindowContextData m_YesNoWindow_ContexetData = new YesNoWindowContextData();
+        YesNoWindowContextData m_YesNoWindow_ContextData = new YesNoWindowContextData();
 
         string m_Title = "";
         string m_Content = "";
@@ -64,10 +64,10 @@ namespace GalroZa.UserDialog
         {
             // Title and content are copied into the bound data only once the window has loaded, so
             // ShowSelf can set them before the dialog is shown.
-            m_YesNoWindow_ContexetData.Title = m_Title;
-            m_YesNoWindow_ContexetData.Content = m_Content;
+            m_YesNoWindow_ContextData.Title = m_Title;
+            m_YesNoWindow_ContextData.Content = m_Content;
             // Set after the values: the data raises no change events, so bindings read it once.
-            this.DataContext = m_YesNoWindow_ContexetData;
+            this.DataContext = m_YesNoWindow_ContextData;
             win_load_ok = true;
         }
 

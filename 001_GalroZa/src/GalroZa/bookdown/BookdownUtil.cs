@@ -121,16 +121,16 @@ public static class BookdownUtil
         }
         // BookFileName is the AES output of this path, while BookInfoFileName keeps the plain
         // path.
-        string text = bookDirPath + "/book.json";
-        string text2 = FileEncrypt.AesEncrypt(Const.AesKey4_Output, Const.AesIv4_Output, text);
+        string bookInfoFileName = bookDirPath + "/book.json";
+        string bookFileName = FileEncrypt.AesEncrypt(Const.AesKey4_Output, Const.AesIv4_Output, bookInfoFileName);
         string bookCleansDirPath = bookDirPath + "/cleans";
         string bookChapterDirPath = bookDirPath + "/chapters";
         string bookSelfDirPath = bookDirPath + "/self";
         BookLocInfo bookLocInfo = new BookLocInfo
         {
             BookDirPath = bookDirPath,
-            BookFileName = text2,
-            BookInfoFileName = text,
+            BookFileName = bookFileName,
+            BookInfoFileName = bookInfoFileName,
             BookCleansDirPath = bookCleansDirPath,
             BookChapterDirPath = bookChapterDirPath,
             BookSelfDirPath = bookSelfDirPath
@@ -155,8 +155,8 @@ public static class BookdownUtil
     /// </summary>
     public static BookLocInfo GetBookFileInfo(string bookDirPath)
     {
-        string text = bookDirPath + "/book.json";
-        string bookFileName = FileEncrypt.AesEncrypt(Const.AesKey4_Output, Const.AesIv4_Output, text);
+        string bookInfoFileName = bookDirPath + "/book.json";
+        string bookFileName = FileEncrypt.AesEncrypt(Const.AesKey4_Output, Const.AesIv4_Output, bookInfoFileName);
         string bookCleansDirPath = bookDirPath + "/cleans";
         string bookChapterDirPath = bookDirPath + "/chapters";
         string bookSelfDirPath = bookDirPath + "/self";
@@ -164,7 +164,7 @@ public static class BookdownUtil
         {
             BookDirPath = bookDirPath,
             BookFileName = bookFileName,
-            BookInfoFileName = text,
+            BookInfoFileName = bookInfoFileName,
             BookCleansDirPath = bookCleansDirPath,
             BookChapterDirPath = bookChapterDirPath,
             BookSelfDirPath = bookSelfDirPath

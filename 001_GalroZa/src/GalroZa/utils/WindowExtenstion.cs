@@ -46,8 +46,7 @@ public static class WindowExtenstion
         var source = PresentationSource.FromVisual(self);
         // M11 is the horizontal DPI scale; at 144 DPI it is 1.5, so 100 units become 150 pixels.
         // FromVisual returns null for a window not yet shown, and this line then throws.
-        var result = width * source.CompositionTarget.TransformToDevice.M11;
-        return result;
+        return width * source.CompositionTarget.TransformToDevice.M11;
     }
 
     /// <summary>
@@ -61,7 +60,6 @@ public static class WindowExtenstion
     {
         var source = PresentationSource.FromVisual(self);
         // M22 is the vertical DPI scale, e.g. 1.25 at 120 DPI turns 200 units into 250 pixels.
-        var result = height * source.CompositionTarget.TransformToDevice.M22;
-        return result;
+        return height * source.CompositionTarget.TransformToDevice.M22;
     }
 }

@@ -10,8 +10,7 @@ namespace dalvitix.utils
         {
             byte[] ent = Encoding.UTF8.GetBytes(msg);
             // The 16-byte hash always encodes to 24 Base64 characters.
-            string result = Convert.ToBase64String(MD5.HashData(ent));
-            return result;
+            return Convert.ToBase64String(MD5.HashData(ent));
         }
         /// <summary>
         /// XOR with the same byte twice restores the original bytes, so Self_Decrypt applies the

@@ -16,10 +16,10 @@ namespace dalvitix.utils {
       // Copies in 1024-byte chunks until Read returns 0; the response, its stream and the file
       // are closed however the copy ends.
       byte[] bArr = new byte[1024];
-      int size = responseStream.Read(bArr, 0, (int)bArr.Length);
+      int size = responseStream.Read(bArr, 0, bArr.Length);
       while (size > 0) {
         stream.Write(bArr, 0, size);
-        size = responseStream.Read(bArr, 0, (int)bArr.Length);
+        size = responseStream.Read(bArr, 0, bArr.Length);
       }
     }
 

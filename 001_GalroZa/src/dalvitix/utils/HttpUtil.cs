@@ -100,10 +100,10 @@ namespace dalvitix.utils
         /// Headers are read from headMap by the HttpRequestHeader enum name, e.g. "ContentType" or
         /// "UserAgent", not the wire name "Content-Type"; other keys are ignored.
         /// </summary>
-        public static HttpRsp doReq(string methtod, String url, String param, Hashtable headMap)
+        public static HttpRsp doReq(string method, String url, String param, Hashtable headMap)
         {
             // A GET carries no body: its param goes on the query string.
-            if (methtod == HttpMethod.GET && param != null && param != "")
+            if (method == HttpMethod.GET && param != null && param != "")
             {
                 url += (url.Contains("?") ? "&" : "?") + param;
                 param = null;
@@ -111,7 +111,7 @@ namespace dalvitix.utils
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
 
             string contentType = null;
-            req.Method = methtod;
+            req.Method = method;
             // ContentLength starts at 0 so a request without a body still sends a zero length; it
             // is replaced by the byte count when param is given.
             req.ContentLength = 0;
@@ -192,9 +192,9 @@ namespace dalvitix.utils
                 {
                     req.ContentType = contentType;
                 }
-                using (Stream reqStram = req.GetRequestStream())
+                using (Stream reqStream = req.GetRequestStream())
                 {
-                    reqStram.Write(paramBytes, 0, paramBytes.Length);
+                    reqStream.Write(paramBytes, 0, paramBytes.Length);
                 }
             }
             // GetResponse throws WebException on non-success status codes, so the caller gets no
