@@ -51,22 +51,22 @@ namespace CustomWPFColorPicker
             var point = System.Windows.Forms.Control.MousePosition;
 
             //デバイスコンテキストを取得
-            var ptr_dc = GetDC(new IntPtr(0)); // 0：デスクトップ
+            var ptr_dc = GetDC(IntPtr.Zero); // 0：デスクトップ
 
             //ピクセル色取得
             var value = GetPixel(ptr_dc, point.X, point.Y);
-            ReleaseDC(new IntPtr(0), ptr_dc);
+            ReleaseDC(IntPtr.Zero, ptr_dc);
 
             //RGBの値を取得
-            int B = (int)((value & 0x00FF0000) / 65536);
+            int B = (value & 0x00FF0000) / 65536;
 
             // GetPixel returns a COLORREF laid out as 0x00BBGGRR, with red in the low byte. For
             // 0x00336699 this gives B = 51, G = 102 and R = 153.
-            int G = (int)((value & 0x0000FF00) / 256);
+            int G = (value & 0x0000FF00) / 256;
 
             // On failure GetPixel returns CLR_INVALID, with all bits set, which these masks turn
             // into 255, 255, 255.
-            int R = (int)(value & 0x000000FF);
+            int R = value & 0x000000FF;
 
             this.Fire_Select_Preview_Color(R, G, B);
 
@@ -85,17 +85,17 @@ namespace CustomWPFColorPicker
                 var point = System.Windows.Forms.Control.MousePosition;
 
                 //デバイスコンテキストを取得
-                var ptrDC = GetDC(new IntPtr(0)); // 0：デスクトップ
+                var ptrDC = GetDC(IntPtr.Zero); // 0：デスクトップ
 
                 //ピクセル色取得
                 var value = GetPixel(ptrDC, point.X, point.Y);
 
                 //RGBの値を取得
-                int B = (int)((value & 0x00FF0000) / 65536);
+                int B = (value & 0x00FF0000) / 65536;
 
-                int G = (int)((value & 0x0000FF00) / 256);
+                int G = (value & 0x0000FF00) / 256;
 
-                int R = (int)(value & 0x000000FF);
+                int R = value & 0x000000FF;
 
             };
             t.Start();
@@ -145,18 +145,18 @@ namespace CustomWPFColorPicker
             var point = System.Windows.Forms.Control.MousePosition;
 
             //デバイスコンテキストを取得
-            var ptr_dc = GetDC(new IntPtr(0)); // 0：デスクトップ
+            var ptr_dc = GetDC(IntPtr.Zero); // 0：デスクトップ
 
             //ピクセル色取得
             var value = GetPixel(ptr_dc, point.X, point.Y);
-            ReleaseDC(new IntPtr(0), ptr_dc);
+            ReleaseDC(IntPtr.Zero, ptr_dc);
 
             //RGBの値を取得
-            int B = (int)((value & 0x00FF0000) / 65536);
+            int B = (value & 0x00FF0000) / 65536;
 
-            int G = (int)((value & 0x0000FF00) / 256);
+            int G = (value & 0x0000FF00) / 256;
 
-            int R = (int)(value & 0x000000FF);
+            int R = value & 0x000000FF;
 
             // Raised before Close so handlers get the colour while the window is still open.
             this.Fire_Select_Ack_Color(R, G, B);
